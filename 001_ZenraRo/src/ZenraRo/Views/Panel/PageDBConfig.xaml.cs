@@ -1,0 +1,28 @@
+using MahApps.Metro.Controls;
+using System.Management;
+using System.Windows;
+using System.Windows.Controls;
+using System.Windows.Threading;
+using Newtonsoft.Json;
+using System.Data.SqlClient;
+using DBUtility;
+using ZenraRo.Core.Common;
+using System.ServiceProcess;
+using ZenraRo.Validations;
+using log4net;
+
+namespace ZenraRo.Views.Panel
+{
+    /// <summary>
+    /// PageDBConfig.xaml 的交互逻辑
+    /// </summary>
+    public partial class PageDBConfig : Page
+    {
+        public PageDBConfig()
+        {
+            // Builds the XAML tree; named controls such as txtUserPwd stay null until this
+            // returns.
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,18 @@
+using WebHelper.Help.VirtualDirectory;
+using System.Windows;
+using System.Windows.Controls;
+
+namespace ZenraRo.Views.Panel
+{
+    /// <summary>
+    /// PageVirtualDirectoryManagement.xaml 的交互逻辑
+    /// </summary>
+    public partial class PageVirtualDirectoryManagement : Page
+    {
+        public PageVirtualDirectoryManagement()
+        {
+            // Creates the grid and buttons; they are null before this call.
+            InitializeComponent();
+        }
+    }
+}

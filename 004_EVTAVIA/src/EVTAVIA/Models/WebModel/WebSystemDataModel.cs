@@ -1,0 +1,16 @@
+using DBUtility;
+using EVTAVIA.Controllers;
+using EVTAVIA.Models;
+using System.Data.SqlClient;
+using System.Web;
+using EVTAVIA.Context;
+
+namespace EVTAVIA.Models.WebModel
+{
+   /// <summary>
+   /// Holds no members.
+   /// </summary>
+   public class WebSystemDataModel
+    {
+    }
+}
