@@ -477,7 +477,7 @@ namespace Model
 
             public List<BillPayList> BillPay { get; set; }
 
-            public List<BillImageDataList> ImageData { get; set; }
+            public List<BillImageData> ImageData { get; set; }
         }
 
         /// <summary>
