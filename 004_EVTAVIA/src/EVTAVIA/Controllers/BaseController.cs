@@ -5,7 +5,6 @@ using System.Security.Principal;
 using System.Web.Security;
 using System.Data.SqlClient;
 using EVTAVIA.Models;
-using EVTAVIA.Context;
 using Model;
 using EVTAVIA.PubClass.WEBClass;
 
@@ -130,6 +129,36 @@ namespace EVTAVIA.Controllers
                 // consumer splits on that separator.
                 return ConnectionKey + "##" + DBName;//数据源区分标识符使用“##”，如：admin##DB4978980
             }
+        }
+
+        /// <summary>
+        /// 从登录票据（WebLogin.FormsAuthen 写入）取当前用户：票据名为 32 位 GUID 加
+        /// "用户名,版本,连接键,数据库,账套,密码,系统类型,权限组,权限同步,"，UserData 为用户ID。
+        /// </summary>
+        protected override void Initialize(System.Web.Routing.RequestContext requestContext)
+        {
+            base.Initialize(requestContext);
+            FormsIdentity identity = requestContext.HttpContext.User == null ? null : requestContext.HttpContext.User.Identity as FormsIdentity;
+            if (identity == null || identity.Ticket.Name.Length < 32)
+            {
+                return;
+            }
+            string[] kv = identity.Ticket.Name.Substring(32).Split(',');
+            if (kv.Length < 9)
+            {
+                return;
+            }
+            _typeUseruuID = identity.Ticket.Name.Substring(0, 32);
+            _loginId = identity.Ticket.UserData;
+            _loginName = kv[0];
+            _editionName = kv[1];
+            _connectionKey = kv[2];
+            _dBName = kv[3];
+            _ztcode = kv[4];
+            _passWord = kv[5];
+            _systype = kv[6];
+            _LimitGroupID = kv[7];
+            _LimitAutoSync = kv[8];
         }
 
         /// <summary>

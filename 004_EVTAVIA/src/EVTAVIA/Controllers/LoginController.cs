@@ -90,7 +90,7 @@ namespace EVTAVIA.Controllers
         }
         public void SubmitUserPortrayal()
         {
-            webPubClass.SaveUserPortrayal(DBName, ZtCode);
+            webPubClass.SubmitUserPortrayal(DBName, ZtCode);
         }
         public static string FilterVal(string Val)
         {

@@ -208,7 +208,28 @@ namespace EVTAVIA.Controllers
 
         public string Message { get; set; }
 
+        /// <summary>
+        /// 是否成功
+        /// </summary>
+        [JsonProperty("isSuccess")]
+        public bool IsSuccess { get; set; }
+
         #endregion
+
+        public static AjaxResult Success()
+        {
+            return new AjaxResult { Result = true, IsSuccess = true, Code = 1, Message = "" };
+        }
+
+        public static AjaxResult Error(string message)
+        {
+            return new AjaxResult { Result = false, IsSuccess = false, Code = 0, Message = message };
+        }
+
+        public static AjaxResult Error(Exception ex)
+        {
+            return Error(ex.Message);
+        }
 
     }
 

@@ -3,7 +3,6 @@ using EVTAVIA.Controllers;
 using EVTAVIA.Models;
 using System.Data.SqlClient;
 using System.Web;
-using EVTAVIA.Context;
 
 namespace EVTAVIA.Models.WebModel
 {

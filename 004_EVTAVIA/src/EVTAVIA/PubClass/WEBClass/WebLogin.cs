@@ -1,5 +1,7 @@
 using Model.Web_Query;
 using System;
+using System.Data;
+using System.Data.SqlClient;
 using System.Web;
 using System.Web.Security;
 namespace EVTAVIA.PubClass.WEBClass
@@ -74,6 +76,46 @@ namespace EVTAVIA.PubClass.WEBClass
             FormsAuthenticationTicket newtk = new FormsAuthenticationTicket(tk.Version, tk.Name, tk.IssueDate, tk.Expiration, tk.IsPersistent, id);
             hc.Value = FormsAuthentication.Encrypt(newtk);
             return hc;
+        }
+
+        /// <summary>
+        /// 网页登录校验：在账套数据库的 Users 表中按用户编码和密码找启用的用户。
+        /// 成功时返回登录票据 Cookie，并记下 Session["LoginUserName"]；失败时 ErrorInfo 为原因。
+        /// </summary>
+        public bool ValidateLogin(GetLoginModel model, ref string ErrorInfo, out HttpCookie cookie)
+        {
+            cookie = null;
+            if (string.IsNullOrEmpty(model.username) || string.IsNullOrEmpty(model.DBName))
+            {
+                ErrorInfo = "用户名和账套不能为空";
+                return false;
+            }
+            DataTable dt;
+            try
+            {
+                dt = new DBUtility.DbHelperSQL(DBUtility.PubConstant.ConnectionString, model.DBName).GetDataTable(
+                    "select Id,State from Users where UserCode=@UserCode and UserPassword=@UserPassword",
+                    new SqlParameter("@UserCode", model.username), new SqlParameter("@UserPassword", model.password ?? ""));
+            }
+            catch (Exception ex)
+            {
+                ErrorInfo = "连接账套数据库失败：" + ex.Message;
+                return false;
+            }
+            if (dt.Rows.Count == 0)
+            {
+                ErrorInfo = "用户名或密码错误";
+                return false;
+            }
+            if (dt.Rows[0]["State"].ToString() != "1")
+            {
+                ErrorInfo = "该用户已停用";
+                return false;
+            }
+            cookie = FormsAuthen(dt.Rows[0]["Id"].ToString(), model.username, model.EditionName, model.connectionKey, model.DBName, model.ztcode, model.password, "", "", "");
+            HttpContext.Current.Session["LoginUserName"] = model.username;
+            ErrorInfo = "登录成功";
+            return true;
         }
 
         /// <summary>

@@ -1,0 +1,34 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Reflection;
+
+namespace DBUtility
+{
+    public class DispatchBillPubClass
+    {
+        /// <summary>
+        /// 把实体列表转成表：每个公共属性一列，每个实体一行；空值写 DBNull。
+        /// </summary>
+        public DataTable ListToDataTable<T>(List<T> list)
+        {
+            DataTable dt = new DataTable(typeof(T).Name);
+            PropertyInfo[] properties = typeof(T).GetProperties(BindingFlags.Public | BindingFlags.Instance);
+            foreach (PropertyInfo property in properties)
+            {
+                Type type = Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;
+                dt.Columns.Add(property.Name, type);
+            }
+            foreach (T item in list)
+            {
+                DataRow row = dt.NewRow();
+                foreach (PropertyInfo property in properties)
+                {
+                    row[property.Name] = property.GetValue(item, null) ?? DBNull.Value;
+                }
+                dt.Rows.Add(row);
+            }
+            return dt;
+        }
+    }
+}

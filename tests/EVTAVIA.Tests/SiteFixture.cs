@@ -1,0 +1,50 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using System.Net.Http;
+
+namespace EVTAVIA.Tests
+{
+    /// <summary>
+    /// Starts the web app with the README's start command on its own ports and stops it afterwards.
+    /// </summary>
+    public sealed class SiteFixture : IDisposable
+    {
+        private const int HttpPort = 18080;
+        private const int FastCgiPort = 19080;
+        private readonly string siteScripts;
+
+        public SiteFixture()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            while (!File.Exists(Path.Combine(dir, "ZenraRo.sln")))
+            {
+                dir = Path.GetDirectoryName(dir.TrimEnd('/'));
+            }
+            siteScripts = Path.Combine(dir, "004_EVTAVIA");
+            Run("start-site.sh");
+            Client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + HttpPort + "/"), Timeout = TimeSpan.FromSeconds(60) };
+        }
+
+        public HttpClient Client { get; private set; }
+
+        private void Run(string script)
+        {
+            var start = new ProcessStartInfo("bash", Path.Combine(siteScripts, script) + " " + HttpPort + " " + FastCgiPort) { UseShellExecute = false };
+            using (Process process = Process.Start(start))
+            {
+                process.WaitForExit();
+                if (process.ExitCode != 0)
+                {
+                    throw new InvalidOperationException(script + " failed with exit code " + process.ExitCode);
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Client.Dispose();
+            Run("stop-site.sh");
+        }
+    }
+}
