@@ -1,3 +1,4 @@
+using System;
 using System.Data.SqlClient;
 using System.Text;
 using DBUtility;
@@ -8,8 +9,15 @@ namespace WELRENIX
     /// <summary>
     /// 数据库表结构初始化类
     /// </summary>
-    public class Install
+    public partial class Install
     {
+        public Install()
+        {
+        }
+
+        public static string VersionValidation = String.Empty;
+        public static string VersionOld = String.Empty;
+
         /// <summary>
         /// 预设基础数据方法
         /// </summary>

@@ -6,7 +6,7 @@ using Proj_VV_Biz.Interface;
 
 namespace WELRENIX
 {
-    class ERPA8Top_99_0:BasePhoneInterface
+    partial class ERPA8Top_99_0:BasePhoneInterface
     {
 
         public ERPA8Top_99_0()

@@ -119,7 +119,7 @@ namespace WELRENIX
             bool result = false;
             // The parameter setup runs first, and its result is also required for the later checks
             // to proceed.
-            result = Initial_Belrator_UserLimitPar(EditionName);
+            result = Initial_Belrator_UserLimitParNew(EditionName);
             if (bll.ExistsSql(GetSqlInsert(SystemTableName.Belrator_UserLimit, "Belrator_UserLimit", "1", RALMEVELEditionService.GetEditionBelrator)) && result)
             {
                 string Remark = SystemTableName.Belrator_UserLimitPar;

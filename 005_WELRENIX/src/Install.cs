@@ -6,18 +6,10 @@ using Singletons;
 
 namespace WELRENIX
 {
-	public class Install
+	public partial class Install
 	{
 
-		public Install()
-		{
-			
-		}
-
 		private DESEncrypt desCipher = new DESEncrypt();
-		
-		public static string VersionValidation = String.Empty;
-		public static string VersionOld = String.Empty;
 
 		public string GetSQLServerProductVersion()
 		{

@@ -25,7 +25,7 @@ namespace WELRENIX
 
                 // The format string has no placeholders, so the text is appended as is.
                 // strVersionInfoSql is the same builder as strSql.
-                System.Text.StringBuilder strVersionInfoSql = strSql.AppendFormat("VersionInfo_Test" + sql + "V_ID");
+                System.Text.StringBuilder strVersionInfoSql = strSql.AppendFormat("Create Table VersionInfo_Test" + sql + "V_ID int Identity (1,1) primary key NOT NULL)");
 
                 int Result = DbHelperSQL.ExecuteSql(strSql.ToString(), EditionName);
 
@@ -212,8 +212,6 @@ namespace WELRENIX
 
             System.Text.StringBuilder strInnerSql1 = strSql.Append("Alter Table " + DatabaleName + ".dbo." + TableName + " Add " + ColumnName + " " + DataType + " " + Constraint + ";");//列
 
-            System.Text.StringBuilder strInnerSql3 = strSql.Append("GO");
-
             System.Text.StringBuilder strInnerSql4 = strSql.Append("\r\n");
 
             int Result = DbHelperSQL.ExecuteSql(strSql.ToString(), editionName);
@@ -240,8 +238,6 @@ namespace WELRENIX
 
             System.Text.StringBuilder strInnerSql1 = strSql.Append("CREATE NONCLUSTERED INDEX [" + IndexName + "] ON [" + TableName + "] ([" + ColumnName + "] ASC);");
 
-            System.Text.StringBuilder strInnerSql3 = strSql.Append("GO");
-
             int Result = DbHelperSQL.ExecuteSql(strSql.ToString(), editionName);
 
             return strSql.ToString();
@@ -263,8 +259,6 @@ namespace WELRENIX
             System.Text.StringBuilder strInnerSql2 = strSql.Append(" ");
 
             System.Text.StringBuilder strInnerSql3 = strSql.Append("Drop Index " + IndexName + " on " + TableName);
-
-            System.Text.StringBuilder strInnerSql1 = strSql.Append("GO");
 
             int Result = DbHelperSQL.ExecuteSql(strSql.ToString(), editionName);
 

@@ -27,7 +27,7 @@ namespace WELRENIX
         public bool GetezistList(string name)
         {
             bool result = false;
-            if (DBHelperSQL.Query(DbHelperSQLP.Conn, "select * from sysdatabases where name = '" + SqlText(name) + "'").Tables[0].Rows.Count > 0)
+            if (DbHelperSQLP.Query("select * from sysdatabases where name = '" + SqlText(name) + "'").Tables[0].Rows.Count > 0)
             {
                 result = true;
             }

@@ -35,21 +35,18 @@ namespace ZenraRo.Core.Helper
             byte[] work = Guid.NewGuid().ToByteArray();
 
             //计数器
-            int index = 24;
-            // Index advances by 32, so at most one byte would ever be read per call.
+            int index = 0;
+            // Every one of the 16 GUID bytes is folded into val, so two calls differ even within
+            // the same tick.
             while (index < work.Length)
             {
                 byte b1 = work[index];
 
                 val *= b1 + 28 ;
-                index += 32;
+                index += 1;
             }
             #endregion
 
-            // ToByteArray always returns 16 bytes, so with index starting at 24 the loop body
-            // never runs and val stays 20. The id is therefore "AccountSet" plus (20 -
-            // DateTime.Now.Ticks), a large negative number such as
-            // "AccountSet-634000000000000000". Two calls within the same tick give the same id.
             return "AccountSet" + (val - DateTime.Now.Ticks);
         }
 

@@ -8,7 +8,100 @@ namespace DBUtility
     /// </summary>
     public class DbHelperSQL
     {
+        /// <summary>
+        /// 账套数据库的连接串
+        /// </summary>
+        public static string connectionString;
+
+        /// <summary>
+        /// 系统库（nornenexWLT）的连接串
+        /// </summary>
+        public static string connectionStringtext;
+
+        /// <summary>
+        /// 服务器（登录库）的连接串
+        /// </summary>
+        public static string connectionStringtextSqlNew;
+
+        /// <summary>
+        /// 新建账套的数据库连接串
+        /// </summary>
+        public static string connectionStringtextSqlZT;
+
         private readonly string instanceConnectionString;
+
+        /// <summary>
+        /// 在账套数据库上执行语句，返回影响的行数
+        /// </summary>
+        public static int ExecuteSql(string SQLString)
+        {
+            return Execute(connectionString, SQLString, false);
+        }
+
+        /// <summary>
+        /// 在账套服务器上名为 EditionName 的数据库中执行语句（EditionName 为空时用连接串里的数据库），返回影响的行数
+        /// </summary>
+        public static int ExecuteSql(string SQLString, string EditionName)
+        {
+            return Execute(InDatabase(connectionString, EditionName), SQLString, false);
+        }
+
+        /// <summary>
+        /// 同 ExecuteSql(SQLString, EditionName)，但在一个事务里执行，出错时回滚
+        /// </summary>
+        public static int ExecuteSqlTran(string SQLString, string EditionName)
+        {
+            return Execute(InDatabase(connectionString, EditionName), SQLString, true);
+        }
+
+        /// <summary>
+        /// 在账套数据库上查询
+        /// </summary>
+        public static DataSet Query(string SQLString, params SqlParameter[] cmdParms)
+        {
+            using (SqlConnection connection = new SqlConnection(connectionString))
+            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
+            {
+                cmd.Parameters.AddRange(cmdParms);
+                DataSet ds = new DataSet();
+                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+                {
+                    da.Fill(ds, "ds");
+                }
+                return ds;
+            }
+        }
+
+        private static string InDatabase(string connection, string dbName)
+        {
+            if (string.IsNullOrEmpty(dbName))
+            {
+                return connection;
+            }
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connection);
+            builder.InitialCatalog = dbName;
+            return builder.ConnectionString;
+        }
+
+        private static int Execute(string connection, string SQLString, bool inTransaction)
+        {
+            using (SqlConnection conn = new SqlConnection(connection))
+            using (SqlCommand cmd = new SqlCommand(SQLString, conn))
+            {
+                conn.Open();
+                if (!inTransaction)
+                {
+                    return cmd.ExecuteNonQuery();
+                }
+                using (SqlTransaction tx = conn.BeginTransaction())
+                {
+                    cmd.Transaction = tx;
+                    int rows = cmd.ExecuteNonQuery();
+                    tx.Commit();
+                    return rows;
+                }
+            }
+        }
 
         public DbHelperSQL()
             : this(PubConstant.ConnectionString)
