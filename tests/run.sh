@@ -4,6 +4,16 @@ set -euo pipefail
 cd "$(dirname "$0")/.."
 export MONO_IOMAP=all
 dotnet build ZenraRo.sln -nologo -v q
+# PostgreSQL for the system-data test: start the local cluster and give it the test role and database.
+if command -v pg_lsclusters >/dev/null; then
+    read -r pg_version pg_cluster _ <<<"$(pg_lsclusters -h | head -n 1)"
+    pg_ctlcluster "$pg_version" "$pg_cluster" start 2>/dev/null || true
+    as_postgres() { su postgres -c "psql -tAc \"$1\""; }
+    as_postgres "select 1 from pg_roles where rolname='zenraro'" | grep -q 1 \
+        || as_postgres "create role zenraro login superuser password 'zenraro'"
+    as_postgres "select 1 from pg_database where datname='zenraro'" | grep -q 1 \
+        || as_postgres "create database zenraro owner zenraro"
+fi
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 for project in tests/*/*.Tests.csproj; do
     [ -e "$project" ] || continue

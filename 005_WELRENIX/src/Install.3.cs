@@ -133,7 +133,7 @@ namespace WELRENIX
 
                 bool IsVersionBy = CreateSqlProcedure(dbversFIs.ToArray(), dbversFIs.Count(), "", logEditionName);//加载SQL文件
                 FileSystemInfo[] allfiInfos = new DirectoryInfo(Application.StartupPath + "\\" + "InstallSql" + "\\" + EditionName).GetFileSystemInfos();
-                bool IsVersionTo = CreateSqlProcedure(allfiInfos.ToArray(), dbversFIs.Count(), EditionName, logEditionName);//加载SQL文件
+                bool IsVersionTo = CreateSqlProcedure(allfiInfos.ToArray(), allfiInfos.Length, EditionName, logEditionName);//加载SQL文件
                 string UpdateEditionName = Application.StartupPath + "\\" + "UpdateEditionName";
 
                 // The result is not checked, so a failed delete does not fail the install.
@@ -206,7 +206,7 @@ namespace WELRENIX
                     // Drops the editName prefix and the four characters of ".txt". With editName
                     // "AB", "AB13.txt" gives "13". A name shorter than that throws and is counted
                     // as failed.
-                    string index_editName = item.ToString().Substring(editName.Length, item.ToString().Length - ".txt".Length - editName.Length);
+                    string index_editName = item.Name.Substring(editName.Length, item.Name.Length - ".txt".Length - editName.Length);
 
                     //剔除编辑老师版
                     if (Method.StringEquals(editName, RALMEVELProjectList.INSTALL_集团复杂版_老师版.ToString()) || Method.StringEquals(editName, RALMEVELProjectList.INSTALL_集团复杂版_新版老师手机版.ToString()))//3--集团复杂版_老师版，18
@@ -260,9 +260,8 @@ namespace WELRENIX
                     return CreateSqlProcedure(editlistInfo.ToArray(), Method.ConvertToInt(editlistInfo.Count), editName, editName);
                 }
             }
-            // True only when the failed count equals count. For example, 5 scripts with 5 failures
-            // returns true, and 5 with 0 failures returns false.
-            if (Method.ConvertToInt(editlistInfo.Count) == count)
+            // True only when no script failed.
+            if (Method.ConvertToInt(editlistInfo.Count) == 0)
             {
                 return true;
             }

@@ -166,7 +166,7 @@ namespace WELRENIX
                 // exactly the rows in limitmodel. An empty list leaves the table empty, and a null
                 // list throws before anything is sent.
                 sb.Append(" truncate table " + SystemTableName.Belrator_UserLimit + " ; ");
-                // Each model adds one INSERT with 43 values, {0} to {42}. The order of the SqlText
+                // Each model adds one INSERT with 44 values, {0} to {43}. The order of the SqlText
                 // arguments must match the column list one to one, because a shifted argument
                 // would write a value into the wrong column without any error.
                 for (int i = 0; i < limitmodel.Count; i++)
@@ -178,7 +178,7 @@ IsAddJc, MaxJc, AddJcSql, IsAddStyle, MaxStyle, AddStyleSql, Is1, IsAddSs, MaxSs
 IsAddKc, MaxKc, AddKcSql, Is2, Is3, Is4, Is5
  ,IsAddProBom,MaxProBom,AddProBomSql,IsAddMenu,MaxMenu,Deptid)
 VALUES  ('{0}', '{1}', '{2}', '{3}', '{4}', '{5}', '{6}', '{7}', '{8}', '{9}', '{10}', '{11}', '{12}', '{13}', '{14}', '{15}', '{16}', '{17}', '{18}', '{19}', '{20}', '{21}', '{22}'
-, '{23}', '{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', '{36}','{37}','{38}','{39}','{40}','{41}','{42}');", SqlText(limitmodel[i].IsAddUser), SqlText(limitmodel[i].MaxUser), SqlText(limitmodel[i].AddUserHtml), SqlText(limitmodel[i].IsAddCompany), SqlText(limitmodel[i].MaxCompany), SqlText(limitmodel[i].AddCompanyHtml),
+, '{23}', '{24}', '{25}', '{26}', '{27}', '{28}', '{29}', '{30}', '{31}', '{32}', '{33}', '{34}', '{35}', '{36}','{37}','{38}','{39}','{40}','{41}','{42}','{43}');", SqlText(limitmodel[i].IsAddUser), SqlText(limitmodel[i].MaxUser), SqlText(limitmodel[i].AddUserHtml), SqlText(limitmodel[i].IsAddCompany), SqlText(limitmodel[i].MaxCompany), SqlText(limitmodel[i].AddCompanyHtml),
  SqlText(limitmodel[i].IsAddCrm), SqlText(limitmodel[i].MaxCrm), SqlText(limitmodel[i].AddCrmHtml), SqlText(limitmodel[i].IsAddMet), SqlText(limitmodel[i].MaxMet), SqlText(limitmodel[i].AddMetHtml), SqlText(limitmodel[i].IsAddSuppler), SqlText(limitmodel[i].MaxSuppler), SqlText(limitmodel[i].AddSupplerHtml),
  SqlText(limitmodel[i].IsAddJc), SqlText(limitmodel[i].MaxJc), SqlText(limitmodel[i].AddJcSql), SqlText(limitmodel[i].IsAddStyle), SqlText(limitmodel[i].MaxStyle), SqlText(limitmodel[i].AddStyleHtml), SqlText(limitmodel[i].Is1), SqlText(limitmodel[i].IsAddSs), SqlText(limitmodel[i].MaxSs),
  SqlText(limitmodel[i].AddSsSql), SqlText(limitmodel[i].IsAddReturn), SqlText(limitmodel[i].MaxReturn), SqlText(limitmodel[i].AddReturnSql), SqlText(limitmodel[i].IsAddHuiGu), SqlText(limitmodel[i].MaxHuiGu), SqlText(limitmodel[i].AddHuiGuSql),

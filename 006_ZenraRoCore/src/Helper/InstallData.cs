@@ -62,7 +62,8 @@ namespace ZenraRo.Core.Helper
             try
             {
                 // Existing files in the destination are overwritten. The destination folder itself
-                // must already exist for CopyTo to succeed.
+                // must already exist for CopyTo to succeed; each subfolder is created before it is
+                // copied into.
                 FileInfo[] files = source.GetFiles();
                 foreach (FileInfo info in files)
                 {
@@ -74,6 +75,7 @@ namespace ZenraRo.Core.Helper
                     foreach (DirectoryInfo info2 in source.GetDirectories())
                     {
                         string path = Path.Combine(destination.ToString(), info2.Name);
+                        Directory.CreateDirectory(path);
                         bool flag = CopyDirectory(info2, new DirectoryInfo(path), copySubDirs);
                     }
                 }
