@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using RALMEVEL.HashObject;
 using System.Data;
 namespace BLL.Interface

@@ -7,18 +7,15 @@ namespace BLL.Interface
     using System.Net.Http;
     using BLL;
     using DBUtility;
-    using login;
-    using Model.JsonClass;
-    using MyAjax;
+    using static Model.JsonClass;
     using Newtonsoft.Json;
-    using SKIns;
-    using WLT.HashObject;
+    using RALMEVEL.HashObject;
 
     /// <summary>
     /// Paging and report helpers that wrap bill business classes. Every public method returns a
     /// HashObject built by GetMessageReturn, with status "1" for success and "0" for failure.
     /// </summary>
-    public class BaseInterfaceBLL
+    public partial class BaseInterfaceBLL
     {
         /// <summary>
         /// These are static and mutable, so changing one alters the page size for every caller in

@@ -2,7 +2,7 @@ using BLL.Factory;
 using BaseHash;
 using DBUtility;
 using DBUtility.PhoneInterface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,3 @@
-using BLL.Interface.Common;
 
 namespace BLL.Interface
 {

@@ -1,7 +1,6 @@
 using System;
 using System.Data;
 using RALMEVEL.ConstVar;
-using BLL.Manage;
 using Model;
 using RALMEVEL.HashObject;
 

@@ -1,4 +1,3 @@
-using BLL.Manage;
 using RALMEVEL.HashObject;
 using Model;
 using System.Data.SqlClient;

@@ -6,12 +6,10 @@ using System.Linq;
 using DBUtility.PhoneInterface;
 
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model.WebSiteInterface;
 using JsonFormat;
-using WLT.HashObject;
-using BaseHash.BaseHashDB;
-using BaseHashModel.BaseHashDB;
+using RALMEVEL.HashObject;
 
 
 namespace BLL.Interface
@@ -122,14 +120,14 @@ namespace BLL.Interface
         /// <returns></returns>
         public HashObject GetPTypeImageList(GetPTypeImageRootListObject model)
         {
-            List<object> list = WLT.HashObject.CreateHashList.Create();
+            List<object> list = RALMEVEL.HashObject.CreateHashList.Create();
             List<object> listRecord = null;
             BasePhoneInterface BasePhone = new BasePhoneInterface(GetDbName(model));
             DataTable dt = BasePhone.GetPTypeImageList(model);
             //读取所有商品ID
             for (int i = 0; i < model.PTypeID.Count; i++)
             {
-                listRecord = WLT.HashObject.CreateHashList.Create();
+                listRecord = RALMEVEL.HashObject.CreateHashList.Create();
                 foreach (DataRow dr in dt.Rows)
                 {
                     //根据商品ID遍历所有图片找到
@@ -160,7 +158,7 @@ namespace BLL.Interface
         {
             try
             {
-                List<object> list = WLT.HashObject.CreateHashList.Create();
+                List<object> list = RALMEVEL.HashObject.CreateHashList.Create();
                 List<object> list1 = null;
                 List<object> list2 = null;
                 List<object> list3 = null;
@@ -177,9 +175,9 @@ namespace BLL.Interface
                 //循环接受值
                 foreach (int pTypeId in model.PTypeID)
                 {
-                    list1 = WLT.HashObject.CreateHashList.Create();
-                    list2 = WLT.HashObject.CreateHashList.Create();
-                    list3 = WLT.HashObject.CreateHashList.Create();
+                    list1 = RALMEVEL.HashObject.CreateHashList.Create();
+                    list2 = RALMEVEL.HashObject.CreateHashList.Create();
+                    list3 = RALMEVEL.HashObject.CreateHashList.Create();
                     // The colour and size list is filled only when PtypeTrait is non-empty. With
                     // an empty PtypeTrait, every product returns an empty PtypeTrait3 list.
                     if (model.PtypeTrait != "")

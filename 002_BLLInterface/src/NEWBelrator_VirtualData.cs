@@ -1,4 +1,4 @@
-using Model.JsonClass;
+using static Model.JsonClass;
 using System;
 using App.Singletons;
 
@@ -88,7 +88,7 @@ namespace BLL.Interface
         /// <param name="model">解密后的对象</param>
         /// <param name="VirtualName">加密后的验证字符串</param>
         /// <returns>返回json</returns>
-        public WLT.HashObject.HashObject PDAChecked(PDACheckedModel model, string VirtualName)
+        public RALMEVEL.HashObject.HashObject PDAChecked(PDACheckedModel model, string VirtualName)
         {
             try
             {

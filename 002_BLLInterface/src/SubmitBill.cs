@@ -3,12 +3,12 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using RALMEVEL.HashObject;
-using Model.JsonClass;
+using static Model.JsonClass;
 using PhoneInterface = DBUtility.PhoneInterface;
 
 namespace BLL.Interface
 {
-    public class SubmitBill:BaseInterfaceBLL
+    public partial class SubmitBill:BaseInterfaceBLL
     {
         /// <summary>
         /// 执行SQL查询
@@ -150,7 +150,7 @@ namespace BLL.Interface
 
                 for (int i = 1; i < Model.Count; i=i+2)
                 {
-                    BillGatheringWayTotal= BillGatheringWayTotal + (Model[i].GatheringType == "货号" ? Convert.ToDecimal("barcode" + Model[i].GatheringTotal) : Convert.ToDecimal(Model[i].GatheringTotal));
+                    BillGatheringWayTotal= BillGatheringWayTotal + Convert.ToDecimal(Model[i].GatheringTotal);
                 }
             }
             BillGatheringWay = ConvertData.NullTo(PhoneInterface.DbEnumToList.EnumToList(typeof(BillGatheringWayEnum), BillGatheringWay));
@@ -366,7 +366,7 @@ namespace BLL.Interface
         {
             PhoneInterface.BasePhoneInterface BPI = Newtonsoft.Json.JsonConvert.DeserializeObject<PhoneInterface.BasePhoneInterface>(EditionName);
             string dtt = DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss");
-            string EventName = DbEnumToList.PostEnumToList(DbName, EventID);
+            string EventName = PhoneInterface.DbEnumToList.PostEnumToList(DbName, EventID);
             switch (EventID)
             {
                 case "1":

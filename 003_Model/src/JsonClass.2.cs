@@ -602,6 +602,16 @@ namespace Model
             /// 每页条数
             /// </summary>
             public string CountNub { get; set; }
+            /// <summary>
+            /// 提成报表查询参数：来源（1 记下门店请求）、页码、每页行数、员工编码、日期范围、门店
+            /// </summary>
+            public string source { get; set; }
+            public string page { get; set; }
+            public string rows { get; set; }
+            public string emp_code { get; set; }
+            public string date_from { get; set; }
+            public string date_to { get; set; }
+            public string branch_no { get; set; }
         }
         /// <summary>
         /// Totals are strings that start at JsonClass.ZERO and the body starts as an empty list, so
@@ -637,6 +647,14 @@ namespace Model
             /// 明细行
             /// </summary>
             public List<WorkerPercentageReport> BodyList { get; set; }
+            /// <summary>
+            /// 每位员工一行
+            /// </summary>
+            public List<WorkerPercentageReport> details { get; set; } = new List<WorkerPercentageReport>();
+            public string hyhfl_money_total { get; set; }
+            public string other_money_total { get; set; }
+            public string tj_money_total { get; set; }
+            public string xfl_percentage { get; set; }
         }
         /// <summary>
         /// Each row starts with zero totals and empty strings, so a person with no activity
@@ -687,6 +705,16 @@ namespace Model
             /// 备用
             /// </summary>
             public string Comment { get; set; }
+            /// <summary>
+            /// 员工编码、姓名及其成本、零售提成
+            /// </summary>
+            public string id { get; set; }
+            public string worker_name { get; set; }
+            public string cost_money_total { get; set; }
+            public string cost_percentage { get; set; }
+            public string xfl_money_total { get; set; }
+            public string xfl_percentage { get; set; }
+            public string other_money_total { get; set; }
         }
         /// <summary>
         /// 查询提成规则详细返回参数

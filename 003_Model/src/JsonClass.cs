@@ -49,6 +49,10 @@ namespace Model
             public string DbName { get; set; }
             public string CodeWord { get; set; }
             public string LoginID { get; set; }
+            /// <summary>
+            /// 序列化的数据访问参数（账套、版本等），业务层据此取数据访问对象
+            /// </summary>
+            public string JosnModel { get; set; }
         }
         #endregion
 
@@ -949,6 +953,10 @@ namespace Model
                 // reference passed in is stored as it is.
                 set { this._MsgDataList = value; }
             }
+            /// <summary>
+            /// 是否有异常（"true"/"false"）
+            /// </summary>
+            public string IsAbnormal { get; set; }
         }
 
         /// <summary>
@@ -1115,6 +1123,10 @@ namespace Model
             /// return the same instance.
             /// </summary>
             public List<BillBodyCheckData> BillBodyCheckData { get { if (this._BillBodyCheckData == null) this._BillBodyCheckData = new List<BillBodyCheckData>(); return this._BillBodyCheckData; } set { this._BillBodyCheckData = value; } }
+            public string IsOperationError { get; set; }
+            public string BillBackConfigName { get; set; }
+            public string BillBackReasonContent { get; set; }
+            public string BillBackReasonRecID { get; set; }
         }
 
         /// <summary>
@@ -1242,6 +1254,10 @@ namespace Model
             /// default, so this stays null when it is not supplied.
             /// </summary>
             public List<ForcedToSubmitBill> ListForcedToSubmitBill { get; set; }
+            /// <summary>
+            /// 订货单号
+            /// </summary>
+            public string OrderCode { get; set; }
         }
 
         public class ForcedToSubmitBill
@@ -1343,6 +1359,12 @@ namespace Model
             public string Detail { get; set; }
 
 
+            /// <summary>
+            /// 状态、代码、消息
+            /// </summary>
+            public string State { get; set; }
+            public string Code { get; set; }
+            public string Msg { get; set; }
         }
         #endregion
 
@@ -1768,6 +1790,11 @@ namespace Model
             /// </summary>
             public List<DispatchGiveBackBillList> DispatchGiveBackBillList { get; set; }
 
+            /// <summary>
+            /// 单据编号和原账套库名
+            /// </summary>
+            public string vchcode { get; set; }
+            public string OrginDbName { get; set; }
         }
 
         /// <summary>

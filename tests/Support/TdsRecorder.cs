@@ -22,12 +22,19 @@ namespace Tests.Support
             public Dictionary<string, string> Parameters = new Dictionary<string, string>();
         }
 
-        private readonly TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+        private readonly TcpListener listener;
         private readonly List<Command> commands = new List<Command>();
         private volatile bool stopped;
 
         public TdsRecorder()
+            : this(0)
         {
+        }
+
+        /// <summary>Listens on a fixed port, for code that reads its connection string from configuration.</summary>
+        public TdsRecorder(int port)
+        {
+            listener = new TcpListener(IPAddress.Loopback, port);
             listener.Start();
             new Thread(Accept) { IsBackground = true }.Start();
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Data;
 using System.Reflection;
@@ -7,6 +8,18 @@ namespace DBUtility
 {
     public class DispatchBillPubClass
     {
+        private static readonly ConcurrentDictionary<string, string> Values = new ConcurrentDictionary<string, string>();
+
+        /// <summary>
+        /// 记下某门店（键）最近一次的请求；值有变化时返回 true
+        /// </summary>
+        public bool SetValue(string key, string value)
+        {
+            string old = null;
+            Values.AddOrUpdate(key ?? "", value, (k, current) => { old = current; return value; });
+            return old != value;
+        }
+
         /// <summary>
         /// 把实体列表转成表：每个公共属性一列，每个实体一行；空值写 DBNull。
         /// </summary>

@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace DBUtility
+{
+    /// <summary>
+    /// 参数集合
+    /// </summary>
+    public class SqlDbParameters : List<SqlParameter>
+    {
+        /// <summary>
+        /// 设定参数的值（没有时加入）；null 作为 DBNull
+        /// </summary>
+        public void SetValue(string name, object value)
+        {
+            SqlParameter parameter = Find(p => p.ParameterName == name);
+            if (parameter == null)
+            {
+                Add(new SqlParameter(name, value ?? DBNull.Value));
+            }
+            else
+            {
+                parameter.Value = value ?? DBNull.Value;
+            }
+        }
+    }
+
+    /// <summary>
+    /// 一个门店（账套数据库）上的数据访问
+    /// </summary>
+    public sealed class DbContext : IDisposable
+    {
+        private readonly SqlConnection connection;
+
+        private DbContext(string connectionString)
+        {
+            connection = new SqlConnection(connectionString);
+        }
+
+        /// <summary>
+        /// 门店 branch 的账套数据库（站点连接串所指服务器上名为 branch 的库）；token 为调用方的登录凭据，用于日志
+        /// </summary>
+        public static DbContext GetContext(string token, string branch)
+        {
+            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(PubConstant.ConnectionString ?? "");
+            if (!string.IsNullOrEmpty(branch))
+            {
+                builder.InitialCatalog = branch;
+            }
+            return new DbContext(builder.ConnectionString);
+        }
+
+        /// <summary>
+        /// 执行命令，返回全部结果集；timeout 为空时用默认超时
+        /// </summary>
+        public List<DataTable> ExecDataSet(string commandText, SqlDbParameters parameters, SqlTransaction transaction, int? timeout, CommandType commandType)
+        {
+            using (SqlCommand cmd = new SqlCommand(commandText, connection, transaction) { CommandType = commandType })
+            {
+                if (timeout.HasValue)
+                {
+                    cmd.CommandTimeout = timeout.Value;
+                }
+                if (parameters != null)
+                {
+                    cmd.Parameters.AddRange(parameters.ToArray());
+                }
+                DataSet ds = new DataSet();
+                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
+                {
+                    da.Fill(ds);
+                }
+                cmd.Parameters.Clear();
+                List<DataTable> tables = new List<DataTable>();
+                foreach (DataTable table in ds.Tables)
+                {
+                    tables.Add(table);
+                }
+                return tables;
+            }
+        }
+
+        public void Dispose()
+        {
+            connection.Dispose();
+        }
+    }
+}
