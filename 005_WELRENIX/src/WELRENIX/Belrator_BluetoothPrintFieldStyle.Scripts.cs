@@ -51,9 +51,7 @@ namespace WELRENIX
         /// </summary>
         public static void DynamicAddOperationLog(string text)
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
-            Directory.CreateDirectory(dir);
-            File.AppendAllText(Path.Combine(dir, "Operation.log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + text + Environment.NewLine, Encoding.UTF8);
+            Method.AppendLog("Operation.log", text);
         }
     }
 

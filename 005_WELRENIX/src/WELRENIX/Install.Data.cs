@@ -42,9 +42,7 @@ namespace WELRENIX
         /// </summary>
         public bool WriteLog(string text)
         {
-            string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
-            Directory.CreateDirectory(dir);
-            File.AppendAllText(Path.Combine(dir, "Install.log"), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + text + Environment.NewLine, Encoding.UTF8);
+            Method.AppendLog("Install.log", text);
             return true;
         }
 

@@ -107,9 +107,17 @@ namespace WELRENIX
         /// </summary>
         public static void WriteLogTxt(string fileName)
         {
+            AppendLog(fileName, "");
+        }
+
+        /// <summary>
+        /// 在程序目录 Log\文件名 中加一行：时间和内容
+        /// </summary>
+        internal static void AppendLog(string fileName, string text)
+        {
             string dir = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Log");
             Directory.CreateDirectory(dir);
-            File.AppendAllText(Path.Combine(dir, fileName), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss") + Environment.NewLine);
+            File.AppendAllText(Path.Combine(dir, fileName), DateTime.Now.ToString("yyyy-MM-dd HH:mm:ss ") + text + Environment.NewLine, Encoding.UTF8);
         }
 
         /// <summary>
