@@ -10,7 +10,7 @@ namespace Singletons
         /// <summary>
         /// One enumerator shared by every caller; it stays null until assigned.
         /// </summary>
-        internal static IEnumerator<KeyValuePair<string, SOLTEVIK.Json.Linq.JToken>> PropertyEnumerator;
+        internal static IEnumerator<KeyValuePair<string, Newtonsoft.Json.Linq.JToken>> PropertyEnumerator;
     }
 
 }
