@@ -45,6 +45,15 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public async Task CancellationSignsOutToTheLoginFrameAndTheVersionIsTheSitesOwn()
+        {
+            HttpResponseMessage response = await client.GetAsync("Login/Cancellation");
+
+            Assert.EndsWith("/Login/KvLoginFrm", response.RequestMessage.RequestUri.AbsolutePath);
+            Assert.Equal("V108", await client.GetStringAsync("Login/GetAppVersion"));
+        }
+
+        [Fact]
         public async Task LoginValidationIsRefusedWhenTheSiteVersionIsNotTheCloudVersion()
         {
             HttpResponseMessage response = await client.PostAsync("Login/GetLoginValidate", new StringContent(""));
