@@ -23,8 +23,7 @@ namespace WELRENIX
             // example "nvarchar(200)", not just a number.
             strSql.Append("alter table " + TableName + " alter column " + ColumnName + " " + ColumnNameLength);
             strSql.Append(" end");
-            // Runs against the database named by editionName, and the affected row count is not
-            // used.
+            // Runs in one transaction for editionName, and the affected row count is not used.
             int rows = DbHelperSQL.ExecuteSqlTran(strSql.ToString(), editionName);
             // Returns the generated SQL text rather than a result, so callers can log what was
             // run.

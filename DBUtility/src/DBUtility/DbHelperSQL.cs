@@ -39,11 +39,11 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// 在账套服务器上名为 EditionName 的数据库中执行语句（EditionName 为空时用连接串里的数据库），返回影响的行数
+        /// 为版本 EditionName 在账套数据库上执行语句，返回影响的行数；出错时异常信息带上版本
         /// </summary>
         public static int ExecuteSql(string SQLString, string EditionName)
         {
-            return Execute(InDatabase(connectionString, EditionName), SQLString, false);
+            return ExecuteFor(EditionName, SQLString, false);
         }
 
         /// <summary>
@@ -51,7 +51,19 @@ namespace DBUtility
         /// </summary>
         public static int ExecuteSqlTran(string SQLString, string EditionName)
         {
-            return Execute(InDatabase(connectionString, EditionName), SQLString, true);
+            return ExecuteFor(EditionName, SQLString, true);
+        }
+
+        private static int ExecuteFor(string EditionName, string SQLString, bool inTransaction)
+        {
+            try
+            {
+                return Execute(connectionString, SQLString, inTransaction);
+            }
+            catch (SqlException ex)
+            {
+                throw new DataException(EditionName + "：" + ex.Message, ex);
+            }
         }
 
         /// <summary>
@@ -70,17 +82,6 @@ namespace DBUtility
                 }
                 return ds;
             }
-        }
-
-        private static string InDatabase(string connection, string dbName)
-        {
-            if (string.IsNullOrEmpty(dbName))
-            {
-                return connection;
-            }
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connection);
-            builder.InitialCatalog = dbName;
-            return builder.ConnectionString;
         }
 
         private static int Execute(string connection, string SQLString, bool inTransaction)
