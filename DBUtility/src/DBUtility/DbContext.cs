@@ -44,12 +44,7 @@ namespace DBUtility
         /// </summary>
         public static DbContext GetContext(string token, string branch)
         {
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(PubConstant.ConnectionString ?? "");
-            if (!string.IsNullOrEmpty(branch))
-            {
-                builder.InitialCatalog = branch;
-            }
-            return new DbContext(builder.ConnectionString);
+            return new DbContext(SqlRunner.InDatabase(PubConstant.ConnectionString, branch));
         }
 
         /// <summary>

@@ -35,7 +35,7 @@ namespace DBUtility
         /// </summary>
         public static int ExecuteSql(string SQLString)
         {
-            return Execute(connectionString, SQLString, false);
+            return SqlRunner.Execute(connectionString, SQLString, false);
         }
 
         /// <summary>
@@ -58,7 +58,7 @@ namespace DBUtility
         {
             try
             {
-                return Execute(connectionString, SQLString, inTransaction);
+                return SqlRunner.Execute(connectionString, SQLString, inTransaction);
             }
             catch (SqlException ex)
             {
@@ -71,37 +71,7 @@ namespace DBUtility
         /// </summary>
         public static DataSet Query(string SQLString, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection connection = new SqlConnection(connectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                DataSet ds = new DataSet();
-                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
-                {
-                    da.Fill(ds, "ds");
-                }
-                return ds;
-            }
-        }
-
-        private static int Execute(string connection, string SQLString, bool inTransaction)
-        {
-            using (SqlConnection conn = new SqlConnection(connection))
-            using (SqlCommand cmd = new SqlCommand(SQLString, conn))
-            {
-                conn.Open();
-                if (!inTransaction)
-                {
-                    return cmd.ExecuteNonQuery();
-                }
-                using (SqlTransaction tx = conn.BeginTransaction())
-                {
-                    cmd.Transaction = tx;
-                    int rows = cmd.ExecuteNonQuery();
-                    tx.Commit();
-                    return rows;
-                }
-            }
+            return SqlRunner.Fill(connectionString, SQLString, parameters: cmdParms);
         }
 
         public DbHelperSQL()
@@ -119,9 +89,7 @@ namespace DBUtility
         /// </summary>
         public DbHelperSQL(string connectionString, string dbName)
         {
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(connectionString);
-            builder.InitialCatalog = dbName;
-            instanceConnectionString = builder.ConnectionString;
+            instanceConnectionString = SqlRunner.InDatabase(connectionString, dbName);
         }
 
         /// <summary>
@@ -129,13 +97,7 @@ namespace DBUtility
         /// </summary>
         public int ExecuteNonQuery(string SQLString, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection connection = new SqlConnection(instanceConnectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                connection.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return SqlRunner.Execute(instanceConnectionString, SQLString, false, cmdParms);
         }
 
         /// <summary>
@@ -143,17 +105,7 @@ namespace DBUtility
         /// </summary>
         public DataTable GetDataTable(string SQLString, params SqlParameter[] cmdParms)
         {
-            using (SqlConnection connection = new SqlConnection(instanceConnectionString))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                cmd.Parameters.AddRange(cmdParms);
-                DataTable dt = new DataTable();
-                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
-                {
-                    da.Fill(dt);
-                }
-                return dt;
-            }
+            return SqlRunner.FirstTable(SqlRunner.Fill(instanceConnectionString, SQLString, parameters: cmdParms));
         }
     }
 }

@@ -37,12 +37,7 @@ namespace DBUtility
         /// </summary>
         public static DataSet Query(string SQLString)
         {
-            DataSet ds = new DataSet();
-            using (SqlDataAdapter da = new SqlDataAdapter(Statement(SQLString), Conn))
-            {
-                da.Fill(ds, "ds");
-            }
-            return ds;
+            return SqlRunner.Fill(Conn, Statement(SQLString));
         }
 
         /// <summary>
@@ -62,12 +57,7 @@ namespace DBUtility
         /// </summary>
         public static int ExecuteSql(string SQLString)
         {
-            using (SqlConnection connection = new SqlConnection(Conn))
-            using (SqlCommand cmd = new SqlCommand(SQLString, connection))
-            {
-                connection.Open();
-                return cmd.ExecuteNonQuery();
-            }
+            return SqlRunner.Execute(Conn, SQLString, false);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System;
 using System.Collections;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Reflection;
@@ -24,27 +25,19 @@ namespace DBUtility.PhoneInterface
 
         public static DataSet RunModel(string dbName, string procedure, object model, params object[] args)
         {
-            using (SqlConnection connection = new SqlConnection(ConnectionTo(dbName)))
-            using (SqlCommand cmd = new SqlCommand(procedure, connection) { CommandType = CommandType.StoredProcedure })
+            List<SqlParameter> parameters = new List<SqlParameter>();
+            if (model != null)
             {
-                if (model != null)
+                foreach (PropertyInfo property in model.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
                 {
-                    foreach (PropertyInfo property in model.GetType().GetProperties(BindingFlags.Public | BindingFlags.Instance))
-                    {
-                        AddParameter(cmd, property.Name, property.GetValue(model, null));
-                    }
+                    AddParameter(parameters, property.Name, property.GetValue(model, null));
                 }
-                for (int i = 0; i + 1 < args.Length; i += 2)
-                {
-                    AddParameter(cmd, (string)args[i], args[i + 1]);
-                }
-                DataSet ds = new DataSet();
-                using (SqlDataAdapter da = new SqlDataAdapter(cmd))
-                {
-                    da.Fill(ds);
-                }
-                return ds;
             }
+            for (int i = 0; i + 1 < args.Length; i += 2)
+            {
+                AddParameter(parameters, (string)args[i], args[i + 1]);
+            }
+            return SqlRunner.Fill(ConnectionTo(dbName), procedure, CommandType.StoredProcedure, null, parameters);
         }
 
         /// <summary>
@@ -52,13 +45,7 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public static DataSet Query(string dbName, string sql, int timeout = 30)
         {
-            using (SqlDataAdapter da = new SqlDataAdapter(sql, ConnectionTo(dbName)))
-            {
-                da.SelectCommand.CommandTimeout = timeout;
-                DataSet ds = new DataSet();
-                da.Fill(ds);
-                return ds;
-            }
+            return SqlRunner.Fill(ConnectionTo(dbName), sql, CommandType.Text, timeout);
         }
 
         /// <summary>
@@ -66,18 +53,16 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public static string ConnectionTo(string dbName)
         {
-            SqlConnectionStringBuilder builder = new SqlConnectionStringBuilder(PubConstant.ConnectionString ?? "");
-            if (!string.IsNullOrEmpty(dbName))
-            {
-                builder.InitialCatalog = dbName;
-            }
-            return builder.ConnectionString;
+            return SqlRunner.InDatabase(PubConstant.ConnectionString, dbName);
         }
 
-        private static void AddParameter(SqlCommand cmd, string name, object value)
+        /// <summary>
+        /// 同名参数只取第一个；集合和对象以 JSON 传，null 为 DBNull
+        /// </summary>
+        private static void AddParameter(List<SqlParameter> parameters, string name, object value)
         {
             string parameterName = name.StartsWith("@") ? name : "@" + name;
-            if (cmd.Parameters.Contains(parameterName))
+            if (parameters.Exists(p => p.ParameterName == parameterName))
             {
                 return;
             }
@@ -85,13 +70,13 @@ namespace DBUtility.PhoneInterface
             {
                 value = JsonConvert.SerializeObject(value);
             }
-            cmd.Parameters.AddWithValue(parameterName, value ?? DBNull.Value);
+            parameters.Add(new SqlParameter(parameterName, value ?? DBNull.Value));
         }
 
         /// <summary>第一个结果集，没有时为空表</summary>
         public static DataTable Table(DataSet ds)
         {
-            return ds.Tables.Count > 0 ? ds.Tables[0] : new DataTable();
+            return SqlRunner.FirstTable(ds);
         }
 
         /// <summary>第一行第一列的文本，没有时为空串</summary>
