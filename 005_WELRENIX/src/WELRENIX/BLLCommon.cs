@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.Diagnostics;
 using DBUtility;
 
 namespace WELRENIX
@@ -87,7 +86,7 @@ namespace WELRENIX
     {
         public static void WriteCatchLog(string where, string text)
         {
-            Trace.TraceError(where + ": " + text);
+            ErrorLog.AddDB_Logs(where + ": " + text);
         }
     }
 
@@ -95,7 +94,7 @@ namespace WELRENIX
     {
         public static void WriteLog(string text)
         {
-            Trace.TraceInformation(text);
+            ErrorLog.AddDB_Logs(text);
         }
     }
 }

@@ -1,5 +1,4 @@
 using System;
-using System.Diagnostics;
 
 namespace WELRENIX
 {
@@ -41,11 +40,11 @@ namespace WELRENIX
         public static class MDMessage
         {
             /// <summary>
-            /// 报告错误（写入跟踪日志）
+            /// 报告错误（写入错误日志）
             /// </summary>
             public static void Error(string message)
             {
-                Trace.TraceError(message);
+                DBUtility.ErrorLog.AddDB_Logs(message);
             }
         }
     }

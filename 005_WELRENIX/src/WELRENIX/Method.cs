@@ -1,6 +1,5 @@
 using System;
 using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Text;
@@ -121,11 +120,11 @@ namespace WELRENIX
         }
 
         /// <summary>
-        /// 报告错误（写入跟踪日志）
+        /// 报告错误（写入错误日志）
         /// </summary>
         public static void ShowMsgError(string message)
         {
-            Trace.TraceError(message);
+            ErrorLog.AddDB_Logs(message);
         }
 
         public static string GetExceptionInfo(Exception ex)
