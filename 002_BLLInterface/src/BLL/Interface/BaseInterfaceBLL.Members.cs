@@ -118,7 +118,7 @@ namespace BLL.Interface
         {
             DataSet ds = PhoneProcedure.RunModel(phone.DbName, "GetDataQueryActual_" + model.GetType().Name, model, "PageSize", pageSize, "StartIndex", start);
             DataTable page = PhoneProcedure.Table(ds);
-            rowTotal = ds.Tables.Count > 1 && ds.Tables[1].Rows.Count > 0 ? Convert.ToInt32(ds.Tables[1].Rows[0][0]) : page.Rows.Count;
+            rowTotal = Convert.ToInt32(PhoneProcedure.Second(ds, page.Rows.Count.ToString()));
             return page;
         }
 

@@ -122,7 +122,7 @@ namespace DBUtility.PhoneInterface
         {
             DataSet ds = Run("GetPTypeInfoList", model, "PageSize", PageSize, "StartIndex", StartIndex);
             DataTable page = PhoneProcedure.Table(ds);
-            TotalRows = ds.Tables.Count > 1 && ds.Tables[1].Rows.Count > 0 ? System.Convert.ToInt32(ds.Tables[1].Rows[0][0]) : page.Rows.Count;
+            TotalRows = System.Convert.ToInt32(PhoneProcedure.Second(ds, page.Rows.Count.ToString()));
             return page;
         }
 
@@ -154,7 +154,7 @@ namespace DBUtility.PhoneInterface
         public DataTable GetDispatchBillBodyDetail(GetDispatchBillCourse model, ref string OrderNumber)
         {
             DataSet ds = Run("GetDispatchBillBodyDetail", model);
-            OrderNumber = ds.Tables.Count > 1 && ds.Tables[1].Rows.Count > 0 ? System.Convert.ToString(ds.Tables[1].Rows[0][0]) : OrderNumber;
+            OrderNumber = PhoneProcedure.Second(ds, OrderNumber);
             return PhoneProcedure.Table(ds);
         }
 

@@ -100,6 +100,12 @@ namespace DBUtility.PhoneInterface
             return text == "1" || string.Equals(text, "true", StringComparison.OrdinalIgnoreCase);
         }
 
+        /// <summary>第二个结果集第一行第一列的文本，没有时为 fallback</summary>
+        public static string Second(DataSet ds, string fallback)
+        {
+            return ds.Tables.Count > 1 && ds.Tables[1].Rows.Count > 0 ? Convert.ToString(ds.Tables[1].Rows[0][0]) : fallback;
+        }
+
         /// <summary>第一行中指定列的文本，没有该列或没有行时为空串</summary>
         public static string Column(DataSet ds, string column)
         {

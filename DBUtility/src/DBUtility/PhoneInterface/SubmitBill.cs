@@ -255,7 +255,7 @@ namespace DBUtility.PhoneInterface
         public static DataTable SubmitBaseInfoVerify(BasePhoneInterface BPI, SubmitBaseInfoVerifyModel Model, ref string ErrCode)
         {
             DataSet ds = Run(BPI.DbName, "SubmitBaseInfoVerify", Model);
-            ErrCode = ds.Tables.Count > 1 && ds.Tables[1].Rows.Count > 0 ? Convert.ToString(ds.Tables[1].Rows[0][0]) : ErrCode;
+            ErrCode = PhoneProcedure.Second(ds, ErrCode);
             return PhoneProcedure.Table(ds);
         }
 
