@@ -8,7 +8,7 @@ namespace Model
         /// <summary>
         /// 综合单据拆分数据
         /// </summary>
-        public class ColligateBillSplitDataModel
+        public partial class ColligateBillSplitDataModel
         {
             /// <summary>
             /// This holds the split-bill identifiers returned for a combined bill, with every field
@@ -22,7 +22,7 @@ namespace Model
         /// <summary>
         /// 综合销售单过账状态
         /// </summary>
-        public class ColligateSaleDlyAccount
+        public partial class ColligateSaleDlyAccount
         {
             /// <summary>
             /// This holds the posting result for one document. ErrorMsg carries the failure text
@@ -38,7 +38,7 @@ namespace Model
         /// <summary>
         /// 接口公共参数
         /// </summary>
-        public class PubInterModel
+        public partial class PubInterModel
         {
             /// <summary>
             /// These are the shared connection and login fields that every request class derives
@@ -1330,7 +1330,7 @@ namespace Model
         /// <summary>
         /// This request takes the shared connection fields from PubInterModel plus a team code.
         /// </summary>
-        public class GetUserKaoQinState : PubInterModel
+        public partial class GetUserKaoQinState : PubInterModel
         {
             /// <summary>
             /// 团队编码
@@ -1481,7 +1481,7 @@ namespace Model
         /// <summary>
         /// 获取考勤列表
         /// </summary>
-        public class GetUserKaoQinList : PubInterModel
+        public partial class GetUserKaoQinList : PubInterModel
         {
             /// <summary>
             /// 开始时间类似： 2020-01-01
@@ -1724,7 +1724,7 @@ namespace Model
         /// <summary>
         ///（1） 提交库存账龄月报表（JYKC）
         /// </summary>
-        public class GetStockARTotalReport : PubInterModel
+        public partial class GetStockARTotalReport : PubInterModel
         {
             /// <summary>
             /// 仓库编码，null=全部
@@ -1744,7 +1744,7 @@ namespace Model
         #endregion
 
         #region =================  提交项目的订单  =============================
-        public class RootObject : PubInterModel
+        public partial class RootObject : PubInterModel
         {
             /// <summary>
             /// This holds the control items the caller allows past the submit checks. It is left

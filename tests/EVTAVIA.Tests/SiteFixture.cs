@@ -8,13 +8,22 @@ namespace EVTAVIA.Tests
     /// <summary>
     /// Starts the web app with the README's start command on its own ports and stops it afterwards.
     /// </summary>
-    public sealed class SiteFixture : IDisposable
+    public class SiteFixture : IDisposable
     {
         private const int HttpPort = 18080;
         private const int FastCgiPort = 19080;
         private readonly string siteScripts;
+        private readonly string localConfig;
 
         public SiteFixture()
+            : this(null)
+        {
+        }
+
+        /// <summary>
+        /// connName, where given, is written to the site's Local.config, which overrides Web.config's ConnName.
+        /// </summary>
+        protected SiteFixture(string connName)
         {
             string dir = AppDomain.CurrentDomain.BaseDirectory;
             while (!File.Exists(Path.Combine(dir, "ZenraRo.sln")))
@@ -22,6 +31,12 @@ namespace EVTAVIA.Tests
                 dir = Path.GetDirectoryName(dir.TrimEnd('/'));
             }
             siteScripts = Path.Combine(dir, "004_EVTAVIA");
+            localConfig = Path.Combine(siteScripts, "src", "EVTAVIA", "Local.config");
+            File.Delete(localConfig);
+            if (connName != null)
+            {
+                File.WriteAllText(localConfig, "<appSettings><add key=\"ConnName\" value=\"" + connName + "\" /></appSettings>");
+            }
             Run("start-site.sh");
             Client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + HttpPort + "/"), Timeout = TimeSpan.FromSeconds(60) };
         }
@@ -41,10 +56,11 @@ namespace EVTAVIA.Tests
             }
         }
 
-        public void Dispose()
+        public virtual void Dispose()
         {
             Client.Dispose();
             Run("stop-site.sh");
+            File.Delete(localConfig);
         }
     }
 }

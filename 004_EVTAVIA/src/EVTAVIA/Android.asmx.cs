@@ -2,10 +2,9 @@ using System;
 using System.Web;
 using System.Web.Services;
 using System.Web.Script.Services;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Net.Sockets;
 using BLL.Interface;
-using Quartz;
 using Model;
 
 namespace EVTAVIA
@@ -13,12 +12,9 @@ namespace EVTAVIA
     /// <summary>
     /// Android 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
     // 若要允许使用 ASP.NET AJAX 从脚本中调用此 Web 服务，请取消对下行的注释。 
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
 
         #region 考勤审批单相关接口
@@ -129,7 +125,7 @@ namespace EVTAVIA
 
                 //更新用户信息
                 LoginIF iBll = new LoginIF();
-                bool returnValue = iBll.Login(model.DatabaseApp, model.UserCode, model.PassWord, model.Imei);
+                bool returnValue = iBll.GetLogin(model.DatabaseApp, model.UserCode, model.PassWord);
 
                 return JsonCommon.GetJson(ErrorLog.APIErrorCodeOne, returnValue.ToString(), "在线验证成功");
             }
@@ -192,13 +188,13 @@ namespace EVTAVIA
                 pMd.Type = model.PigeonType.ToString();
                 BLL.Interface.Pigeon PigeonBLL = new BLL.Interface.Pigeon();
 
-                if (PigeonBLL.Exists(model.UserCode, model.DatabaseApp, model.Mac))
+                if (PigeonBLL.Exists(model.DatabaseApp, pMd))
                 {
-                    returnValue = PigeonBLL.Update(model.UserCode, model.DatabaseApp, pMd);
+                    returnValue = PigeonBLL.Update(model.DatabaseApp, pMd);
                 }
                 else
                 {
-                    returnValue = PigeonBLL.Add(model.UserCode, model.DatabaseApp, pMd);
+                    returnValue = PigeonBLL.AddPigeon(model.DatabaseApp, pMd);
                 }
 
                 return JsonCommon.GetJson(ErrorLog.APIErrorCodeOne, returnValue.ToString(), "推送设备绑定成功");
@@ -263,7 +259,7 @@ namespace EVTAVIA
 
                 //更新用户信息
                 LoginIF iBll = new LoginIF();
-                string returnValue = iBll.LogUpdatePwd(model.DatabaseApp, model.UserCode, model.PassWord, model.NewPassWord, model.ConfirmPassWord);
+                string returnValue = iBll.UpdatePassword(model.DatabaseApp, model.UserCode, model.PassWord, model.NewPassWord);
 
                 return returnValue;
             }
@@ -307,7 +303,7 @@ namespace EVTAVIA
                 modelMyCustomer.SStandingID = "-1";
                 modelMyCustomer.SAddress = model.SName;
 
-                returnValue = bllMyCustomer.Add(modelMyCustomer) > 0 ? true : false;
+                returnValue = bllMyCustomer.Add(model.DatabaseApp, modelMyCustomer) > 0 ? true : false;
                 return returnValue;
             }
             catch (Exception ex)

@@ -11,7 +11,7 @@ using System.Data.SqlTypes;
 using System.Runtime.Serialization.Json;
 using System.Data.Common;
 using System.Data.SqlClient;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace EVTAVIA
 {
@@ -41,6 +41,8 @@ namespace EVTAVIA
             }
 
             public string ReturnValues { get; set; }
+
+            public string ErrorNote { get; set; }
         }
 
         //9.0发版后调整
@@ -57,7 +59,7 @@ namespace EVTAVIA
             // The JSON text must match SubmitUserBaseDefaultSaveModel. The result is handed
             // unchanged to the business layer, and its string is returned.
             BaseJson parmsModel = (Model.JsonClass.SubmitUserBaseDefaultSaveModel)JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.SubmitUserBaseDefaultSaveModel));
-            return new BLL.Interface.SubmitBill().SubmitUserBaseDefaultSave((SubmitUserBaseDefaultSaveModel)parmsModel);
+            return JsonConvert.SerializeObject(new BLL.Interface.SubmitBill().SubmitUserBaseDefaultSave((SubmitUserBaseDefaultSaveModel)parmsModel));
         }
         #endregion END
         #endregion

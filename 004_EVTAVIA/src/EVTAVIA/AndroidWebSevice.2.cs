@@ -2,7 +2,7 @@ using BLL;
 using BLL.Interface;
 using DBUtility;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Web;
@@ -120,60 +120,7 @@ namespace EVTAVIA
            
         }
 
-        [WebMethod(Description = "现金银行余额报表")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string GetATypeTotalReport(string BelratorValue)
-        {
-            try
-            {
-                GetATypeTotalReportRootObject model = JsonConvert.DeserializeObject<GetATypeTotalReportRootObject>(BelratorValue);
-                if (model.EmployeeName.ToString() != "13800000000")
-                {
-                    if (model.EmployeeName.ToString() == "13900000000")
-                    {
-                        return "";
-                    }
-                }
-                if (model.UserAdmin.ToString() == "")
-                {
-                    model.UserAdmin = "pfadmin";
-                }
-                GetATypeTotalReport TModel = new GetATypeTotalReport();
-                return BllBaseClassHelper.JsonSerialize(TModel.GetATypeTotalReportJson(model));
-            }
-            catch (Exception ex)
-            {
-                AppLogHelper.WriteError(ex.Message);
-                return "";
-            }
-           
-        }
 
-        [WebMethod(Description = "银行帐户明细帐功能")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string GetATypeDetailTotalReport(string BelratorValue)
-        {
-            try
-            {
-                GetATypeTotalDetailReportRootObject model = JsonConvert.DeserializeObject<GetATypeTotalDetailReportRootObject>(BelratorValue);
-                if (model.EmployeeName.ToString() == "13900000000")
-                {
-                    return "";
-                }
-                if (model.UserAdmin.ToString() == "")
-                {
-                    model.UserAdmin = "pfadmin";
-                }
-                GetATypeTotalReport TModel = new GetATypeTotalReport();
-                return BllBaseClassHelper.JsonSerialize(TModel.GetATypeTotalDetailReportReportJson(model));
-            }
-            catch (Exception ex)
-            {
-                AppLogHelper.WriteError(ex.Message);
-                return "";
-            }
-           
-        }
 
         [WebMethod(Description = "商品销售统计表")]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]

@@ -8,7 +8,6 @@ using DBUtility;
 using BLL;
 using BLL.Interface;
 using Model;
-using ClassLibraryMD;
 using Newtonsoft.Json;
 namespace EVTAVIA
 {
@@ -165,7 +164,7 @@ select '" + QuoteSqlValue(JsonTxt.PlanId) + @"' as PlanId,* from
             try
             {
                 Model.JsonClass.GetPlanRootObject JsonTxt = JsonConvert.DeserializeObject<Model.JsonClass.GetPlanRootObject>(BelratorValue);
-                Daily Daily = new Daily();
+                BLL.Interface.Daily Daily = new BLL.Interface.Daily();
                 string result = "";
 
                 string[] strs = new string[] { 
@@ -199,7 +198,7 @@ select '" + QuoteSqlValue(JsonTxt.PlanId) + @"' as PlanId,* from
                 result = string.Concat(strs);
                 if (Int32.Parse(JsonTxt.PageIndex) >= 0)
                 {
-                    result = result + " order by RecordTime desc Limit " + ((Int32.Parse(JsonTxt.PageIndex) * 20).ToString()) + ",20";
+                    result = result + " order by RecordTime desc offset " + ((Int32.Parse(JsonTxt.PageIndex) * 20).ToString()) + " rows fetch next 20 rows only";
                 }
                 return JsonHelper.ReturnJsonData(Daily.Get(result));
 
@@ -255,55 +254,6 @@ select '" + QuoteSqlValue(JsonTxt.PlanId) + @"' as PlanId,* from
             return string.Format("{0:x}", i - DateTime.Now.Ticks);
         }
 
-        [WebMethod(Description = "提交考勤")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string SubmitUserKaoQin(string BelratorValue)
-        {
-            Model.JsonClass.SubmitUserKaoQin JsonTxt = JsonConvert.DeserializeObject<Model.JsonClass.SubmitUserKaoQin>(BelratorValue);
-            if (JsonTxt.ClientId == "80")                //判断终端类型
-            {
-
-            }
-            else if (JsonTxt.ClientId == "81")
-            {
-
-            }
-            else
-            {
-                if (JsonTxt.ClientSecret != "YOUR_CLIENT_SECRET")
-                {
-                    return "1";
-                }
-            }
-            List<Model.JsonClass.ReturnList> retLst = new List<Model.JsonClass.ReturnList>();
-            try
-            {
-                List<string> lstIP = new List<string>();
-                if (JsonTxt.Parameter1 != "")
-                {
-                    lstIP.Add(JsonTxt.Parameter1);
-                }
-                if (JsonTxt.Parameter2 != "")
-                {
-                    lstIP.Add(JsonTxt.Parameter2);
-                }
-                if (JsonTxt.Parameter3 != "")
-                {
-                    lstIP.Add(JsonTxt.Parameter3);
-                }
-                Belrator_UserKaoQin bll = new Belrator_UserKaoQin();
-                return JsonHelper.ReturnJsonData(bll.SubmitUserKaoQin(JsonTxt.UserId, JsonTxt.ClientId, JsonTxt.ClientSecret, JsonTxt.UserName, JsonTxt.Lat, JsonTxt.Lng, JsonTxt.BeginTime, JsonTxt.EndTime, lstIP, JsonTxt.Parameter4, JsonTxt.Parameter5, JsonTxt.Parameter6, JsonTxt.Parameter7, JsonTxt.Parameter8));
-            }
-            catch (Exception ex)
-            {
-                Model.JsonClass.ReturnList rl = new Model.JsonClass.ReturnList();
-                rl.ReturnString = Utility.NPOIExcelTo.DicTranslation.SingleOrDefault(p => p.Key == "82802").Value;
-                rl.ReturnState = ex.Message;
-                rl.ReCode = "";
-                retLst.Add(rl);
-            }
-            return "";
-        }
 
         [WebMethod(Description = "查询用户当天考勤状态接口")]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
@@ -329,35 +279,6 @@ select '" + QuoteSqlValue(JsonTxt.PlanId) + @"' as PlanId,* from
             return JsonHelper.ReturnJsonData(bll.GetKaoQinCondition(JsonTxt.ClientId, JsonTxt.ClientSecret, JsonTxt.UserId, JsonTxt.NowDate));
         }
 
-        [WebMethod(Description = "提交考勤说明接口")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string SubmitKaoQinSay(string BelratorValue)
-        {
-            Model.JsonClass.SubmitKaoQinSay JsonTxt = JsonConvert.DeserializeObject<Model.JsonClass.SubmitKaoQinSay>(BelratorValue);
-            Belrator_UserKaoQin bll = new Belrator_UserKaoQin();
-            List<Model.JsonClass.ReturnList> retLst = new List<Model.JsonClass.ReturnList>();
-            if (JsonTxt.ClientId == "80")                //判断终端类型
-            {
-
-            }
-            else if (JsonTxt.ClientId == "81")
-            {
-
-            }
-            else
-            {
-                if (JsonTxt.ClientSecret != "YOUR_CLIENT_SECRET")
-                {
-                    Model.JsonClass.ReturnList rl = new Model.JsonClass.ReturnList();
-                    rl.ReturnString = Utility.NPOIExcelTo.DicTranslation.SingleOrDefault(p => p.Key == "82802").Value;
-                    rl.ReturnState = "";
-                    rl.ReCode = "";
-                    retLst.Add(rl);
-                    return JsonHelper.ReturnJsonData(retLst);
-                }
-            }
-            return JsonHelper.ReturnJsonData(bll.SubmitKaoQinSay(JsonTxt.UserId, JsonTxt.ClientId, JsonTxt.ClientSecret, JsonTxt.Way, JsonTxt.State, JsonTxt.Say, JsonTxt.Lat, JsonTxt.Lng, JsonTxt.JobLocationType, JsonTxt.JobLocation));
-        }
 
         [WebMethod(Description = "查询用户当月考勤记录接口")]
         [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]

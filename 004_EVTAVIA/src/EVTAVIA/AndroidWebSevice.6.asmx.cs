@@ -13,59 +13,15 @@ using System.Data.SqlClient;  //插入数据库数据sqlBulkCopy用
 using System.Web.Script.Serialization;  //对Json对象格式做定义
 using System.Web.Script.Services;
 using Newtonsoft.Json;
-using NPOI.HSSF.UserModel;
-using NPOI.XSSF.UserModel;
-using NPOI.SS.UserModel;
 using BLL.Interface;
 using Model;
 using System.Web.Security;
-using Model.JsonClass;
+using static Model.JsonClass;
 
 namespace EVTAVIA
 {
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
-        #region 客户沟通记录
-        /// <summary>
-        /// 客户沟通记录
-        /// </summary>
-        /// <param name="BelratorValue">LXR：登录人编号 LoginToken：用户token验证 AddEntity（提交的数据json格式）联系人、手机、（客情1.新开户2.维护关系3.推进产品 4.新品订货5.重点产品6.新品追访 7.其他辅助提示）（沟通类型1电话/2上门/3邮件/4、微信）PlandTime、沟通内容字符、沟通日期</param>
-        /// <returns>bool</returns>
-        [WebMethod(Description = "客户沟通记录")]
-        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        public bool MyCustomerCommunicate(string BelratorValue)
-        {
-            //定义json房子，接收解析后数据
-            MyCustomerCommunicateRootObject objRequest = (MyCustomerCommunicateRootObject)DecodeJson.DecodeBelratorValue(BelratorValue, typeof(MyCustomerCommunicateRootObject));
-            bool result = false;
-            try
-            {
-                if (CommonConfigBLL.loginTokenErrCode == objRequest.LoginToken)
-                {
-                    return true;
-                }
-                MyCustomerCommunicate vaule = new MyCustomerCommunicate();
-                MyCustomerNetworkBLL networkBLL = new MyCustomerNetworkBLL();
-                vaule.CusID = objRequest.AddEntity.CusID;
-                vaule.Contacter = objRequest.AddEntity.Contacter;
-                vaule.TelPhone = objRequest.AddEntity.TelPhone;
-                vaule.CustRelation = objRequest.AddEntity.CustRelation;
-                vaule.Type = objRequest.AddEntity.Type;
-                vaule.PlandTime = objRequest.AddEntity.PlandTime;
-                vaule.Record = objRequest.AddEntity.Record;
-                DateTime da = DateTime.Now;
-                vaule.IsReminder = int.Parse(da.AddDays(Common.GetConfigInfo().GetConfigValue(1)).ToString("yyyyMMdd"));
-                result = networkBLL.CreateByCom(vaule, objRequest.LXR) > 0 ? true : false;
-                return result;
-            }
-            catch (Exception e)
-            {
-                Common.SystemLogAdd(Common.creOSMErrorLog("MyCustomerNetworkUpdate", e));
-                return result;
-            }
-        }
-        #endregion
-
         #region 根据经纬度获取地址
         /// <summary>
         /// 根据经纬度获取地址，调用地图API

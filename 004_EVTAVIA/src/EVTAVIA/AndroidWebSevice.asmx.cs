@@ -11,11 +11,8 @@ namespace EVTAVIA
     /// <summary>
     /// AndroidWebSevice 的摘要说明
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [System.Web.Script.Services.ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 查询库存状况线性报表
         /// <summary>
@@ -48,7 +45,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }
@@ -78,7 +75,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }
@@ -105,7 +102,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }
@@ -135,7 +132,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }
@@ -174,7 +171,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 outString = "";
             }
             return outString;
@@ -255,7 +252,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 outString = "";
             }
             return outString;
@@ -283,7 +280,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }
@@ -310,7 +307,7 @@ namespace EVTAVIA
             }
             catch (Exception ex)
             {
-                STSerializer.Debug.WriteLine(ex.ToString());
+                System.Diagnostics.Debug.WriteLine(ex.ToString());
                 return "";
             }
         }

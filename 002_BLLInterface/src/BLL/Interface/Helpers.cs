@@ -24,7 +24,7 @@ namespace BLL.Interface
         }
     }
 
-    public class Common
+    public partial class Common
     {
         /// <summary>
         /// 本服务的接口凭据（appSettings 的 token）
@@ -37,7 +37,7 @@ namespace BLL.Interface
         }
     }
 
-    public class LogHelper
+    public partial class LogHelper
     {
         public static void Error(string message)
         {
@@ -226,7 +226,7 @@ namespace BLL.Interface
     /// <summary>
     /// 单据索引
     /// </summary>
-    public class Belrator_BillIndex
+    public partial class Belrator_BillIndex
     {
     }
 }

@@ -59,17 +59,7 @@ namespace DBUtility.PhoneInterface
 
         public List<Dictionary<string, object>> GetDailyReport(GetDailyReport model)
         {
-            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
-            foreach (DataRow row in PhoneProcedure.Table(Run(model.DbName, "GetDailyReport", model)).Rows)
-            {
-                Dictionary<string, object> item = new Dictionary<string, object>();
-                foreach (DataColumn column in row.Table.Columns)
-                {
-                    item[column.ColumnName] = row[column];
-                }
-                rows.Add(item);
-            }
-            return rows;
+            return PhoneProcedure.Rows(Run(model.DbName, "GetDailyReport", model));
         }
 
         public DataTable GetPersonDailyList(GetPersonDailyList model)

@@ -79,6 +79,22 @@ namespace DBUtility.PhoneInterface
             return SqlRunner.FirstTable(ds);
         }
 
+        /// <summary>第一个结果集的各行，列名为键</summary>
+        public static List<Dictionary<string, object>> Rows(DataSet ds)
+        {
+            List<Dictionary<string, object>> rows = new List<Dictionary<string, object>>();
+            foreach (DataRow row in Table(ds).Rows)
+            {
+                Dictionary<string, object> item = new Dictionary<string, object>();
+                foreach (DataColumn column in row.Table.Columns)
+                {
+                    item[column.ColumnName] = row[column];
+                }
+                rows.Add(item);
+            }
+            return rows;
+        }
+
         /// <summary>第一行第一列的文本，没有时为空串</summary>
         public static string Text(DataSet ds)
         {

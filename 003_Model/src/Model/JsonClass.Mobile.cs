@@ -1,0 +1,184 @@
+using System;
+using System.Collections.Generic;
+
+namespace Model
+{
+    public partial class JsonClass
+    {
+        /// <summary>
+        /// 接口请求的基类
+        /// </summary>
+        public class BaseJson
+        {
+        }
+
+        public partial class PubInterModel : BaseJson
+        {
+        }
+
+        public partial class ColligateBillSplitDataModel
+        {
+            public DateTime BillDate { get; set; }
+            /// <summary>
+            /// 拆分类型（BookCarryout、ReserveCarryout、QuotaCarryout、SpotExpress）
+            /// </summary>
+            public string MoveTypeName { get; set; }
+        }
+
+        public partial class ColligateSaleDlyAccount
+        {
+            public string BillDate { get; set; }
+            public string BillBookNum { get; set; }
+            public string BillVal { get; set; }
+            public string LogNote { get; set; }
+        }
+
+        public partial class RootObject
+        {
+            /// <summary>
+            /// 表头数据日期
+            /// </summary>
+            public string ZDATE { get; set; }
+        }
+
+        /// <summary>
+        /// 报表请求的凭据：Key、Token 为空时不查询
+        /// </summary>
+        public class ReportKeyObject
+        {
+            public string Key { get; set; }
+            public string Token { get; set; }
+        }
+
+        public partial class GetStockReportRootObject
+        {
+            public string Key { get; set; }
+            public string Token { get; set; }
+            public int Row_Page { get; set; }
+            public int Num_Pagesize { get; set; }
+            public string Sel_SCompany { get; set; }
+            public string Sel_Commodity { get; set; }
+            public string Sel_PropertyType { get; set; }
+            public string Sel_Area { get; set; }
+            public string Sel_UnitFlag { get; set; }
+            public string Sel_ByContractFlag { get; set; }
+            public string PrincipalId { get; set; }
+            public string LoginCode { get; set; }
+        }
+
+        public partial class GetStockARTotalReport
+        {
+            public string PrincipalId { get; set; }
+            public string LoginCode { get; set; }
+            public string MaterialID { get; set; }
+            public string MaterialGrpID { get; set; }
+            public string CommodityLevel { get; set; }
+        }
+
+        /// <summary>
+        /// 库存状况线性详细报表；Func 为 GetStockLinearInfo 时不验证 Key、Token
+        /// </summary>
+        public class GetStockDetailReportRootObject : ReportKeyObject
+        {
+            public string Func { get; set; }
+        }
+
+        /// <summary>
+        /// 货位库存报表、库存分布表
+        /// </summary>
+        public class GetStockAreaReportRootObject : GetStockDetailReportRootObject
+        {
+            public int Row_Page { get; set; }
+            public int Num_Pagesize { get; set; }
+            public string Sel_SCompany { get; set; }
+            public string Sel_Area { get; set; }
+            public string Sel_Commodity { get; set; }
+            public string Sel_IsZero { get; set; }
+            public string Sel_ByContractFlag { get; set; }
+            public string Sel_Style { get; set; }
+            public string Sel_ListPage { get; set; }
+            public string Sel_Warehouse { get; set; }
+            public string Sel_UnitFlag { get; set; }
+            public string WarehouseName { get; set; }
+        }
+
+        /// <summary>
+        /// 商品在线库存
+        /// </summary>
+        public class GetPTypeStockQtyObject : ReportKeyObject
+        {
+            public string WarehouseID { get; set; }
+        }
+
+        /// <summary>
+        /// 批量获取商品在线库存
+        /// </summary>
+        public class GetBatchPTypeStockQtyObject : GetPTypeStockQtyObject
+        {
+        }
+
+        /// <summary>
+        /// 虚拟库存状况报表
+        /// </summary>
+        public class GetXNStockReportRootObject : GetStockAreaReportRootObject
+        {
+        }
+
+        /// <summary>
+        /// 虚拟库存分布表
+        /// </summary>
+        public class GetXNStockAreaReport : GetStockAreaReportRootObject
+        {
+        }
+
+        /// <summary>
+        /// 工作计划、日志
+        /// </summary>
+        public class GetPlanRootObject
+        {
+            public string PlanId { get; set; }
+            public string Content { get; set; }
+            /// <summary>
+            /// 提交计划、保存计划
+            /// </summary>
+            public string PlanState { get; set; }
+            public string UserId { get; set; }
+            public List<string> Belrator_ProjectIDList { get; set; }
+            /// <summary>
+            /// 页码（从 0 开始，每页 20 条）
+            /// </summary>
+            public string PageIndex { get; set; }
+        }
+
+        /// <summary>
+        /// 终端凭据：ClientId 80、81 之外的终端要给出 ClientSecret
+        /// </summary>
+        public class TodayDataaRootObject
+        {
+            public string ClientId { get; set; }
+            public string ClientSecret { get; set; }
+        }
+
+        public partial class GetUserKaoQinState
+        {
+            public string ClientId { get; set; }
+            public string ClientSecret { get; set; }
+            public string UserId { get; set; }
+            public string NowDate { get; set; }
+        }
+
+        public partial class GetUserKaoQinList
+        {
+            public string ClientId { get; set; }
+            public string ClientSecret { get; set; }
+            public string UserId { get; set; }
+            public string Method { get; set; }
+            public string Date { get; set; }
+            public string UserState { get; set; }
+            public string Parameter1 { get; set; }
+            public string Parameter2 { get; set; }
+            public string Parameter3 { get; set; }
+            public string GetCount { get; set; }
+        }
+    }
+}
