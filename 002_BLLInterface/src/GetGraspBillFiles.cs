@@ -8,7 +8,7 @@ namespace BLL.Interface
     /// <summary>
     /// 获取Grasp单据附件列表接口
     /// </summary>
-    public class GetGraspBillFiles: BaseInterfaceBLL
+    public partial class GetGraspBillFiles: BaseInterfaceBLL
     {
         #region 构造函数
         /// <summary>

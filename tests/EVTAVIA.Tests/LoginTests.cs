@@ -41,7 +41,7 @@ namespace EVTAVIA.Tests
             Assert.Equal(0, result.Value<int>("code"));
             Assert.StartsWith("连接账套数据库失败", result.Value<string>("message"));
             IEnumerable<string> cookies;
-            Assert.False(response.Headers.TryGetValues("Set-Cookie", out cookies) && cookies.Any(c => c.StartsWith(".ASPXAUTH")));
+            Assert.False(response.Headers.TryGetValues("Set-Cookie", out cookies) && cookies.Any(c => c.StartsWith(".")));
         }
 
         [Fact]

@@ -35,15 +35,21 @@ namespace EVTAVIA.Tests
         }
     }
 
+    [CollectionDefinition("RecordingSite")]
+    public class RecordingSiteCollection : ICollectionFixture<RecordingSiteFixture>
+    {
+    }
+
     /// <summary>
     /// AndroidWebSevice as the mobile client calls it: POST {"BelratorValue":"…"} as JSON, answer {"d":…}.
     /// </summary>
-    public class MobileServiceTests : IClassFixture<RecordingSiteFixture>
+    [Collection("RecordingSite")]
+    public abstract class MobileServiceTestBase
     {
-        private readonly HttpClient client;
-        private readonly TdsRecorder server;
+        protected readonly HttpClient client;
+        protected readonly TdsRecorder server;
 
-        public MobileServiceTests(RecordingSiteFixture site)
+        protected MobileServiceTestBase(RecordingSiteFixture site)
         {
             client = site.Client;
             server = site.Recorder;
@@ -51,19 +57,19 @@ namespace EVTAVIA.Tests
             server.Results = null;
         }
 
-        private async Task<string> Call(string method, object request)
+        protected async Task<string> Call(string method, object request)
         {
             return await Post(method, new { BelratorValue = JsonConvert.SerializeObject(request) });
         }
 
-        private async Task<string> Post(string method, object body)
+        protected async Task<string> Post(string method, object body, string query = "")
         {
             var content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-            HttpResponseMessage response = await client.PostAsync("AndroidWebSevice.asmx/" + method, content);
+            HttpResponseMessage response = await client.PostAsync("AndroidWebSevice.asmx/" + method + query, content);
             return JObject.Parse(await response.Content.ReadAsStringAsync())["d"].ToString();
         }
 
-        private static DataTable Rows(string column, params object[] values)
+        protected static DataTable Rows(string column, params object[] values)
         {
             var table = new DataTable();
             table.Columns.Add(column);
@@ -72,6 +78,14 @@ namespace EVTAVIA.Tests
                 table.Rows.Add(value);
             }
             return table;
+        }
+    }
+
+    public class MobileServiceTests : MobileServiceTestBase
+    {
+        public MobileServiceTests(RecordingSiteFixture site)
+            : base(site)
+        {
         }
 
         [Fact]

@@ -180,5 +180,132 @@ namespace Model
             public string Parameter3 { get; set; }
             public string GetCount { get; set; }
         }
+
+        /// <summary>
+        /// 文档列表
+        /// </summary>
+        public class GetDocuments : GetDocumentClass
+        {
+            public string pageSelect { get; set; }
+        }
+
+        public partial class GraspBillFileList
+        {
+            public string Username { get; set; }
+            public string Token { get; set; }
+            /// <summary>
+            /// 模块号，补足 5 位
+            /// </summary>
+            public string ResModId { get; set; }
+        }
+
+        // 收款日报、考勤组与审核类型、费用类型、客户配置、单据查询、拜访检视、签到轨迹、功能帮助、借欠报表的请求：
+        // 只有公共参数，其余字段由业务层原样传给账套数据库。
+
+        public class GetCollectionTotalSumReportObj : PubInterModel
+        {
+        }
+
+        public class SubmitWorkBenchUnfinishedReasonObject : PubInterModel
+        {
+        }
+
+        public class GetAttendanceTeamListModel : PubInterModel
+        {
+        }
+
+        public class GetAttendanceTeamSetAndTimeListModel : PubInterModel
+        {
+        }
+
+        public class GetAttendanceAuditVehicleListModel : PubInterModel
+        {
+        }
+
+        public class GetMoneyTypeListModel : PubInterModel
+        {
+        }
+
+        public class GetMoneyTypeAuditUserListModel : PubInterModel
+        {
+        }
+
+        public class GetAttendanceAuditTypeListModel : PubInterModel
+        {
+        }
+
+        public class GetAttendanceAuditTypeSetModel : PubInterModel
+        {
+        }
+
+        public class GetBTypeHideConfigDetailModel : PubInterModel
+        {
+        }
+
+        public class GetBillReportOfBillHeadObject : PubInterModel
+        {
+        }
+
+        public class GetBillReportOfBillBodyObject : PubInterModel
+        {
+        }
+
+        public class GetBillListByQCodeModel : PubInterModel
+        {
+        }
+
+        public class GetCustomerVisitReportModel : PubInterModel
+        {
+        }
+
+        public class GetUserSignLodeList : PubInterModel
+        {
+        }
+
+        public class GetBaiduSignTripBySignType : PubInterModel
+        {
+        }
+
+        public class GetBaiduSignBySignTypeRootObject : PubInterModel
+        {
+        }
+
+        public class GetSignDetailBySignID : PubInterModel
+        {
+        }
+
+        public class GetFunctionHelpDescriptionObject : PubInterModel
+        {
+        }
+
+        public class GetBTypeLendPTypeReportObject : PubInterModel
+        {
+        }
+
+        // 备忘（客户记事）
+
+        public class InsertBTypeNoteRootObject : PubInterModel
+        {
+            public string UserID { get; set; }
+            public string ConformFlag { get; set; }
+            /// <summary>
+            /// 1 时自动提交单据
+            /// </summary>
+            public int Status { get; set; }
+            public string DBLogType { get; set; }
+            public string FormID { get; set; }
+        }
+
+        public class FinishBTypeNoteRootObject : PubInterModel
+        {
+            public string ID { get; set; }
+            public string FormID { get; set; }
+            public string DBLogType { get; set; }
+            public string SalesmanID { get; set; }
+        }
+
+        public class LookBTypeNoteRootObject : PubInterModel
+        {
+        }
     }
 }

@@ -9,7 +9,7 @@ namespace Model
             public string content { get; set; }
         }
 
-        public class GraspBillFileList : PubInterModel
+        public partial class GraspBillFileList : PubInterModel
         {
         }
 

@@ -1,30 +1,15 @@
 using System;
 using System.ComponentModel.Design.Serialization;
 using System.Web;
-using System.Web.Http;
 using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
 using BLL.Interface;
-using BLL.Interface.BBQMQ;
-using Common.Base;
-using Common.ClassConvert;
-using Common.ClassHelper;
-using Common.User;
 using Model;
-using Model.BBQMQ;
-using Model.CommonModel;
-using Model.JsonClass;
+using static Model.JsonClass;
 using BLL;
 using System.Data.SqlClient;
-using BLL.Wuliu.PlatformInterface;
-using ClassLibraryMD;
-using Common;
-using Model.Wuliu.PlatformInterface;
 using Newtonsoft.Json;
-using ConfigHelper = BLL.Interface.ConfigHelper;
-using DataConvert = Common.ClassConvert.DataConvert;
-using MD5 = Common.Security.MD5;
 using System.Web.Services.Description;
 
 namespace EVTAVIA
@@ -32,11 +17,8 @@ namespace EVTAVIA
     /// <summary>
     /// 物流物联网移动对接接口
     /// </summary>
-    [WebService(Namespace = "http://tempuri.org/")]
     [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
-    [System.ComponentModel.ToolboxItem(false)]
-    [ScriptService]
-    public class AndroidWebSevice : System.Web.Services.WebService
+    public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 费用单API--7.2接口版本
 
@@ -145,21 +127,6 @@ namespace EVTAVIA
 
         #region 获取单据调用的明细接口
 
-        /// <summary>
-        /// 订单调用的明细接口7.3
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "订单调用的明细接口（7.3）")]
-        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        public string GetOrderCallBodyList(string BelratorValue)
-        {
-
-            GetOrderCallBodyList transCL =
-                JsonConvert.DeserializeObject<GetOrderCallBodyList>(BelratorValue);
-            BLL.Interface.GetBusinessBillReport rptTran = new BLL.Interface.GetBusinessBillReport();
-            return JsonConvert.SerializeObject(rptTran.getOrderCallBodyList(transCL));
-        }
 
         #endregion
 
@@ -425,20 +392,6 @@ namespace EVTAVIA
 
         #region 获取（验货补录）单据表身明细接口7.2+
 
-        /// <summary>
-        /// 获取（验货补录）单据表身明细接口7.2+
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        [WebMethod(Description = "获取（验货补录）单据表身明细接口7.2+")]
-        public string GetCheckFillBillDetail(string BelratorValue)
-        {
-            GetCheckFillBillDetailObject transCL =
-                JsonConvert.DeserializeObject<GetCheckFillBillDetailObject>(BelratorValue);
-            BLL.Interface.GetBusinessBillReport transportObj = new BLL.Interface.GetBusinessBillReport();
-            return JsonConvert.SerializeObject(transportObj.GetCheckFillBillDetail(transCL));
-        }
         #endregion
 
         #endregion

@@ -1,13 +1,10 @@
 using System;
 using System.Web;
 using System.Web.Services;
-using Maticsoft.DBUtility;
-using Maticsoft.Common;
 using Newtonsoft.Json;
 
 using Model;
 using BLL;
-using Common;
 
 namespace EVTAVIA
 {
@@ -255,20 +252,6 @@ namespace EVTAVIA
         #endregion
 
         #region 7.5会员卡
-        /// <summary>
-        /// 会员卡：获取会员卡类型列表
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "会员卡：获取会员卡类型列表")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string GetVipCardTypeList(string BelratorValue)
-        {
-            Model.JsonClass.GetGetVipCardTypeListObject GetVipCard = (Model.JsonClass.GetGetVipCardTypeListObject)Maticsoft.Json.GetJsonClass(BelratorValue, typeof(Model.JsonClass.GetGetVipCardTypeListObject));
-            BLL.Interface.GetVipCard GetList = new BLL.Interface.GetVipCard();
-            return Maticsoft.Json.SendManyJsonToClient(GetList.GetVipCardTypeList(GetVipCard));
-
-        }
         #endregion
         #region 7.5单据查询第二部分:单据表头接口（订单、草稿、历程、报价、审核）
         /// <summary>

@@ -4,7 +4,8 @@ using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using System.Data.SqlClient;
-using Model.JsonClass;
+using static Model.JsonClass;
+using BLL.Interface;
 
 namespace EVTAVIA
 {
@@ -175,88 +176,6 @@ namespace EVTAVIA
             {
                 LogOption.WriteLog("异常数据打印-", ex.ToString());
                 return "error";
-            }
-        }
-        /// <summary>
-        /// 新增会员卡
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "新增会员卡")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string InsertVipCard(string BelratorValue)
-        {
-            Model.InsertVip InsertVipValue = LoginClass.JSsReadDeserialize<Model.InsertVip>(BelratorValue, typeof(Model.InsertVip));   //获取到对象值
-            BLL.Interface.InsertVipCardBLL biz = new BLL.Interface.InsertVipCardBLL();
-            return JavaScriptSerializerClass.JSs.Serialize(biz.InsertVipCard(InsertVipValue));
-        }
-        /// <summary>
-        /// 商品收藏接口
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "商品收藏增加")]
-        public string AddPtypeCollection(string BelratorValue)
-        {
-            PtypeCollectionAddObject PtypeCollectionAddValue = LoginClass.JSsReadDeserialize<PtypeCollectionAddObject>(BelratorValue, typeof(PtypeCollectionAddObject));   //获取到对象值
-            BLL.Interface.PtypeCollectionBLL biz = new BLL.Interface.PtypeCollectionBLL();   //调用类
-            return JavaScriptSerializerClass.JSs.Serialize(biz.AddPtypeCollection(PtypeCollectionAddValue));
-
-        }
-        /// <summary>
-        /// 会员充值单
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "会员的充值单")]
-        public string VipCardRecharge(string BelratorValue)
-        {
-            VipCardRechargeoObject VipCardRechargeValue = LoginClass.JSsReadDeserialize<VipCardRechargeoObject>(BelratorValue, typeof(VipCardRechargeoObject));   //获取到对象值
-            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
-            return JavaScriptSerializerClass.JSs.Serialize(biz.VipCardRecharge(VipCardRechargeValue.UserID, VipCardRechargeValue.VipCardNumber, VipCardRechargeValue.CardType, VipCardRechargeValue.Money, VipCardRechargeValue.StartDate, VipCardRechargeValue.EndDate, VipCardRechargeValue.VipCard, VipCardRechargeValue.PayType, VipCardRechargeValue.Phone, VipCardRechargeValue.SalesmanID, VipCardRechargeValue.Remark1, VipCardRechargeValue.Manager));
-        }
-        /// <summary>
-        /// 会员充值明细查询接口
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "会员的充值明细")]
-        public string GetVipCardRecharge(string BelratorValue)
-        {
-            VipCardRechargeObject VipRechargeValue = LoginClass.JSsReadDeserialize<VipCardRechargeObject>(BelratorValue, typeof(VipCardRechargeObject));   //获取到对象值
-            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
-            return JavaScriptSerializerClass.JSs.Serialize(biz.GetVipCardRecharge(VipRechargeValue.UserID, VipRechargeValue.VipCardNumber, VipRechargeValue.Time_One, VipRechargeValue.Time_Last, VipRechargeValue.FormType, VipRechargeValue.PageIndex, VipRechargeValue.PageNum));
-        }
-        /// <summary>
-        /// 会员消费
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "会员的消费明细")]
-        public string GetVipCardConsumption(string BelratorValue)
-        {
-            VipCardConsumptionObject VipCardConsumptionValue = LoginClass.JSsReadDeserialize<VipCardConsumptionObject>(BelratorValue, typeof(VipCardConsumptionObject));   //获取到对象值
-            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
-            return JavaScriptSerializerClass.JSs.Serialize(biz.GetVipCardConsumption(VipCardConsumptionValue.UserID, VipCardConsumptionValue.VipCard, VipCardConsumptionValue.SalesmanID, VipCardConsumptionValue.DepartmentID, VipCardConsumptionValue.Time_One, VipCardConsumptionValue.Time_Last, VipCardConsumptionValue.PageIndex, VipCardConsumptionValue.PageNum));
-        }
-        /// <summary>
-        /// 经营历程查看附件
-        /// </summary>
-        /// <param name="BelratorValue"></param>
-        /// <returns></returns>
-        [WebMethod(Description = "经营历程单据查看相关附件")]
-        public string GetBillLookFujin(string BelratorValue)
-        {
-            try
-            {
-                GetBillLookFujinObject GetBillLookFujinValue = JavaScriptSerializerClass.JSs.Deserialize<GetBillLookFujinObject>(BelratorValue);   //获取到对象值
-                BLL.Interface.GetBusinessBillListReport biz = new BLL.Interface.GetBusinessBillListReport();
-                return JavaScriptSerializerClass.JSs.Serialize(biz.GetBillLookFujin(GetBillLookFujinValue.UserID, GetBillLookFujinValue.BillTypeID, GetBillLookFujinValue.BillCode));
-            }
-            catch (Exception ex)
-            {
-                LogOption.WriteLog("经营历程查看附件", "经营历程查看附件-" + ex);
-                return JavaScriptSerializerClass.JSs.Serialize(LoginClass.ExceptionReturnList1());
             }
         }
     }

@@ -1,9 +1,7 @@
-using BLL.Interface.Settel_System;
 using BLL.Interface;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Model;
 using Newtonsoft.Json;
-using OMS.HashHelper;
 using System;
 using System.ComponentModel.Design.Serialization;
 using System.Web;
@@ -11,8 +9,6 @@ using System.Web.Script.Serialization;
 using System.Web.Script.Services;
 using System.Web.Services;
 using System.Web.UI.WebControls;
-using EVTAVIA.Util;
-using Encryption;
 using System.Security.Principal;
 
 namespace EVTAVIA
@@ -20,55 +16,8 @@ namespace EVTAVIA
     public partial class AndroidWebSevice : System.Web.Services.WebService
     {
         #region 安卓端报表
-        [WebMethod(Description = "加入采购类报表，商品采购统计")]
-        public string GetProcurementGoodsStat(string BelratorValue)
-        {
-            GetProcurementGoodsStatObject go = (GetProcurementGoodsStatObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementGoodsStatObject));
-            if (CheckLogin.CheckToken(go.Username, go.Token))
-            {
-                return "";
-            }
-            else
-            {
-                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
-                return JsonConvert.SerializeObject(bll.GetProcurementGoodsStat(go));
-            }
 
-        }
 
-        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        [WebMethod(Description = "加入采购类报表，供应商采购统计")]
-        public string GetProcurementSupplierStat(string BelratorValue)
-        {
-            GetProcurementSupplierStatObject go = (GetProcurementSupplierStatObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementSupplierStatObject));
-            if (CheckLogin.CheckToken(go.Username, go.Token))
-            {
-                return "";
-            }
-            else
-            {
-                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
-                return JsonConvert.SerializeObject(bll.GetProcurementSupplierStat(go));
-            }
-
-        }
-
-        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
-        [WebMethod(Description = "采购明细报表")]
-        public string GetProcurementDetailStat(string BelratorValue)
-        {
-            GetProcurementDetailObject go = (GetProcurementDetailObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementDetailObject));
-
-            if (CheckLogin.CheckToken(go.Username, go.Token))
-            {
-                return "";
-            }
-            else
-            {
-                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
-                return JsonConvert.SerializeObject(bll.GetProcurementDetial(go));
-            }
-        }
         #endregion
 
         [WebMethod(Description = "手机端查看业务员拍照情况，时间、业务员、客户、类型过滤，照片展示以类型，时间，客户")]
@@ -157,7 +106,7 @@ namespace EVTAVIA
             {
                 BLL.Interface.GetGraspBillFiles bll = new BLL.Interface.GetGraspBillFiles();
                 go.ResModId = Encoder.AddZero(go.ResModId, 5);
-                return JsonConvert.SerializeObject(bll.GetFileList(go));
+                return JsonConvert.SerializeObject(bll.GetBillFileList(go));
             }
         }
 
@@ -192,7 +141,7 @@ namespace EVTAVIA
             else
             {
                 BLL.Interface.Belrator_UpLoadImage_Reply bll = new BLL.Interface.Belrator_UpLoadImage_Reply();
-                return JsonConvert.SerializeObject(bll.AddPhotoReply(up.Username, up.Token, up.UpImageID, up.ReplyContext, up.ReplyUserID, up.EquipmentIMEI));
+                return JsonConvert.SerializeObject(bll.SubmitPhotoReply(up.DbName, up.UpImageID, up.ReplyUserID, up.Username, up.ReplyContext, null, null));
             }
 
 
@@ -210,7 +159,7 @@ namespace EVTAVIA
             else
             {
                 BLL.Interface.Belrator_UpLoadImage_Reply bll = new BLL.Interface.Belrator_UpLoadImage_Reply();
-                return JsonConvert.SerializeObject(bll.GetPhotoReplyList(up.Username, up.Token, up.UpImageID, up.PageSelect));
+                return JsonConvert.SerializeObject(bll.GetPhotoReplyList(up.DbName, up.UpImageID, up.Username, null));
             }
         }
         #endregion

@@ -1,5 +1,6 @@
 // Out of the build: the web methods of AndroidWebSevice that read hidden strings or values (Utility.NPOIExcelTo.DicTranslation,
-// Common.GetConfigInfo().GetConfigValue(number)) or call a business class that does (GetATypeTotalReport), moved here unchanged; see README.
+// Common.GetConfigInfo().GetConfigValue(number)) or call a business class that does (GetATypeTotalReport, GetVipCard, InsertVipCardBLL, PtypeCollectionBLL,
+// GetBusinessBillListReport, GetBusinessBillReport), moved here unchanged; see README.
 using BLL;
 using BLL.Interface;
 using DBUtility;
@@ -192,5 +193,189 @@ namespace EVTAVIA
             }
         }
         #endregion
+
+        /// <summary>
+        /// 商品收藏接口
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "商品收藏增加")]
+        public string AddPtypeCollection(string BelratorValue)
+        {
+            PtypeCollectionAddObject PtypeCollectionAddValue = LoginClass.JSsReadDeserialize<PtypeCollectionAddObject>(BelratorValue, typeof(PtypeCollectionAddObject));   //获取到对象值
+            BLL.Interface.PtypeCollectionBLL biz = new BLL.Interface.PtypeCollectionBLL();   //调用类
+            return JavaScriptSerializerClass.JSs.Serialize(biz.AddPtypeCollection(PtypeCollectionAddValue));
+
+        }
+
+        /// <summary>
+        /// 新增会员卡
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "新增会员卡")]
+        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
+        public string InsertVipCard(string BelratorValue)
+        {
+            Model.InsertVip InsertVipValue = LoginClass.JSsReadDeserialize<Model.InsertVip>(BelratorValue, typeof(Model.InsertVip));   //获取到对象值
+            BLL.Interface.InsertVipCardBLL biz = new BLL.Interface.InsertVipCardBLL();
+            return JavaScriptSerializerClass.JSs.Serialize(biz.InsertVipCard(InsertVipValue));
+        }
+
+        /// <summary>
+        /// 会员充值单
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "会员的充值单")]
+        public string VipCardRecharge(string BelratorValue)
+        {
+            VipCardRechargeoObject VipCardRechargeValue = LoginClass.JSsReadDeserialize<VipCardRechargeoObject>(BelratorValue, typeof(VipCardRechargeoObject));   //获取到对象值
+            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
+            return JavaScriptSerializerClass.JSs.Serialize(biz.VipCardRecharge(VipCardRechargeValue.UserID, VipCardRechargeValue.VipCardNumber, VipCardRechargeValue.CardType, VipCardRechargeValue.Money, VipCardRechargeValue.StartDate, VipCardRechargeValue.EndDate, VipCardRechargeValue.VipCard, VipCardRechargeValue.PayType, VipCardRechargeValue.Phone, VipCardRechargeValue.SalesmanID, VipCardRechargeValue.Remark1, VipCardRechargeValue.Manager));
+        }
+
+        /// <summary>
+        /// 会员充值明细查询接口
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "会员的充值明细")]
+        public string GetVipCardRecharge(string BelratorValue)
+        {
+            VipCardRechargeObject VipRechargeValue = LoginClass.JSsReadDeserialize<VipCardRechargeObject>(BelratorValue, typeof(VipCardRechargeObject));   //获取到对象值
+            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
+            return JavaScriptSerializerClass.JSs.Serialize(biz.GetVipCardRecharge(VipRechargeValue.UserID, VipRechargeValue.VipCardNumber, VipRechargeValue.Time_One, VipRechargeValue.Time_Last, VipRechargeValue.FormType, VipRechargeValue.PageIndex, VipRechargeValue.PageNum));
+        }
+
+        /// <summary>
+        /// 会员消费
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "会员的消费明细")]
+        public string GetVipCardConsumption(string BelratorValue)
+        {
+            VipCardConsumptionObject VipCardConsumptionValue = LoginClass.JSsReadDeserialize<VipCardConsumptionObject>(BelratorValue, typeof(VipCardConsumptionObject));   //获取到对象值
+            BLL.Interface.GetVipCard biz = new BLL.Interface.GetVipCard();
+            return JavaScriptSerializerClass.JSs.Serialize(biz.GetVipCardConsumption(VipCardConsumptionValue.UserID, VipCardConsumptionValue.VipCard, VipCardConsumptionValue.SalesmanID, VipCardConsumptionValue.DepartmentID, VipCardConsumptionValue.Time_One, VipCardConsumptionValue.Time_Last, VipCardConsumptionValue.PageIndex, VipCardConsumptionValue.PageNum));
+        }
+
+        /// <summary>
+        /// 经营历程查看附件
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "经营历程单据查看相关附件")]
+        public string GetBillLookFujin(string BelratorValue)
+        {
+            try
+            {
+                GetBillLookFujinObject GetBillLookFujinValue = JavaScriptSerializerClass.JSs.Deserialize<GetBillLookFujinObject>(BelratorValue);   //获取到对象值
+                BLL.Interface.GetBusinessBillListReport biz = new BLL.Interface.GetBusinessBillListReport();
+                return JavaScriptSerializerClass.JSs.Serialize(biz.GetBillLookFujin(GetBillLookFujinValue.UserID, GetBillLookFujinValue.BillTypeID, GetBillLookFujinValue.BillCode));
+            }
+            catch (Exception ex)
+            {
+                LogOption.WriteLog("经营历程查看附件", "经营历程查看附件-" + ex);
+                return JavaScriptSerializerClass.JSs.Serialize(LoginClass.ExceptionReturnList1());
+            }
+        }
+
+        [WebMethod(Description = "加入采购类报表，商品采购统计")]
+        public string GetProcurementGoodsStat(string BelratorValue)
+        {
+            GetProcurementGoodsStatObject go = (GetProcurementGoodsStatObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementGoodsStatObject));
+            if (CheckLogin.CheckToken(go.Username, go.Token))
+            {
+                return "";
+            }
+            else
+            {
+                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
+                return JsonConvert.SerializeObject(bll.GetProcurementGoodsStat(go));
+            }
+
+        }
+
+        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
+        [WebMethod(Description = "加入采购类报表，供应商采购统计")]
+        public string GetProcurementSupplierStat(string BelratorValue)
+        {
+            GetProcurementSupplierStatObject go = (GetProcurementSupplierStatObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementSupplierStatObject));
+            if (CheckLogin.CheckToken(go.Username, go.Token))
+            {
+                return "";
+            }
+            else
+            {
+                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
+                return JsonConvert.SerializeObject(bll.GetProcurementSupplierStat(go));
+            }
+
+        }
+
+        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
+        [WebMethod(Description = "采购明细报表")]
+        public string GetProcurementDetailStat(string BelratorValue)
+        {
+            GetProcurementDetailObject go = (GetProcurementDetailObject)JsonConvert.DeserializeObject(BelratorValue, typeof(GetProcurementDetailObject));
+
+            if (CheckLogin.CheckToken(go.Username, go.Token))
+            {
+                return "";
+            }
+            else
+            {
+                BLL.Interface.GetBusinessBillListReport bll = new GetBusinessBillListReport();
+                return JsonConvert.SerializeObject(bll.GetProcurementDetial(go));
+            }
+        }
+
+        /// <summary>
+        /// 订单调用的明细接口7.3
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "订单调用的明细接口（7.3）")]
+        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
+        public string GetOrderCallBodyList(string BelratorValue)
+        {
+
+            GetOrderCallBodyList transCL =
+                JsonConvert.DeserializeObject<GetOrderCallBodyList>(BelratorValue);
+            BLL.Interface.GetBusinessBillReport rptTran = new BLL.Interface.GetBusinessBillReport();
+            return JsonConvert.SerializeObject(rptTran.getOrderCallBodyList(transCL));
+        }
+
+        /// <summary>
+        /// 获取（验货补录）单据表身明细接口7.2+
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
+        [WebMethod(Description = "获取（验货补录）单据表身明细接口7.2+")]
+        public string GetCheckFillBillDetail(string BelratorValue)
+        {
+            GetCheckFillBillDetailObject transCL =
+                JsonConvert.DeserializeObject<GetCheckFillBillDetailObject>(BelratorValue);
+            BLL.Interface.GetBusinessBillReport transportObj = new BLL.Interface.GetBusinessBillReport();
+            return JsonConvert.SerializeObject(transportObj.GetCheckFillBillDetail(transCL));
+        }
+
+        /// <summary>
+        /// 会员卡：获取会员卡类型列表
+        /// </summary>
+        /// <param name="BelratorValue"></param>
+        /// <returns></returns>
+        [WebMethod(Description = "会员卡：获取会员卡类型列表")]
+        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
+        public string GetVipCardTypeList(string BelratorValue)
+        {
+            Model.JsonClass.GetGetVipCardTypeListObject GetVipCard = (Model.JsonClass.GetGetVipCardTypeListObject)Maticsoft.Json.GetJsonClass(BelratorValue, typeof(Model.JsonClass.GetGetVipCardTypeListObject));
+            BLL.Interface.GetVipCard GetList = new BLL.Interface.GetVipCard();
+            return Maticsoft.Json.SendManyJsonToClient(GetList.GetVipCardTypeList(GetVipCard));
+
+        }
     }
 }

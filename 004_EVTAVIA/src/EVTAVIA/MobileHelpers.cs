@@ -1,5 +1,14 @@
 using System;
+using System.Diagnostics;
+using System.Security.Cryptography;
+using System.Text;
+using System.Web;
+using System.Web.Script.Serialization;
+using System.Web.Security;
+using DBUtility.PhoneInterface;
+using Model;
 using Newtonsoft.Json;
+using static Model.JsonClass;
 
 namespace EVTAVIA
 {
@@ -26,6 +35,118 @@ namespace EVTAVIA
         public static void ErrorLog(string message)
         {
             DBUtility.ErrorLog.AddDB_Logs(message);
+        }
+    }
+
+    public class LogOption
+    {
+        public static void WriteLog(string title, string message)
+        {
+            DBUtility.ErrorLog.AddDB_Logs(title + "：" + message);
+        }
+    }
+
+    public class Logger
+    {
+        public static void WriteLog(ReturnInfo info)
+        {
+            DBUtility.ErrorLog.AddDB_Logs(info.Msg + "：" + info.Code);
+        }
+    }
+
+    public class JavaScriptSerializerClass
+    {
+        public static readonly JavaScriptSerializer JSs = new JavaScriptSerializer();
+    }
+
+    /// <summary>
+    /// MD5，大写十六进制
+    /// </summary>
+    public class Md5Encry
+    {
+        public static string MD5(string text)
+        {
+            using (MD5 md5 = System.Security.Cryptography.MD5.Create())
+            {
+                return BitConverter.ToString(md5.ComputeHash(Encoding.UTF8.GetBytes(text ?? ""))).Replace("-", "");
+            }
+        }
+    }
+
+    /// <summary>
+    /// 安卓端的 MD5，小写十六进制
+    /// </summary>
+    public class AndroidEncry
+    {
+        public static string MD5(string text)
+        {
+            return Md5Encry.MD5(text).ToLowerInvariant();
+        }
+    }
+
+    public class AndroidPassword
+    {
+        /// <summary>
+        /// 记下终端检测账套时给出的连接
+        /// </summary>
+        public static void LogFunction(string ConnectionKey)
+        {
+            Trace.TraceInformation("TestZT: " + ConnectionKey);
+        }
+
+        /// <summary>
+        /// 请求所指账套数据库（DbName）的连接串写入 ConnectionKey
+        /// </summary>
+        public static void Connectionstring(PubInterModel model, HttpContext context)
+        {
+            model.ConnectionKey = PhoneProcedure.ConnectionTo(model.DbName);
+        }
+    }
+
+    /// <summary>
+    /// 操作员令牌：网页登录发给该操作员的票据（WebLogin.FormsAuthen）
+    /// </summary>
+    public class CheckLogin
+    {
+        /// <summary>
+        /// 令牌不是该操作员未过期的登录票据时返回 true
+        /// </summary>
+        public static bool CheckToken(string Username, string Token)
+        {
+            FormsAuthenticationTicket ticket;
+            try
+            {
+                ticket = string.IsNullOrEmpty(Token) ? null : FormsAuthentication.Decrypt(Token);
+            }
+            catch (Exception)
+            {
+                ticket = null;
+            }
+            return ticket == null || ticket.Expired || ticket.Name.Length < 32 || ticket.Name.Substring(32).Split(',')[0] != Username;
+        }
+
+        public static DateTime GetServerTime()
+        {
+            return DateTime.Now;
+        }
+    }
+
+    public class DateTimeHelper
+    {
+        public static string DateTimeToStr(ref DateTime value, string format)
+        {
+            return value.ToString(format);
+        }
+    }
+
+    public class Encoder
+    {
+        /// <summary>
+        /// 左补零到 length 位
+        /// </summary>
+        public static string AddZero(string value, int length)
+        {
+            return (value ?? "").PadLeft(length, '0');
         }
     }
 }

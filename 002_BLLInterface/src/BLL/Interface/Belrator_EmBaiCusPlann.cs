@@ -1,7 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using DBUtility.PhoneInterface;
 using Model;
+using Model.RalmevelSystemData;
 using Newtonsoft.Json;
 using RALMEVEL.HashObject;
 
@@ -12,7 +14,7 @@ namespace BLL.Interface
     /// <summary>
     /// 业务员客户拜访计划
     /// </summary>
-    public class Belrator_EmBaiCusPlann
+    public partial class Belrator_EmBaiCusPlann
     {
         private static DataTable Run(string DbName, string method, object model, params object[] args)
         {
@@ -143,6 +145,37 @@ namespace BLL.Interface
     /// </summary>
     public class TestZT
     {
+        private readonly DBUtility.PhoneInterface.TestZT dal = new DBUtility.PhoneInterface.TestZT();
+
+        /// <summary>
+        /// 全部账套
+        /// </summary>
+        public List<Belrator_ZT> GetZTDataBLL()
+        {
+            return dal.SelectZTByCode(null);
+        }
+
+        /// <summary>
+        /// 账套号为 ZTCode 的账套
+        /// </summary>
+        public List<Belrator_ZT> GetsecondZTDataBLL(string ZTCode)
+        {
+            return dal.SelectZTByCode(ZTCode);
+        }
+
+        /// <summary>
+        /// 服务器上是否有该账套；sign 为终端的账套标识
+        /// </summary>
+        public bool GetsecondZTDataBLL(string ZTCode, string sign)
+        {
+            return TestZTBLL(ZTCode);
+        }
+
+        public bool TestZTBLL(string ZTCode)
+        {
+            return dal.SelectZTByCode(ZTCode ?? "").Count > 0;
+        }
+
         /// <summary>
         /// 账套的商品资料模板
         /// </summary>

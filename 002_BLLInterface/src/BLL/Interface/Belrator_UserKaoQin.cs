@@ -7,7 +7,7 @@ namespace BLL.Interface
     /// <summary>
     /// 考勤与考勤审批单：账套数据库的过程 Belrator_UserKaoQin_方法名
     /// </summary>
-    public class Belrator_UserKaoQin : BaseInterfaceBLL
+    public partial class Belrator_UserKaoQin : BaseInterfaceBLL
     {
         private static DataSet Run(string DbName, string method, object model, params object[] args)
         {

@@ -73,6 +73,14 @@ namespace DBUtility.PhoneInterface
             parameters.Add(new SqlParameter(parameterName, value ?? DBNull.Value));
         }
 
+        /// <summary>
+        /// 在请求所指的账套数据库（DbName）上执行过程，参数为请求的属性；返回第一个结果集
+        /// </summary>
+        public static DataTable Table(string procedure, Model.JsonClass.PubInterModel model)
+        {
+            return Table(RunModel(model.DbName, procedure, model));
+        }
+
         /// <summary>第一个结果集，没有时为空表</summary>
         public static DataTable Table(DataSet ds)
         {

@@ -15,9 +15,21 @@ namespace DBUtility.PhoneInterface
         /// </summary>
         public List<Belrator_ZT> SelectZT(string VirtualName)
         {
+            return Select("where VirtualName=@VirtualName", new SqlParameter("@VirtualName", VirtualName));
+        }
+
+        /// <summary>
+        /// 账套号为 ZTCode 的账套；ZTCode 为 null 时为全部账套
+        /// </summary>
+        public List<Belrator_ZT> SelectZTByCode(string ZTCode)
+        {
+            return ZTCode == null ? Select("") : Select("where ZTCode=@ZTCode", new SqlParameter("@ZTCode", ZTCode));
+        }
+
+        private static List<Belrator_ZT> Select(string where, params SqlParameter[] parameters)
+        {
             DbHelperSQL db = new DbHelperSQL(PubConstant.ConnectionString);
-            DataTable dt = db.GetDataTable("select ZTCode,ZTname,Type,SetName,ShowSetName,SqlDbs,VirtualName from RALMEVEL2_ZTinfo where VirtualName=@VirtualName order by Sort",
-                new SqlParameter("@VirtualName", VirtualName));
+            DataTable dt = db.GetDataTable("select ZTCode,ZTname,Type,SetName,ShowSetName,SqlDbs,VirtualName from RALMEVEL2_ZTinfo " + where + " order by Sort", parameters);
             List<Belrator_ZT> list = new List<Belrator_ZT>();
             foreach (DataRow row in dt.Rows)
             {
