@@ -1030,7 +1030,7 @@ namespace Model
         /// <summary>
         /// 获取移动端登录设备信息的请求
         /// </summary>
-        public class GetLoginInfoModel : PubInterModel
+        public partial class GetLoginInfoModel : PubInterModel
         {
             public GetLoginInfoModel() { }
             /// <summary>
@@ -1108,7 +1108,7 @@ namespace Model
         /// <summary>
         /// 移动端解除绑定登录设备信息的请求
         /// </summary>
-        public class UnbindLoginInfoModel : PubInterModel
+        public partial class UnbindLoginInfoModel : PubInterModel
         {
             public UnbindLoginInfoModel() { }
             /// <summary>
@@ -1119,7 +1119,7 @@ namespace Model
         /// <summary>
         /// 改变移动端登录设备状态的请求模型类
         /// </summary>
-        public class ChangeLoginInfoStateModel : PubInterModel
+        public partial class ChangeLoginInfoStateModel : PubInterModel
         {
             public ChangeLoginInfoStateModel() { }
             /// <summary>

@@ -307,5 +307,311 @@ namespace Model
         public class LookBTypeNoteRootObject : PubInterModel
         {
         }
+
+        /// <summary>
+        /// 加工单据接口的说明
+        /// </summary>
+        public static class JsonDescription
+        {
+            public const string 成品单据提交WebMethod = "成品单据提交";
+            public const string 加工工序单据业务类型列表WebMethod = "加工工序单据业务类型列表";
+            public const string 获得指定车间下的工序业务类型WebMethod = "获得指定车间下的工序业务类型";
+            public const string GetManufactureTaskBillQueryOfBillList = "取单据列表";
+            public const string GetManufactureTaskBillQueryOfBillHeadWebMethod = "抓取供应商生产日计划加工单据头部集合";
+            public const string GetManufactureTaskBillQueryOfBillBodyWebMethod = "抓取供应商生产日计划加工单据身体组成";
+            public const string GetPTypeCostPriceDataWebMethod = "获取商品相关的成品成本价格";
+            public const string SubmitPickBillDataByGraspGMWebMethod = "提交商品分拣单据（供应商分拣单据并且审核->包括调拨单）";
+            public const string SubmitCompletionBillDataByGraspGMWebMethod = "提交商品加工入仓单据（根据GM抓取的加工单据，填写相关入仓内容并保存并审核）";
+        }
+
+        /// <summary>
+        /// 接口结果：代码、数据、提示、明细、备注
+        /// </summary>
+        public class ResultModel
+        {
+            public string Code { get; set; }
+            public string Data { get; set; }
+            public string Msg { get; set; }
+            public string Detail { get; set; }
+            public string Remark { get; set; }
+
+            public static ResultModel CreateResult(string code, string data, string msg, string detail, string remark)
+            {
+                return new ResultModel { Code = code, Data = data, Msg = msg, Detail = detail, Remark = remark };
+            }
+        }
+
+        /// <summary>
+        /// 客户当日结算：SelectType 为 0 或 5
+        /// </summary>
+        public class GetBTypeDaySaleModel : PubInterModel
+        {
+            public string SelectType { get; set; }
+        }
+
+        public partial class GetLoginInfoModel
+        {
+            /// <summary>
+            /// 账套号
+            /// </summary>
+            public string ZTCode { get; set; }
+        }
+
+        public partial class UnbindLoginInfoModel
+        {
+            public string ZTCode { get; set; }
+        }
+
+        public partial class ChangeLoginInfoStateModel
+        {
+            public string ZTCode { get; set; }
+        }
+
+        // 加工、配送、费用与流程审批、门店配送、盘点、货号、陈列与配货协议、经营日报的请求：
+        // 只有公共参数，其余字段由业务层原样传给账套数据库。
+
+        public class SubmitCompletionBillData : PubInterModel
+        {
+        }
+
+        public class GetWorkShopList : PubInterModel
+        {
+        }
+
+        public class GetBillHeadBusineTypeList : PubInterModel
+        {
+        }
+
+        public class GetManufactureTaskBillQueryOfBillList : PubInterModel
+        {
+        }
+
+        public class GetManufactureTaskBillQueryOfBillHead : PubInterModel
+        {
+        }
+
+        public class GetManufactureTaskBillQueryOfBillBody : PubInterModel
+        {
+        }
+
+        public class GetPTypeCostPriceData : PubInterModel
+        {
+        }
+
+        public class SubmitPickBillDataByGraspGM : PubInterModel
+        {
+        }
+
+        public class SubmitCompletionBillDataByGraspGM : PubInterModel
+        {
+        }
+
+        public class DispatchUserGetBillObject : PubInterModel
+        {
+        }
+
+        public class GetDispatchBillDetailObject : PubInterModel
+        {
+        }
+
+        public class GetDispatchShareUrlObject : PubInterModel
+        {
+        }
+
+        public class GetSaleBillDispatchData : PubInterModel
+        {
+        }
+
+        public class SubmitSaleBillDispatchData : PubInterModel
+        {
+        }
+
+        public class SubmitSaleBillDispatchGatheringData : PubInterModel
+        {
+        }
+
+        public class SubmitSaleBillDispatchCancel : PubInterModel
+        {
+        }
+
+        public class GetDispatchBillListModel : PubInterModel
+        {
+        }
+
+        public class GetDispatchCarLoadBillListModel : PubInterModel
+        {
+        }
+
+        public class SubmitDispatchRecover : PubInterModel
+        {
+        }
+
+        public class DispatchStopReason : PubInterModel
+        {
+        }
+
+        public class SubmitDispatchStop : PubInterModel
+        {
+        }
+
+        public class CarDispatchFinishBillListModel : PubInterModel
+        {
+        }
+
+        public class GetDispatchCarInfoModel : PubInterModel
+        {
+        }
+
+        public class GetDispatchGiveBackGoodsReportModel : PubInterModel
+        {
+        }
+
+        public class GetDispatchGiveBackIndexModel : PubInterModel
+        {
+        }
+
+        public class GetDispatchGiveBackPTypeBodyModel : PubInterModel
+        {
+        }
+
+        public class DispatchTeamUser : PubInterModel
+        {
+        }
+
+        public class GetDispatchPercentageByEmployee : PubInterModel
+        {
+        }
+
+        public class CostApprovalRequestModel : PubInterModel
+        {
+        }
+
+        public class BillStatusRequestModel : PubInterModel
+        {
+        }
+
+        public class WorkflowRequestModel : PubInterModel
+        {
+        }
+
+        public class GetStoreDeliveryApplyOfBillListModel : PubInterModel
+        {
+        }
+
+        public class GetStoreDeliveryApplyOfBillHeadModel : PubInterModel
+        {
+        }
+
+        public class GetStoreDeliveryApplyOfBillBodyModel : PubInterModel
+        {
+        }
+
+        public class GetStoreDeliveryOfBillHead : PubInterModel
+        {
+        }
+
+        public class GetStoreDeliveryOfBillBody : PubInterModel
+        {
+        }
+
+        public class SubmitStoreDeliveryBillCheck : PubInterModel
+        {
+        }
+
+        public class PGetPTypeStockCostPrice : PubInterModel
+        {
+        }
+
+        public class EditBillSummaryByAccountBill : PubInterModel
+        {
+        }
+
+        public class EditBillAccessoryByAccountBill : PubInterModel
+        {
+        }
+
+        public class DeleteBillAccessoryByAccountBill : PubInterModel
+        {
+        }
+
+        public class GetDistributionAgreementBillList : PubInterModel
+        {
+        }
+
+        public class GetDistributionAgreementBillBody : PubInterModel
+        {
+        }
+
+        public class GetPTypeDistributionAgreementPrice : PubInterModel
+        {
+        }
+
+        public class GetStockCheckStatus : PubInterModel
+        {
+        }
+
+        public class SubmitStockCheckNewCheck : PubInterModel
+        {
+        }
+
+        public class GetGoodsNumberRootObject : PubInterModel
+        {
+        }
+
+        public class BillPTypeCheckGoodsNumber : PubInterModel
+        {
+        }
+
+        public class GetUserDispatchAccountReportModel : PubInterModel
+        {
+        }
+
+        public class GetUserDispatchAccountDetailReportModel : PubInterModel
+        {
+        }
+
+        public class GetBusinessDayReportModel : PubInterModel
+        {
+        }
+
+        public class FunctionHelpLinkModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayPlanListModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayPlanDataModel : PubInterModel
+        {
+        }
+
+        public class SubmitSignAnCommodityDisplayAgreementModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayAgreementListModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayAgreementDataModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayAgreementChargeBillDataModel : PubInterModel
+        {
+        }
+
+        public class GetCommodityDisplayAgreementChargeBodyDataModel : PubInterModel
+        {
+        }
+
+        public class SubmitCommodityDisplayAgreementChargeBillModel : PubInterModel
+        {
+        }
+
+        public class GetDaySalePTypeUnitPriceDetailInputDto : PubInterModel
+        {
+        }
     }
 }

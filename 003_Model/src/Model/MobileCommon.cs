@@ -67,4 +67,17 @@ namespace Model
             return ConfigurationManager.AppSettings[principalId];
         }
     }
+
+    public static class JsonExtensions
+    {
+        public static T JsonDeserialize<T>(this string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+
+        public static string ToJson(this object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+    }
 }

@@ -1,4 +1,5 @@
 using Model;
+using EVTAVIA.Serialization;
 using System;
 using System.Linq;
 using System.Web;

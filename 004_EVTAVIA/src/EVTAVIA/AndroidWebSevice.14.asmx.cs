@@ -1,9 +1,8 @@
 using System.Web;
 using System.Web.Services;
 using System.Web.Script.Serialization;
-using JYDOAPP;
 using System.Web.Script.Services;
-using Model.JsonClass;
+using static Model.JsonClass;
 using BLL.Interface;
 
 namespace EVTAVIA

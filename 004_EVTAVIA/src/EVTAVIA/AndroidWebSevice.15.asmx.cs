@@ -3,23 +3,14 @@ using System.Web.Script.Serialization;
 using System.Web.Services;
 using BLL.Interface;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using System.Transactions;
 using DBUtility;
 using System.Data.SqlClient;
-using BLL.DataHandle;
 using System.Web.UI.WebControls;
-using BLL.Print;
-using Common;
 using System.Web.Services.Protocols;
-using Model.TypeClass;
 using System.Web.UI;
 using System.Web.Script.Services;
-using AutoCompletedView = Model.AutoCompleted;
-using BLL.SyriRen.BLL;
-using Model.SyriRen;
-using Model.SyriRen.Model;
-using BLL.SyriRen.Interface;
 
 namespace EVTAVIA
 {
@@ -252,7 +243,7 @@ namespace EVTAVIA
             // AgreementBillList.
             var rv = BelratorValue.JsonDeserialize<GetDistributionAgreementBillList>();
 
-            var jsonResult = new AgreementBillList().GetDistributionAgreementBillList(rv);
+            var jsonResult = new BLL.Interface.AgreementBillList().GetDistributionAgreementBillList(rv);
 
             return jsonResult.ToJson();
         }
@@ -265,7 +256,7 @@ namespace EVTAVIA
 
             var rv = BelratorValue.JsonDeserialize<GetDistributionAgreementBillBody>();
 
-            var jsonResult = new AgreementBillList().GetDistributionAgreementBillBody(rv);
+            var jsonResult = new BLL.Interface.AgreementBillList().GetDistributionAgreementBillBody(rv);
 
             return jsonResult.ToJson();
         }
@@ -280,7 +271,7 @@ namespace EVTAVIA
             // fill in sale prices.
             var rv = BelratorValue.JsonDeserialize<GetPTypeDistributionAgreementPrice>();
 
-            var jsonResult = new AgreementBillList().GetPTypeDistributionAgreementPrice(rv);
+            var jsonResult = new BLL.Interface.AgreementBillList().GetPTypeDistributionAgreementPrice(rv);
 
             return jsonResult.ToJson();
         }

@@ -1,9 +1,8 @@
 using BLL;
 using BLL.Interface;
 using DBUtility.PhoneInterface;
-using DBUtility.ReportTest;
 using Model;
-using Model.JsonClass;
+using static Model.JsonClass;
 using Newtonsoft.Json;
 using System;
 using System.Data.SqlClient;
@@ -111,7 +110,7 @@ namespace EVTAVIA
         {
             // Permissions returned here control which bill base information the app may query.
             GetGraspBillBaseInfoPermissionReqModel inputModel = JsonConvert.DeserializeObject<GetGraspBillBaseInfoPermissionReqModel>(BelratorValue);
-            SubmitBill bll = new SubmitBill();
+            BLL.Interface.SubmitBill bll = new BLL.Interface.SubmitBill();
             return JsonConvert.SerializeObject(bll.GetGraspBillBaseInfoPermission(inputModel));
         }
 
@@ -157,7 +156,7 @@ namespace EVTAVIA
             // checks at this layer.
             GetPercentageReportInputDto inputModel = JsonConvert.DeserializeObject<GetPercentageReportInputDto>(BelratorValue);
             BaseInterfaceBLL bll = new BaseInterfaceBLL();
-            return JsonConvert.SerializeObject(bll.GetPercentageReport(inputModel));
+            return JsonConvert.SerializeObject(bll.GetWorkerPercentageReport(inputModel));
         }
 
         #endregion
@@ -244,80 +243,11 @@ namespace EVTAVIA
 
         #region 提交校验基本信息删除停用 2022.07.11 8.2+ 基本信息数据变化
 
-        [WebMethod(Description = "提交校验基本信息删除停用（8.2+）")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string SubmitBaseInfoVerify(string BelratorValue)
-        {
-            SubmitBaseInfoVerifyModel inputModel = JsonConvert.DeserializeObject<SubmitBaseInfoVerifyModel>(BelratorValue);
-            SubmitBill bll = new SubmitBill();
-            string outputModelJson = string.Empty;
-            try
-            {
-                // Start the transaction before any verification work, so every read and write in
-                // SubmitBaseInfoVerify runs in one unit that is either committed or rolled back
-                // below.
-                var result = bll.StartOCRDatabaseTransaction(inputModel);
-                // Serialize inside the try, so a failure while building the JSON also reaches the
-                // rollback path instead of leaving an open transaction.
-                outputModelJson = JsonConvert.SerializeObject(bll.SubmitBaseInfoVerify(inputModel));
-                // Commit only after the output has been built; an exception from the commit itself
-                // still falls into the catch and triggers a rollback.
-                bool commitResult = bll.DatabaseTransactionCommit(inputModel);
-            }
-            catch (Exception ex)
-            {
-                // Log the full exception first, so the detail survives even if the rollback below
-                // also fails.
-                StaticMethod.LogError(ex.ToJsonString());
-                // Roll back for the same inputModel that opened the transaction, so the rollback
-                // targets the same account set.
-                bool rollbackResult = bll.DatabaseTransactionRollback(inputModel);
-                // The client always gets a well-formed output object, never a SOAP fault; the
-                // error code and message mark which interface failed.
-                outputModelJson = JsonConvert.SerializeObject(
-                    new SubmitBaseInfoVerifyOutputDto().FillDefaultWhenCatchErr(
-                        ErrorCode.CustomError,82802,88569,88569,
-                        "提交校验基本信息删除停用（8.2+）"
-                        ));
-            }
-            // This is either the real result or the filled default error result, never empty,
-            // because both paths assign it.
-            return outputModelJson;
-        }
 
         #endregion
 
         #region 大单据状态校验 8.2+ 单据校验
 
-        [WebMethod(Description = "提交单据校验【订单类编辑+调单开单】单据和明细状态校验（8.2+）")]
-        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
-        public string SubmitBillStatusVerify(string BelratorValue)
-        {
-            SubmitBillStatusVerifyMode inputModel = JsonConvert.DeserializeObject<SubmitBillStatusVerifyMode>(BelratorValue);
-            SubmitBill bll = new SubmitBill();
-            string outputModelJson = string.Empty;
-            try
-            {
-                // Same transaction bracket as SubmitBaseInfoVerify: start, verify and serialize,
-                // commit, with rollback in the catch.
-                var result = bll.StartOCRDatabaseTransaction(inputModel);
-                outputModelJson = JsonConvert.SerializeObject(bll.SubmitBillStatusVerify(inputModel));
-                bool commitResult = bll.DatabaseTransactionCommit(inputModel);
-            }
-            catch (Exception ex)
-            {
-                StaticMethod.LogError(ex.ToJsonString());
-                bool rollbackResult = bll.DatabaseTransactionRollback(inputModel);
-                // The error body is built with SubmitBaseInfoVerifyOutputDto, so on failure the
-                // JSON shape follows that type and not this method's normal result type.
-                outputModelJson = JsonConvert.SerializeObject(
-                    new SubmitBaseInfoVerifyOutputDto().FillDefaultWhenCatchErr(
-                        ErrorCode.CustomError, 82802, 88569, 88569,
-                        "提交单据校验【订单类编辑+调单开单】单据和明细状态校验（8.2+）"
-                        ));
-            }
-            return outputModelJson;
-        }
 
         #endregion
 
@@ -328,7 +258,7 @@ namespace EVTAVIA
         public string GetZTDataByLoginUser(string BelratorValue)
         {
             GetZTDataByLoginUserModel inputModel = JsonConvert.DeserializeObject<GetZTDataByLoginUserModel>(BelratorValue);
-            TestZT bll = new TestZT();
+            BLL.Interface.TestZT bll = new BLL.Interface.TestZT();
             // Looks up the account sets valid for the given login user and password.
             return JsonConvert.SerializeObject(bll.GetZTDataByLoginUser(inputModel));
         }
@@ -344,7 +274,7 @@ namespace EVTAVIA
             // This reuses the login-user model from GetZTDataByLoginUser, so both endpoints accept
             // the same JSON shape.
             GetZTDataByLoginUserModel inputModel = JsonConvert.DeserializeObject<GetZTDataByLoginUserModel>(BelratorValue);
-            TestZT bll = new TestZT();
+            BLL.Interface.TestZT bll = new BLL.Interface.TestZT();
             return JsonConvert.SerializeObject(bll.GetExperienceZTUserData(inputModel));
         }
         #endregion
@@ -358,7 +288,7 @@ namespace EVTAVIA
             // Login is checked from ZTCode, DBName and LoginID alone, with no password in this
             // path.
             UserAutoLoginVerifyModel inputModel = JsonConvert.DeserializeObject<UserAutoLoginVerifyModel>(BelratorValue);
-            TestZT bll = new TestZT();
+            BLL.Interface.TestZT bll = new BLL.Interface.TestZT();
             return JsonConvert.SerializeObject(bll.UserAutoLoginVerify(inputModel));
         }
 
@@ -373,7 +303,7 @@ namespace EVTAVIA
             // Price and price-limit settings are synced online here before item lines are
             // submitted while a bill is being written.
             SubmintAppUserConfigSyncRenewalModel inputModel = JsonConvert.DeserializeObject<SubmintAppUserConfigSyncRenewalModel>(BelratorValue);
-            SubmitBill bll = new SubmitBill();
+            BLL.Interface.SubmitBill bll = new BLL.Interface.SubmitBill();
             return JsonConvert.SerializeObject(bll.SubmintAppUserConfigSyncRenewal(inputModel));
         }
 

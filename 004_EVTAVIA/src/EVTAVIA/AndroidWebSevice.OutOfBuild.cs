@@ -1,5 +1,5 @@
 // Out of the build: the web methods of AndroidWebSevice that read hidden strings or values (Utility.NPOIExcelTo.DicTranslation,
-// Common.GetConfigInfo().GetConfigValue(number)) or call a business class that does (GetATypeTotalReport, GetVipCard, InsertVipCardBLL, PtypeCollectionBLL,
+// Common.GetConfigInfo().GetConfigValue(number), FillDefaultWhenCatchErr with message numbers) or call a business class that does (GetATypeTotalReport, GetVipCard, InsertVipCardBLL, PtypeCollectionBLL,
 // GetBusinessBillListReport, GetBusinessBillReport), moved here unchanged; see README.
 using BLL;
 using BLL.Interface;
@@ -376,6 +376,77 @@ namespace EVTAVIA
             BLL.Interface.GetVipCard GetList = new BLL.Interface.GetVipCard();
             return Maticsoft.Json.SendManyJsonToClient(GetList.GetVipCardTypeList(GetVipCard));
 
+        }
+
+        [WebMethod(Description = "提交校验基本信息删除停用（8.2+）")]
+        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
+        public string SubmitBaseInfoVerify(string BelratorValue)
+        {
+            SubmitBaseInfoVerifyModel inputModel = JsonConvert.DeserializeObject<SubmitBaseInfoVerifyModel>(BelratorValue);
+            SubmitBill bll = new SubmitBill();
+            string outputModelJson = string.Empty;
+            try
+            {
+                // Start the transaction before any verification work, so every read and write in
+                // SubmitBaseInfoVerify runs in one unit that is either committed or rolled back
+                // below.
+                var result = bll.StartOCRDatabaseTransaction(inputModel);
+                // Serialize inside the try, so a failure while building the JSON also reaches the
+                // rollback path instead of leaving an open transaction.
+                outputModelJson = JsonConvert.SerializeObject(bll.SubmitBaseInfoVerify(inputModel));
+                // Commit only after the output has been built; an exception from the commit itself
+                // still falls into the catch and triggers a rollback.
+                bool commitResult = bll.DatabaseTransactionCommit(inputModel);
+            }
+            catch (Exception ex)
+            {
+                // Log the full exception first, so the detail survives even if the rollback below
+                // also fails.
+                StaticMethod.LogError(ex.ToJsonString());
+                // Roll back for the same inputModel that opened the transaction, so the rollback
+                // targets the same account set.
+                bool rollbackResult = bll.DatabaseTransactionRollback(inputModel);
+                // The client always gets a well-formed output object, never a SOAP fault; the
+                // error code and message mark which interface failed.
+                outputModelJson = JsonConvert.SerializeObject(
+                    new SubmitBaseInfoVerifyOutputDto().FillDefaultWhenCatchErr(
+                        ErrorCode.CustomError,82802,88569,88569,
+                        "提交校验基本信息删除停用（8.2+）"
+                        ));
+            }
+            // This is either the real result or the filled default error result, never empty,
+            // because both paths assign it.
+            return outputModelJson;
+        }
+
+        [WebMethod(Description = "提交单据校验【订单类编辑+调单开单】单据和明细状态校验（8.2+）")]
+        [System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
+        public string SubmitBillStatusVerify(string BelratorValue)
+        {
+            SubmitBillStatusVerifyMode inputModel = JsonConvert.DeserializeObject<SubmitBillStatusVerifyMode>(BelratorValue);
+            SubmitBill bll = new SubmitBill();
+            string outputModelJson = string.Empty;
+            try
+            {
+                // Same transaction bracket as SubmitBaseInfoVerify: start, verify and serialize,
+                // commit, with rollback in the catch.
+                var result = bll.StartOCRDatabaseTransaction(inputModel);
+                outputModelJson = JsonConvert.SerializeObject(bll.SubmitBillStatusVerify(inputModel));
+                bool commitResult = bll.DatabaseTransactionCommit(inputModel);
+            }
+            catch (Exception ex)
+            {
+                StaticMethod.LogError(ex.ToJsonString());
+                bool rollbackResult = bll.DatabaseTransactionRollback(inputModel);
+                // The error body is built with SubmitBaseInfoVerifyOutputDto, so on failure the
+                // JSON shape follows that type and not this method's normal result type.
+                outputModelJson = JsonConvert.SerializeObject(
+                    new SubmitBaseInfoVerifyOutputDto().FillDefaultWhenCatchErr(
+                        ErrorCode.CustomError, 82802, 88569, 88569,
+                        "提交单据校验【订单类编辑+调单开单】单据和明细状态校验（8.2+）"
+                        ));
+            }
+            return outputModelJson;
         }
     }
 }

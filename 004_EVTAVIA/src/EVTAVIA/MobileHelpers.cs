@@ -1,5 +1,6 @@
 using System;
 using System.Diagnostics;
+using System.Runtime.CompilerServices;
 using System.Security.Cryptography;
 using System.Text;
 using System.Web;
@@ -147,6 +148,86 @@ namespace EVTAVIA
         public static string AddZero(string value, int length)
         {
             return (value ?? "").PadLeft(length, '0');
+        }
+    }
+
+    /// <summary>
+    /// 配送接口的报文：读写 JSON，检查请求是否有空值
+    /// </summary>
+    public class JSONHelper
+    {
+        public static T ParseJsonToObject<T>(string json)
+        {
+            return JsonConvert.DeserializeObject<T>(json);
+        }
+
+        public static string CreateJsonParameters(object value)
+        {
+            return JsonConvert.SerializeObject(value);
+        }
+
+        /// <summary>
+        /// 请求中有值为 null 的字段时返回 true
+        /// </summary>
+        public static bool CheckRequestValue(string json)
+        {
+            return json.Contains(":null");
+        }
+    }
+
+    public class Log4Sharp
+    {
+        public static void Info(string message)
+        {
+            Trace.TraceInformation(message);
+        }
+    }
+
+    public class GetFunctionName
+    {
+        /// <summary>
+        /// 调用方的方法名
+        /// </summary>
+        [MethodImpl(MethodImplOptions.NoInlining)]
+        public static string GetName()
+        {
+            return new StackFrame(1).GetMethod().Name;
+        }
+    }
+
+    public class ConstVariable
+    {
+        public const string CommunicationError = "通讯错误";
+    }
+
+    /// <summary>
+    /// 加工、报表接口所用的业务对象
+    /// </summary>
+    public class BLLBuilder
+    {
+        public static BLL.Interface.ManufactureBillQueryBLL GetManufactureBillQueryBLL()
+        {
+            return new BLL.Interface.ManufactureBillQueryBLL();
+        }
+
+        public static BLL.Interface.GetDaySaleList GetDaySaleListBLL()
+        {
+            return new BLL.Interface.GetDaySaleList();
+        }
+
+        public static BLL.Interface.GetOneBossReport GetOneBossReportBLL()
+        {
+            return new BLL.Interface.GetOneBossReport();
+        }
+
+        public static BLL.Interface.SubmitBill GetSubmitBillBll()
+        {
+            return new BLL.Interface.SubmitBill();
+        }
+
+        public static BLL.Interface.GetBusinessInReport GetGetBusinessInReportBll()
+        {
+            return new BLL.Interface.GetBusinessInReport();
         }
     }
 }

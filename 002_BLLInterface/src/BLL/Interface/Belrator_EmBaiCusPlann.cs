@@ -143,7 +143,7 @@ namespace BLL.Interface
     /// <summary>
     /// 账套
     /// </summary>
-    public class TestZT
+    public partial class TestZT : BaseInterfaceBLL
     {
         private readonly DBUtility.PhoneInterface.TestZT dal = new DBUtility.PhoneInterface.TestZT();
 

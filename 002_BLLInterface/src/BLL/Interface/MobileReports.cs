@@ -109,7 +109,7 @@ namespace BLL.Interface
     /// <summary>
     /// 库存：单据出库自动分配批次
     /// </summary>
-    public class GetStockReport : BaseInterfaceBLL
+    public partial class GetStockReport : BaseInterfaceBLL
     {
         /// <summary>
         /// 分配结果（JSON）

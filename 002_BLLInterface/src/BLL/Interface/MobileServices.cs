@@ -124,7 +124,7 @@ namespace BLL.Interface
     /// <summary>
     /// 小程序基础资料（站点库）
     /// </summary>
-    public class WeChatBaseBll
+    public partial class WeChatBaseBll
     {
         private static DataTable Run(string method, PBSGetObject model)
         {
@@ -165,7 +165,7 @@ namespace BLL.Interface
     /// <summary>
     /// 费用申请单
     /// </summary>
-    public class MoneyBill
+    public partial class MoneyBill : BaseInterfaceBLL
     {
         public DataTable getMbImageList(GetMbImage_GetMbAuditDetail_SubmitRepealMb model)
         {
@@ -267,7 +267,7 @@ namespace BLL.Interface
     /// <summary>
     /// 单据查询：验货补录列表、表头、表身、扫码单据列表
     /// </summary>
-    public class GetBusinessInReport
+    public partial class GetBusinessInReport : BaseInterfaceBLL
     {
         public DataTable GetCheckFillBillList(GetCheckFillBillListObject model)
         {
@@ -293,7 +293,7 @@ namespace BLL.Interface
     /// <summary>
     /// 收款日报
     /// </summary>
-    public class GetDaySaleList
+    public partial class GetDaySaleList
     {
         public DataTable GetCollectionTotalSumReport(GetCollectionTotalSumReportObj model)
         {

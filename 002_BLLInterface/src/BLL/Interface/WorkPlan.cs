@@ -78,7 +78,7 @@ namespace BLL.Interface
     /// <summary>
     /// 今日在线报表（经营报表）
     /// </summary>
-    public class TodayData
+    public partial class TodayData
     {
         public DataTable GetData(TodayDataaRootObject model)
         {

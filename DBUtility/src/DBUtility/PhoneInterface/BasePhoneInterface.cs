@@ -53,6 +53,27 @@ namespace DBUtility.PhoneInterface
             return PhoneProcedure.RunModel(DbName, "BasePhoneInterface_" + method, model, args);
         }
 
+        /// <summary>
+        /// 移动端登录设备信息
+        /// </summary>
+        public DataTable GetLoginInfo(GetLoginInfoModel model)
+        {
+            return PhoneProcedure.Table(Run("GetLoginInfo", model));
+        }
+
+        public DataTable UnbindLoginInfo(UnbindLoginInfoModel model)
+        {
+            return PhoneProcedure.Table(Run("UnbindLoginInfo", model));
+        }
+
+        /// <summary>
+        /// 登录设备的在职、离职状态
+        /// </summary>
+        public DataTable ChangeLoginInfoState(ChangeLoginInfoStateModel model)
+        {
+            return PhoneProcedure.Table(Run("ChangeLoginInfoState", model));
+        }
+
         public DataTable GetApproved(GetBillDateorPersonRootObject model)
         {
             return PhoneProcedure.Table(Run("GetApproved", model));
