@@ -14,6 +14,13 @@ if command -v pg_lsclusters >/dev/null; then
     as_postgres "select 1 from pg_database where datname='zenraro'" | grep -q 1 \
         || as_postgres "create database zenraro owner zenraro"
 fi
+# MariaDB for the phone bindings (DbHelperMySQL.Connect_CMStr in the site's Web.config): start it, give it the
+# database and user that the setting names, and the table that ships with the site.
+if [ -x /etc/init.d/mariadb ]; then
+    service mariadb start >/dev/null
+    mysql -uroot -e "CREATE DATABASE IF NOT EXISTS zenraro_cm; CREATE USER IF NOT EXISTS 'zenraro'@'localhost' IDENTIFIED BY 'zenraro'; CREATE USER IF NOT EXISTS 'zenraro'@'127.0.0.1' IDENTIFIED BY 'zenraro'; GRANT ALL ON zenraro_cm.* TO 'zenraro'@'localhost'; GRANT ALL ON zenraro_cm.* TO 'zenraro'@'127.0.0.1';"
+    mysql -uroot zenraro_cm < 004_EVTAVIA/src/EVTAVIA/App_Data/user_binding_mobile.sql
+fi
 runner="$HOME/.nuget/packages/xunit.runner.console/2.9.3/tools/net48/xunit.console.exe"
 for project in tests/*/*.Tests.csproj; do
     [ -e "$project" ] || continue

@@ -69,6 +69,37 @@ namespace EVTAVIA.Tests
             return JObject.Parse(await response.Content.ReadAsStringAsync())["d"].ToString();
         }
 
+        /// <summary>
+        /// The forms ticket that the web login issues (the operator's token of the mobile services); the recorder
+        /// answers the login's query with an active user whose id is 7.
+        /// </summary>
+        protected async Task<string> LoginTicket(string user)
+        {
+            string cookie = await LoginCookie(user);
+            return cookie.Substring(cookie.IndexOf('=') + 1);
+        }
+
+        /// <summary>
+        /// The forms cookie ("name=ticket") of that login.
+        /// </summary>
+        protected async Task<string> LoginCookie(string user)
+        {
+            var users = new DataTable();
+            users.Columns.Add("Id");
+            users.Columns.Add("State");
+            users.Rows.Add("7", "1");
+            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
+            HttpResponseMessage response = await client.PostAsync("Login/getLogin", new FormUrlEncodedContent(new Dictionary<string, string>
+            {
+                { "username", user }, { "password", "pw" }, { "DBName", "ZT001" }, { "EditionName", "BS" }
+            }));
+            // The forms cookie (.ASPXAUTH on .NET, .MONOAUTH on Mono) holds the encrypted ticket.
+            string cookie = response.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("."));
+            server.Clear();
+            server.Results = null;
+            return cookie.Split(';')[0];
+        }
+
         protected static DataTable Rows(string column, params object[] values)
         {
             var table = new DataTable();

@@ -21,27 +21,6 @@ namespace EVTAVIA.Tests
         {
         }
 
-        /// <summary>
-        /// The operator's token is the ticket that the web login issues.
-        /// </summary>
-        private async Task<string> LoginTicket(string user)
-        {
-            var users = new DataTable();
-            users.Columns.Add("Id");
-            users.Columns.Add("State");
-            users.Rows.Add("7", "1");
-            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
-            HttpResponseMessage response = await client.PostAsync("Login/getLogin", new FormUrlEncodedContent(new Dictionary<string, string>
-            {
-                { "username", user }, { "password", "pw" }, { "DBName", "ZT001" }, { "EditionName", "BS" }
-            }));
-            // The forms cookie (.ASPXAUTH on .NET, .MONOAUTH on Mono) holds the encrypted ticket.
-            string cookie = response.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("."));
-            server.Clear();
-            server.Results = null;
-            return cookie.Substring(cookie.IndexOf('=') + 1).Split(';')[0];
-        }
-
         [Fact]
         public async Task AccountSetListAnswersIosWithAnErrorAndOthersWithEveryAccountSet()
         {

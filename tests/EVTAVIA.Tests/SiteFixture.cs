@@ -38,7 +38,7 @@ namespace EVTAVIA.Tests
                 File.WriteAllText(localConfig, "<appSettings><add key=\"ConnName\" value=\"" + connName + "\" /></appSettings>");
             }
             Run("start-site.sh");
-            Client = new HttpClient { BaseAddress = new Uri("http://127.0.0.1:" + HttpPort + "/"), Timeout = TimeSpan.FromSeconds(60) };
+            Client = new HttpClient(new HttpClientHandler { UseCookies = false }) { BaseAddress = new Uri("http://127.0.0.1:" + HttpPort + "/"), Timeout = TimeSpan.FromSeconds(60) };
         }
 
         public HttpClient Client { get; private set; }

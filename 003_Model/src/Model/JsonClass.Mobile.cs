@@ -613,5 +613,21 @@ namespace Model
         public class GetDaySalePTypeUnitPriceDetailInputDto : PubInterModel
         {
         }
+
+        /// <summary>
+        /// 代收货款日志：客户端、子客户端、日志代码、内容、公司、用户、部门、操作人、时间
+        /// </summary>
+        public partial class Belrator_LogModel
+        {
+            public string Clent_ID { get; set; }
+            public string Clent_Sub_ID { get; set; }
+            public string Log_Code { get; set; }
+            public string Content { get; set; }
+            public string Company_ID { get; set; }
+            public string User_ID { get; set; }
+            public string Depart_ID { get; set; }
+            public string K3_ID { get; set; }
+            public DateTime Log_Time { get; set; }
+        }
     }
 }

@@ -168,7 +168,7 @@ namespace Model
         /// <summary>
         /// 操作日志
         /// </summary>
-        public class Belrator_LogModel : PubInterModel
+        public partial class Belrator_LogModel : PubInterModel
         {
             public string CostDBNames { get; set; }
             public string FunctionDescription { get; set; }

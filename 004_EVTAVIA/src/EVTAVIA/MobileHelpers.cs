@@ -21,6 +21,16 @@ namespace EVTAVIA
         {
             return JsonConvert.SerializeObject(data);
         }
+
+        public static string ObjectToJSON(object data)
+        {
+            return JsonConvert.SerializeObject(data);
+        }
+
+        public static string ToJson(object data)
+        {
+            return JsonConvert.SerializeObject(data);
+        }
     }
 
     public class DecodeJson

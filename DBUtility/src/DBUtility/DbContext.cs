@@ -1,7 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.Data;
+using System.Data.Common;
 using System.Data.SqlClient;
+using MySql.Data.MySqlClient;
 
 namespace DBUtility
 {
@@ -13,6 +15,14 @@ namespace DBUtility
         /// <summary>
         /// 设定参数的值（没有时加入）；null 作为 DBNull
         /// </summary>
+        /// <summary>
+        /// 加入输入参数（名称不带 @ 时补上）
+        /// </summary>
+        public void AddInputParameter(string name, object value)
+        {
+            SetValue(name.StartsWith("@") ? name : "@" + name, value);
+        }
+
         public void SetValue(string name, object value)
         {
             SqlParameter parameter = Find(p => p.ParameterName == name);
@@ -28,15 +38,17 @@ namespace DBUtility
     }
 
     /// <summary>
-    /// 一个门店（账套数据库）上的数据访问
+    /// 一个门店（账套数据库）上的数据访问；DbHelperMySQL.Connect_CMStr 所指的是 MySQL 库
     /// </summary>
-    public sealed class DbContext : IDisposable
+    public sealed partial class DbContext : IDisposable
     {
-        private readonly SqlConnection connection;
+        private readonly DbConnection connection;
 
         private DbContext(string connectionString)
         {
-            connection = new SqlConnection(connectionString);
+            connection = connectionString != null && connectionString == DbHelperMySQL.Connect_CMStr
+                ? (DbConnection)new MySqlConnection(connectionString)
+                : new SqlConnection(connectionString);
         }
 
         /// <summary>
@@ -52,7 +64,7 @@ namespace DBUtility
         /// </summary>
         public List<DataTable> ExecDataSet(string commandText, SqlDbParameters parameters, SqlTransaction transaction, int? timeout, CommandType commandType)
         {
-            using (SqlCommand cmd = new SqlCommand(commandText, connection, transaction) { CommandType = commandType })
+            using (SqlCommand cmd = new SqlCommand(commandText, (SqlConnection)connection, transaction) { CommandType = commandType })
             {
                 if (timeout.HasValue)
                 {

@@ -6,7 +6,7 @@ namespace DBUtility
     /// <summary>
     /// SQL Server 数据访问。静态成员用调用方设置的静态连接串；实例成员用构造时给出的连接串。
     /// </summary>
-    public class DbHelperSQL
+    public partial class DbHelperSQL
     {
         /// <summary>
         /// 账套数据库的连接串

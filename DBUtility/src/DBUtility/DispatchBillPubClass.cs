@@ -11,6 +11,14 @@ namespace DBUtility
         private static readonly ConcurrentDictionary<string, string> Values = new ConcurrentDictionary<string, string>();
 
         /// <summary>
+        /// 网页端安装包的版本信息（站点库的过程 DispatchBillPubClass_GetWebVersion）
+        /// </summary>
+        public DataTable GetWebVersion(string UserID)
+        {
+            return PhoneInterface.PhoneProcedure.Table(PhoneInterface.PhoneProcedure.Run(null, "DispatchBillPubClass_GetWebVersion", "UserID", UserID));
+        }
+
+        /// <summary>
         /// 记下某门店（键）最近一次的请求；值有变化时返回 true
         /// </summary>
         public bool SetValue(string key, string value)

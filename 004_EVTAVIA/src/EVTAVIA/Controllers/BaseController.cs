@@ -15,7 +15,7 @@ namespace EVTAVIA.Controllers
     /// Authorize makes every derived controller require a signed-in user.
     /// </summary>
     [Authorize]
-    public class BaseController : Controller
+    public partial class BaseController : Controller
     {
         private string _loginId;
         private string _loginName;

@@ -8,7 +8,7 @@ using Newtonsoft.Json;
 
 namespace EVTAVIA.Controllers
 {
-    public class ResponseData
+    public partial class ResponseData
     {
        [JsonProperty("errorcode")]
        public int errorcode { get; set; }
@@ -27,7 +27,7 @@ namespace EVTAVIA.Controllers
     /// Defaults mark a result as failed (ErrorCode 1) with an empty object as data, so a response
     /// serializes with every field present even if nothing is set.
     /// </summary>
-    public  class  WebResResult
+    public  partial class  WebResResult
     {
         public WebResResult()
         {
@@ -271,7 +271,7 @@ namespace EVTAVIA.Controllers
         #endregion
 
     }
-    public class AjaxTableResult<T> : AjaxResult
+    public partial class AjaxTableResult<T> : AjaxResult
     {
         #region "Param."
 

@@ -1,7 +1,6 @@
 using System.Data;
 using System.Web;
 using System.Web.Mvc;
-using EVTAVIA.Common;
 
 namespace EVTAVIA.Controllers
 {

@@ -3,15 +3,8 @@ using System.Web;
 using System.Web.Mvc;
 using System.Web.Script.Serialization;
 using BLL;
-using DBUtility.PubConstant;
 using Model;
 using Newtonsoft.Json;
-using WxPayAPI;
-using EVTAVIA.Filters;
-using DataAccess;
-using NPOI.HSSF.UserModel;
-using BaseHash;
-using Model.swyc;
 
 namespace EVTAVIA.Controllers
 {

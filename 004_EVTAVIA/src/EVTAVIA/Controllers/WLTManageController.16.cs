@@ -1,18 +1,6 @@
 using System.ComponentModel;
 using System.Web;
 using System.Web.Mvc;
-using ModelS;
-using Common;
-using DBUtility.Common;
-using DBUtility.Core;
-using ExcelHelper;
-using Tools;
-using BLL;
-using httpHelper;
-using Model;
-using Sys.Safety;
-using Sys.Safety.CodeHandling;
-using System.Data.OleDb;
 
 namespace EVTAVIA.Controllers
 {

@@ -1,6 +1,5 @@
 using System;
 using System.Data;
-using System.ServiceModel;
 using System.Web.Mvc;
 using DBUtility;
 using BLL;

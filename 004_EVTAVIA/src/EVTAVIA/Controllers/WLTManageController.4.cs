@@ -1,23 +1,14 @@
 using System;
 using System.Web.Mvc;
-using System.Web.Http;
 using System.Web.Routing;
 using System.Data.SqlClient;
-using M = Model;
-using O = OO.Server;
-using B = BLL;
-using OA = OMS.Aop;
-using ICSharpCode.SharpZipLib.Zip;
-using ICSharpCode.SharpZipLib.Checksums;
-using BP = System.Web.Configuration;
-using OMS.Server.Models;
 using Newtonsoft.Json;
 using BLL;
 using Model;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /*
             * 功能：促销计费

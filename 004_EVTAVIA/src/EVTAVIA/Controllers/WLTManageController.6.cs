@@ -9,7 +9,7 @@ using Newtonsoft.Json.Linq;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         /// <summary>
         /// 通过客户端接口传输客户区域。

@@ -1,18 +1,8 @@
 using BLL;
-using BLL.DataEntry;
-using BLL.Util;
-using ICSharpCode.SharpZipLib.Zip;
 using Model;
-using Model.DataEntry;
-using Model.Procedures;
-using Model.ReportReset;
-using Quartz;
-using Quartz.Impl;
-using Quartz.Job;
 using System;
 using System.Web;
 using System.Web.Mvc;
-using WebAPI.DataTransfer;
 
 namespace EVTAVIA.Controllers
 {

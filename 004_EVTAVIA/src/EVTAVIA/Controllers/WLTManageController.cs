@@ -7,12 +7,6 @@ using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Newtonsoft.Json.Serialization;
 using System.Data.OleDb;
-using NPOI.HSSF.UserModel;
-using NPOI.SS.UserModel;
-using NPOI.XSSF.UserModel;
-using Quartz;
-using Quartz.Impl;
-using OMS.MvcFilter;
 namespace EVTAVIA.Controllers {
     public partial class WLTManageController : BaseController {
         #region 流量控制配置

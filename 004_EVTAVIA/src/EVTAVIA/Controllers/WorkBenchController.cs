@@ -5,19 +5,13 @@ using System.IO;
 using System.Linq;
 using System.Text;
 using System.Web.Mvc;
-using EVTAVIA.Models;
-using EVTAVIA.Common;
 using System.Data;
-using EVTAVIA.BLL;
 using System.Web.SessionState;
 using System.Web.Security;
 using System.Web;
 using System.Security.Cryptography;
 using System.Web.Routing;
-using Quartz;
 using DBUtility;
-using Model;
-using BLL;
 namespace EVTAVIA.Controllers
 {
     public class WorkBenchController : BaseController
