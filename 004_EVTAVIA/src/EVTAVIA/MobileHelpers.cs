@@ -31,6 +31,16 @@ namespace EVTAVIA
         {
             return JsonConvert.SerializeObject(data);
         }
+
+        public static string ToJsonString(object data)
+        {
+            return JsonConvert.SerializeObject(data);
+        }
+
+        public string Tran2Json(System.Data.DataTable dt)
+        {
+            return JsonConvert.SerializeObject(dt);
+        }
     }
 
     public class DecodeJson
@@ -239,5 +249,13 @@ namespace EVTAVIA
         {
             return new BLL.Interface.GetBusinessInReport();
         }
+    }
+
+    /// <summary>
+    /// 上报注册服务器的产品版本（站点版本 VersionHao）
+    /// </summary>
+    public class WltProductVersion
+    {
+        public string Version { get; set; } = PubClass.WEBClass.GetVersion.Version();
     }
 }

@@ -1,4 +1,8 @@
+using System.Collections.Generic;
+using System.Data;
 using System.Web.Mvc;
+using System.Xml;
+using DBUtility;
 using DBUtility.PhoneInterface;
 using Newtonsoft.Json;
 
@@ -69,6 +73,34 @@ namespace EVTAVIA.Controllers
         protected ActionResult AjaxResult(string message)
         {
             return Content(message);
+        }
+
+        /// <summary>公司令牌：登录的连接键</summary>
+        protected string GetUserConn()
+        {
+            return ConnectionKey ?? "";
+        }
+
+        /// <summary>
+        /// 公司的注册用户（站点库的过程 BaseController_GetUserList）：列 Token、wlttype
+        /// </summary>
+        protected DataTable GetUserList(string admin, string company, string filter)
+        {
+            return PhoneProcedure.Table(PhoneProcedure.Run(null, "BaseController_GetUserList", "admin", admin, "company", company, "filter", filter));
+        }
+
+        /// <summary>
+        /// 注册服务器上该令牌的设备注册数据（JSON）；没有时为空串
+        /// </summary>
+        protected string GetregistgerData(string token)
+        {
+            XmlDocument doc = XmlHelper.postHttp(WLTPubClass.wltzcurl1 + WLTPubClass.wltzcurl2 + "service", "GetregistgerData", new Dictionary<string, object> { { "token", token } });
+            string data = string.Empty;
+            foreach (XmlNode node in doc.DocumentElement.ChildNodes)
+            {
+                data += node.InnerText;
+            }
+            return data;
         }
     }
 }

@@ -1,19 +1,14 @@
-using Model.Standard.BASE;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using System.Web.Mvc;
-using Model.Standard.Entity;
 using BLL;
 using System.IO;
-using RALMEVEL.CommonLibrary;
-using RALMEVEL.Standard;
 using EVTAVIA.Models;
 using EVTAVIA.Models.WebModel;
 using System.Text;
-using BLL.Standard;
 using System.Web.Configuration;
 using System.Web.Script.Serialization;
 
@@ -61,7 +56,7 @@ namespace EVTAVIA.Controllers
                     pmeth = Pub.Date.ToString().Trim();
                     try
                     {
-                        parms = JsonConvert.DeserializeObject<object>(new JavaScriptSerializer().Serialize(Pub.ReqData.ToString()));
+                        parms = JsonConvert.DeserializeObject<object>(Pub.ReqData.ToString());
                     }
                     catch (Exception er)
                     {
@@ -79,7 +74,7 @@ namespace EVTAVIA.Controllers
                     if (Meth.Equals("weblogin"))
                     {
                         HttpCookie cok = new HttpCookie("WEBSAASTOKEN");
-                        jres = WebSaasInvoker.Invoke(classcore, Meth, parms, ref cok);
+                        jres = PubClass.WebApiManager.WebJsonApiHelper(classcore, Meth, parms, ref cok);
                         if (cok.Name == "WEBSAASTOKEN")
                         {
                             int cookieKey = cok.GetHashCode();
@@ -88,7 +83,7 @@ namespace EVTAVIA.Controllers
                     }
                     else
                     {
-                        jres = WebSaasInvoker.Invoke(classcore, Meth, parms);
+                        jres = PubClass.WebApiManager.WebJsonApiHelper(classcore, Meth, parms);
                     }
                 }
                 finally

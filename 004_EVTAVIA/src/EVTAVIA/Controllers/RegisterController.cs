@@ -6,7 +6,6 @@ using Model.Web_Query;
 using System.Xml;
 using Newtonsoft.Json;
 using DBUtility;
-using DBUtility.Common;
 using System.Data;
 using System.Data.SqlClient;
 namespace EVTAVIA.Controllers

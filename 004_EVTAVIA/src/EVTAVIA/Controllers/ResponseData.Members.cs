@@ -20,6 +20,9 @@ namespace EVTAVIA.Controllers
         public string ResultMsg { get; set; }
         public int TotalCount { get; set; }
         public object AppendData { get; set; }
+        public bool Result { get; set; }
+        public object ResultDataValue { get; set; }
+        public object ResultDataValue1 { get; set; }
 
         public static string WriteSuccess(WebResResult result)
         {
@@ -37,6 +40,7 @@ namespace EVTAVIA.Controllers
         public object data { get; set; }
         public DataTable aaData { get; set; }
         public int iTotalRecords { get; set; }
+        public bool hasNextPage { get; set; }
 
         /// <summary>
         /// 即 Total（JSON 名 total）

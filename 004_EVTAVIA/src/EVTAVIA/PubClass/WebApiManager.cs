@@ -6,6 +6,7 @@ using System.Reflection;
 using System.Web;
 using System.Web.Mvc;
 using System.Web.Security;
+using EVTAVIA.Models.WebModel;
 
 namespace EVTAVIA.PubClass
 {
@@ -59,7 +60,7 @@ namespace EVTAVIA.PubClass
             if (apiDictionary.Keys.Contains(wmsCalss) == false)
             {
                 Assembly result = Assembly.GetExecutingAssembly();
-                object temp = result.CreateInstance(string.Format("{0}.{1}", "WMS.API", wmsCalss));
+                object temp = result.CreateInstance(string.Format("{0}.{1}", typeof(WEBClass.WebSaasClass).Namespace, MethodWebDictionary.WebSaasClassStr));
 
                 lock (objs)
                 {
@@ -90,7 +91,7 @@ namespace EVTAVIA.PubClass
             Type type = obj.GetType();
             object[] prames = new object[2];
             prames[0] = jsonData;
-            MethodInfo res = type.GetMethod(className);
+            MethodInfo res = type.GetMethod(MethodWebDictionary.HandlerOf(className));
             JsonResult result = ((JsonResult)(res.Invoke(obj, prames)));
             if (prames[1] != null)
             {
@@ -104,7 +105,7 @@ namespace EVTAVIA.PubClass
             if (apiJsonDictionary.Keys.Contains(wmsCalss) == false)
             {
                 Assembly result = Assembly.GetExecutingAssembly();
-                object temp = result.CreateInstance(string.Format("{0}.{1}", "WMS.API", wmsCalss));
+                object temp = result.CreateInstance(string.Format("{0}.{1}", typeof(WEBClass.WebSaasClass).Namespace, MethodWebDictionary.WebSaasClassStr));
 
                 lock (objs)
                 {
@@ -137,7 +138,7 @@ namespace EVTAVIA.PubClass
             Type type = obj.GetType();
             object[] prames = new object[2];
             prames[0] = jsonData;
-            MethodInfo res = type.GetMethod(className);
+            MethodInfo res = type.GetMethod(MethodWebDictionary.HandlerOf(className));
             JsonResult result = ((JsonResult)(res.Invoke(obj, prames)));
             return result;
         }

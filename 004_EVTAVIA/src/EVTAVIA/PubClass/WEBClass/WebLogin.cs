@@ -119,6 +119,31 @@ namespace EVTAVIA.PubClass.WEBClass
         }
 
         /// <summary>
+        /// SaaS 登录校验：账套的用户能登录（ValidateLogin），且已绑定手机号（MySQL 表 user_binding_mobile 中有该用户）。
+        /// 成功时 cookie 为 WEBSAASTOKEN，值为登录票据；失败时 ErrorInfo 为原因。
+        /// </summary>
+        public bool WebLoginCheckIsRegistered(GetLoginModel model, ref string ErrorInfo, out HttpCookie cookie)
+        {
+            cookie = null;
+            HttpCookie loginCookie;
+            if (!ValidateLogin(model, ref ErrorInfo, out loginCookie))
+            {
+                return false;
+            }
+            string userId = FormsAuthentication.Decrypt(loginCookie.Value).UserData;
+            using (DBUtility.DbContext db = new DBUtility.DbContext(DBUtility.DbHelperMySQL.Connect_CMStr, model.DBName))
+            {
+                if (db.ExecuteDataTable("SELECT userid FROM user_binding_mobile WHERE userid = @userid", new { userid = userId }, null, null, CommandType.Text).Rows.Count == 0)
+                {
+                    ErrorInfo = "";
+                    return false;
+                }
+            }
+            cookie = new HttpCookie("WEBSAASTOKEN", loginCookie.Value);
+            return true;
+        }
+
+        /// <summary>
         /// 提交用户画像
         /// </summary>
         public void SubmitUserPortrayal(string dBName, string zTCode)
