@@ -6,7 +6,7 @@ using DBUtility;
 
 namespace WELRENIX
 {
-    public class SetIntercalate
+    public partial class SetIntercalate
     {
         public SetIntercalate()
         {

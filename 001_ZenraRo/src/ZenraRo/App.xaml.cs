@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using WltIISManger;
 using ZenraRo.Core;
 using ZenraRo.Core.Helper;
-using log4net;
 
 namespace ZenraRo
 {

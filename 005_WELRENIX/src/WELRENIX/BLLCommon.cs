@@ -90,7 +90,7 @@ namespace WELRENIX
         }
     }
 
-    public class LogHelper
+    internal class LogHelper
     {
         public static void WriteLog(string text)
         {

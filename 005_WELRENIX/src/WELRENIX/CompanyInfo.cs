@@ -53,6 +53,12 @@ namespace WELRENIX
         /// </summary>
         public static string wltwxzsurl1 = ConfigurationManager.AppSettings["wltwxzsurl1"] ?? "";
         public static string wltwxzsurl2 = ConfigurationManager.AppSettings["wltwxzsurl2"] ?? "";
+
+        /// <summary>
+        /// 升级服务器的地址（appSettings 的 wltupgradeurl1、wltupgradeurl2）
+        /// </summary>
+        public static string wltupgradeurl1 = ConfigurationManager.AppSettings["wltupgradeurl1"] ?? "";
+        public static string wltupgradeurl2 = ConfigurationManager.AppSettings["wltupgradeurl2"] ?? "";
     }
 
     public class Tools

@@ -16,7 +16,7 @@ using DBUtility;
 /// </summary>
 namespace ZenraRo.Core.Helper
 {
-    public class InstallData
+    public partial class InstallData
     {
         public InstallData()
         { }

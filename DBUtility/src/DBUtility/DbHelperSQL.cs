@@ -74,6 +74,28 @@ namespace DBUtility
             return SqlRunner.Fill(connectionString, SQLString, parameters: cmdParms);
         }
 
+        /// <summary>
+        /// 在系统库（connectionStringtext）上查询
+        /// </summary>
+        public static DataSet GetDataSet(string SQLString)
+        {
+            return SqlRunner.Fill(connectionStringtext, SQLString);
+        }
+
+        /// <summary>
+        /// 表 table 的查询语句：columns 为空时取全部列；condition 为单个列名时按它排序，否则为条件。
+        /// server 为表所在的服务器（即系统库的服务器）。
+        /// </summary>
+        public static string GetSelectSql(string table, string columns, string server, string condition)
+        {
+            string sql = "select " + (string.IsNullOrEmpty(columns) ? "*" : columns) + " from " + table;
+            if (string.IsNullOrEmpty(condition))
+            {
+                return sql;
+            }
+            return System.Text.RegularExpressions.Regex.IsMatch(condition, @"^\w+$") ? sql + " order by " + condition : sql + " where " + condition;
+        }
+
         public DbHelperSQL()
             : this(PubConstant.ConnectionString)
         {

@@ -6,7 +6,7 @@ namespace ZenraRo.Model
     /// Bindable fields for one row. Every setter raises PropertyChanged without an equality check,
     /// so assigning the same value still notifies.
     /// </summary>
-    public class AccountSetModel : ViewModelBase
+    public partial class AccountSetModel : ViewModelBase
     {
         public AccountSetModel() 
         {

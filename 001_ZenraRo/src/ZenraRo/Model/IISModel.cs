@@ -6,7 +6,7 @@ namespace ZenraRo.Model
     /// Bindable record with no explicit constructor: RowId starts at 0 and every string starts null
     /// until assigned.
     /// </summary>
-    public class IISModel : ViewModelBase
+    public partial class IISModel : ViewModelBase
     {
 
         #region 绑定字段属性

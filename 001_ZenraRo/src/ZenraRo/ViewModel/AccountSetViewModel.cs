@@ -1,5 +1,3 @@
-using Hardcodet.Wpf.TaskbarNotification;
-using MahApps.Metro;
 using Newtonsoft.Json;
 using System;
 using System.Collections.ObjectModel;
@@ -159,7 +157,7 @@ namespace ZenraRo.ViewModel
                                     FrmMessage();
                                     if (GetAccountSetListData() == 0)
                                     {
-                                        CustomMessageBox.Show("当前没有账套信息！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                                        System.Windows.MessageBox.Show("当前没有账套信息！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                                     }
                                 }
                             }
@@ -180,7 +178,7 @@ namespace ZenraRo.ViewModel
             {
                 AccountSetModels = new ObservableCollection<AccountSetModel>();
                 SetIntercalate script = new SetIntercalate();
-                DataTable dt = script.GetAccountSetList("", PublicClass.VirtualName, true, PublicClass.IsIISsupported);
+                DataTable dt = script.GetAccountSetData("", PublicClass.VirtualName, true, PublicClass.IsIISsupported);
                 if (dt.Rows.Count > 0)
                 {
                     ThreadPool.QueueUserWorkItem(state =>
@@ -237,9 +235,9 @@ namespace ZenraRo.ViewModel
 
                 // When registration returns false, the warning is shown and RefreshFromApk is
                 // skipped.
-                if (!bootstrap.RegisterInstallInfo(PublicClass.Path, allValue, WLTVersionClass.SerVer))
+                if (!bootstrap.RegisterInstallInfo(PublicClass.Path, allValue, RALMEVELVersionClass.SerVer))
                 {
-                    CustomMessageBox.Show("IIS7以上版本需运行在非Admin方式下，请确保WLTService服务以非Admin方式登录！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                    System.Windows.MessageBox.Show("IIS7以上版本需运行在非Admin方式下，请确保WLTService服务以非Admin方式登录！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                     return;
                 }
                 InstallData.RefreshFromApk(PublicClass.Path, allValue);
@@ -359,7 +357,7 @@ namespace ZenraRo.ViewModel
                     }
                     catch (Exception)
                     {
-                        CustomMessageBox.Show("打开浏览器失败，请手动访问：" + url, CustomMessageBoxButton.OK, CustomMessageBoxIcon.Error);
+                        System.Windows.MessageBox.Show("打开浏览器失败，请手动访问：" + url, PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                     }
                 });
             }
@@ -392,10 +390,10 @@ namespace ZenraRo.ViewModel
                     {
                         if (resul.RowNumber == 0)
                         {
-                            CustomMessageBox.Show("请选择账套！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                            System.Windows.MessageBox.Show("请选择账套！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                             return;
                         }
-                        if (CustomMessageBox.Show("确定要编辑该账套吗？", CustomMessageBoxButton.YesNo, CustomMessageBoxIcon.Warning) == CustomMessageBoxResult.Yes)
+                        if (System.Windows.MessageBox.Show("确定要编辑该账套吗？", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning) == System.Windows.MessageBoxResult.Yes)
                         {
                             // The model is saved under "EditAccountSet" before the page opens.
                             // Adding a new account uses WindowHelper.EditAccountSet instead.
@@ -420,24 +418,24 @@ namespace ZenraRo.ViewModel
                     {
                         if (resul.RowNumber == 0)
                         {
-                            CustomMessageBox.Show("请选择账套！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                            System.Windows.MessageBox.Show("请选择账套！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                             return;
                         }
-                        CustomMessageBoxResult res = CustomMessageBox.Show("确定要删除该账套吗？", CustomMessageBoxButton.YesNo, CustomMessageBoxIcon.Warning);
-                        if (res == CustomMessageBoxResult.Yes) //是
+                        System.Windows.MessageBoxResult res = System.Windows.MessageBox.Show("确定要删除该账套吗？", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning);
+                        if (res == System.Windows.MessageBoxResult.Yes) //是
                         {
                             // The delete is scoped to the current virtual directory. On success,
                             // the "no account" notice can appear before the success message.
-                            if (new SetIntercalate().AccountSetModelDel(resul.edit_Id, PublicClass.VirtualName))
+                            if (new SetIntercalate().DELZTinfo(resul.edit_Id, PublicClass.VirtualName))
                             {
                                 if (GetAccountSetListData() == 0)
                                 {
-                                    CustomMessageBoxResult mbr1 = CustomMessageBox.Show("当前没有账套信息！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                                    System.Windows.MessageBoxResult mbr1 = System.Windows.MessageBox.Show("当前没有账套信息！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                                 }
-                                CustomMessageBoxResult mbr = CustomMessageBox.Show("删除成功！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                                System.Windows.MessageBoxResult mbr = System.Windows.MessageBox.Show("删除成功！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                                 return;
                             }
-                            CustomMessageBox.Show("删除失败！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Error);
+                            System.Windows.MessageBox.Show("删除失败！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Error);
                             return;
                         }
                     }
@@ -485,7 +483,7 @@ namespace ZenraRo.ViewModel
             // Single quotes are doubled so the values stay inside the SQL literals, for example
             // O'Neil becomes O''Neil. A null path or name is matched as an empty string.
             string sql = string.Concat(new string[] { "select edit_secret,edit_deskey from edition where edit_path='", (Model.edit_Path ?? "").Replace("'", "''"), "' and edit_name='", (Model.edit_Name ?? "").Replace("'", "''"), "'" });
-            dt = script.GetDataTable(sql);
+            dt = script.GetLoginUserSqlStr(sql);
             // Only when a matching row exists are the secret and key replaced with the stored
             // values and the update issued. Otherwise only EditionName changes.
             if (dt.Rows.Count > 0)
@@ -513,7 +511,7 @@ namespace ZenraRo.ViewModel
             {
                 // The port clash is only reported when IIS is not enabled. A Dispatcher.Invoke
                 // call from the UI thread runs synchronously.
-                if (Helper.IsPortOccupied(PublicClass.port) && !PublicClass.IsEnableIIS)
+                if (Helper.CheckPorts(PublicClass.port) && !PublicClass.IsEnableIIS)
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
@@ -525,7 +523,7 @@ namespace ZenraRo.ViewModel
                     }));
                 }
                 // The host service starts even if the user declines to change the port.
-                Helper.InitHostService();
+                Helper.StartIISservice();
                 PublicClass.Path = PublicClass.RunAddress;
             }
             // This is true only in IIS mode with at least one directory, so the self-hosted path
@@ -537,7 +535,7 @@ namespace ZenraRo.ViewModel
                 {
                     Application.Current.Dispatcher.Invoke(new Action(() =>
                     {
-                        CustomMessageBox.Show("当前没有账套信息！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                        System.Windows.MessageBox.Show("当前没有账套信息！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                     }));
                 }
                 else if (num == 1)
@@ -550,7 +548,7 @@ namespace ZenraRo.ViewModel
                         {
                             if (PublicClass.VirtualName == "默认")
                             {
-                                CustomMessageBox.Show("请先添加或选择IIS虚拟目录！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                                System.Windows.MessageBox.Show("请先添加或选择IIS虚拟目录！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                             }
                         }
                     }));
@@ -575,7 +573,7 @@ namespace ZenraRo.ViewModel
                 // this check.
                 if (CbVDListSelected.id == 0)
                 {
-                    CustomMessageBoxResult mbr = CustomMessageBox.Show("请先添加或选择IIS虚拟目录！", CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                    System.Windows.MessageBoxResult mbr = System.Windows.MessageBox.Show("请先添加或选择IIS虚拟目录！", PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                     return;
                 }
             }

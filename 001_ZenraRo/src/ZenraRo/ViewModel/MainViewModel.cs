@@ -209,7 +209,7 @@ namespace ZenraRo.ViewModel
             Task configTask = Task.Run(() =>
             {
                 MainWindowModel.Title = "正在启动...";
-                MainWindowModel.Title = PublicClass.SystemName + WLTVersionClass.SerVer + " (" + WLTVersionClass.SerEdition + " / " + WLTVersionClass.WLTEdition + ")";
+                MainWindowModel.Title = PublicClass.SystemName + RALMEVELVersionClass.SerVer + " (" + RALMEVELVersionClass.SerEdition + " / " + RALMEVELVersionClass.RALMEVELEdition + ")";
                 MainWindowModel.StatusText = PublicClass.SystemName + " 正在启动";
                 Thread.Sleep(1000);
                 // Folders must exist first, because UnZip writes into IniFiles and logs to

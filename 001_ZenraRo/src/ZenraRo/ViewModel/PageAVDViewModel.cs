@@ -34,7 +34,7 @@ namespace ZenraRo.ViewModel
         /// <summary>
         /// 添加虚拟目录
         /// </summary>
-        public ICommand AddVirtualDirectoryCommand => new RelayCommand((obj) =>
+        public ICommand AddVirtualDirectoryCommand => new DelegateCommand((obj) =>
         {
 
         });
@@ -42,7 +42,7 @@ namespace ZenraRo.ViewModel
         /// <summary>
         /// 管理虚拟目录
         /// </summary>
-        public ICommand BackVDMCommand => new RelayCommand((obj) =>
+        public ICommand BackVDMCommand => new DelegateCommand((obj) =>
         {
             // Returns to the virtual directory management page.
             WindowHelper.ShowPageVirtualDirectoryManagement();

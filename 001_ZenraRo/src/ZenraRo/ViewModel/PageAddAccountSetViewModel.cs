@@ -21,7 +21,7 @@ namespace ZenraRo.ViewModel
     /// IIS virtual directories, the license versions for the chosen database, and the newer-device
     /// warning.
     /// </summary>
-    class PageAddAccountSetViewModel : ViewModelBase
+    partial class PageAddAccountSetViewModel : ViewModelBase
     {
         #region 01 声明
         /// <summary>
@@ -133,55 +133,7 @@ namespace ZenraRo.ViewModel
             }
         }
 
-        /// <summary>
-        /// One entry in the database dropdown. Id 0 is also used by the "请选择" placeholder.
-        /// </summary>
-        public class GraspDbModel
-        {
-            public GraspDbModel()
-            {
 
-            }
-
-            /// <summary>
-            /// 主键
-            /// </summary>
-            public int Id { get; set; }
-
-            public string DbName { get; set; }
-        }
-
-        /// <summary>
-        /// One license version row. Its Id is its position in WLTVersionnDataList and is the value
-        /// held in SelectedWLTVersionData.
-        /// </summary>
-        public class WLTVersionDataModel
-        {
-            public WLTVersionDataModel()
-            {
-
-            }
-
-            public int Id { get; set; }
-
-            public int Num { get; set; }
-
-            public int TypeNum { get; set; }
-
-            public string ProEdition { get; set; }
-
-            public string Edition { get; set; }
-
-            public string oldedition { get; set; }
-
-            public string FullName { get; set; }
-
-            public int Deleted { get; set; }
-
-            public int Sort { get; set; }
-
-            public string Commend { get; set; }
-        }
 
         /// <summary>
         /// Holds an Id from GraspDbList; 0 selects the placeholder.

@@ -154,7 +154,7 @@ namespace ZenraRo.ViewModel
 
             if (!string.IsNullOrEmpty(msgText))
             {
-                var result = CustomMessageBox.Show(msgText, CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                var result = System.Windows.MessageBox.Show(msgText, PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                 return;
             }
             //初始化连接字符串
@@ -216,12 +216,12 @@ namespace ZenraRo.ViewModel
                     }
                     else
                     {
-                        var result = CustomMessageBox.Show(MsgValue, CustomMessageBoxButton.OK, CustomMessageBoxIcon.Warning);
+                        var result = System.Windows.MessageBox.Show(MsgValue, PublicClass.SystemName, System.Windows.MessageBoxButton.OK, System.Windows.MessageBoxImage.Warning);
                     }
                 }
                 catch (Exception ex)
                 {
-                    Logger.Error(ExceptionHelper.ExceptionFilter(ex));
+                    LogHelper.Error(ExceptionHelper.ExceptionFilter(ex));
                 }
             }, CancellationToken.None, TaskCreationOptions.None, TaskScheduler.FromCurrentSynchronizationContext());
         }
@@ -260,7 +260,7 @@ namespace ZenraRo.ViewModel
             }
             catch (Exception ex)
             {
-                Logger.Error(ExceptionHelper.ExceptionFilter(ex));
+                LogHelper.Error(ExceptionHelper.ExceptionFilter(ex));
                 return "数据链接失败";
             }
 
@@ -270,7 +270,7 @@ namespace ZenraRo.ViewModel
             }
             catch (Exception ex)
             {
-                Logger.Error(ExceptionHelper.ExceptionFilter(ex));
+                LogHelper.Error(ExceptionHelper.ExceptionFilter(ex));
                 return "WebService名称修改影响到的代码";
             }
 
@@ -340,8 +340,8 @@ namespace ZenraRo.ViewModel
                     }
                 }
 
-                var result = CustomMessageBox.Show("账号权限未修改,将影响提供权限服务,是否现在修改", CustomMessageBoxButton.YesNo, CustomMessageBoxIcon.Question);
-                if (result == CustomMessageBoxResult.Yes)
+                var result = System.Windows.MessageBox.Show("账号权限未修改,将影响提供权限服务,是否现在修改", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
+                if (result == System.Windows.MessageBoxResult.Yes)
                 {
                     WindowHelper.ShowPageAccountSetManagement();
                     return;
@@ -349,8 +349,8 @@ namespace ZenraRo.ViewModel
             }
             else
             {
-                var ss = CustomMessageBox.Show("4.3.7000服务重要节点已停止无法使用", CustomMessageBoxButton.YesNo, CustomMessageBoxIcon.Question);
-                if (ss == CustomMessageBoxResult.Yes)
+                var ss = System.Windows.MessageBox.Show("4.3.7000服务重要节点已停止无法使用", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question);
+                if (ss == System.Windows.MessageBoxResult.Yes)
                 {
                     Environment.Exit(0);
                 }

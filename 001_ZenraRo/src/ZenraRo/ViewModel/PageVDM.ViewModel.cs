@@ -6,10 +6,10 @@ using System.Text;
 using System.Threading.Tasks;
 using System.Windows;
 using System.Windows.Input;
+using DBUtility;
 using WELRENIX;
 using WltIISManger;
 using ZenraRo.Command;
-using ZenraRo.Core.Command;
 using ZenraRo.Core.Extensions;
 using ZenraRo.Core.Helper;
 using ZenraRo.Core.MVVM;
@@ -112,9 +112,9 @@ namespace ZenraRo.ViewModel
         {
             get
             {
-                return new RelayCommand(obj =>
+                return new DelegateCommand(obj =>
                 {
-                    if (!CurrentInformation.HaveSqlService())
+                    if (!InstallData.ExistSqlServerService())
                     {
                         System.Windows.MessageBox.Show("本机还没有安装[SQLServer]，无法进行此操作", "友情提示",
                             MessageBoxButton.OK, MessageBoxImage.Warning);
@@ -135,7 +135,7 @@ namespace ZenraRo.ViewModel
         {
             get
             {
-                return new RelayCommand(obj =>
+                return new DelegateCommand(obj =>
                 {
                     var model = obj as IISModel;
                     if (model != null)
@@ -163,7 +163,7 @@ namespace ZenraRo.ViewModel
         {
             get
             {
-                return new RelayCommand(obj =>
+                return new DelegateCommand(obj =>
                 {
                     // The box offers only OK and the handler returns either way, so with an empty
                     // list the page never changes.
@@ -185,7 +185,7 @@ namespace ZenraRo.ViewModel
         {
             get
             {
-                return new RelayCommand(obj =>
+                return new DelegateCommand(obj =>
                 {
                     var model = obj as IISModel;
                     if (model != null)
@@ -248,7 +248,7 @@ namespace ZenraRo.ViewModel
                                         dataTable.Rows[0]["WebSiteIISDirectory"].ToString(),
                                         WebIISType.虚拟目录);
                                 //删除数据库记录
-                                if (!setIntercalate.DataBaseIntercalate(model.WebSiteIISDirectory))
+                                if (!setIntercalate.DeleteZTInfoInVirtualDirectory(model.WebSiteIISDirectory))
                                 {
                                     errList.AppendLine("数据库删除不掉");
                                 }

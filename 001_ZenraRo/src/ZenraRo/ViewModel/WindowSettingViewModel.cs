@@ -318,7 +318,7 @@ namespace ZenraRo.ViewModel
 
                         // A false result leads to the change; a true result shows the port-in-use
                         // message.
-                        if (!Helper.PublicPort(Convert.ToInt32(Port.Trim())))
+                        if (!Helper.CheckPorts(Convert.ToInt32(Port.Trim())))
                         {
 
                             // Stopping the server also clears IsEnableIIS, so ReleaseIIS below

@@ -8,7 +8,6 @@ using System.Windows.Threading;
 using ZenraRo.Command;
 using ZenraRo.Model;
 using ZenraRo.Core.Helper;
-using WltIISManger.Core.IISManger;
 using static ZenraRo.Core.Helper.PublicClass;
 
 namespace ZenraRo.Views.Panel {
@@ -90,7 +89,7 @@ namespace ZenraRo.Views.Panel {
                 this.KTCbtnAccountSet(false);
             }
             catch (Exception ex) {
-                Log.Instance.Error("修改账套错误:" + ex.Message);
+                LogHelper.Error("修改账套错误:" + ex.Message);
                 MessageBox.Show("修改错误", "提示", MessageBoxButton.OK, MessageBoxImage.Warning);
             }
         }
@@ -121,7 +120,7 @@ namespace ZenraRo.Views.Panel {
             }
             else {
                 string strMessage = string.Empty;
-                MessageText = (WELRENIX.WLTVersionClass.SerVer + "/" + WELRENIX.WLTVersionClass.SerEdition + "\n");
+                MessageText = (WELRENIX.RALMEVELVersionClass.SerVer + "/" + WELRENIX.RALMEVELVersionClass.SerEdition + "\n");
                 if (string.Equals(AccountSetVersion, MessageText)) {
                     string[] param = new string[] {
                         PublicClass.SystemName,

@@ -1,5 +1,3 @@
-using MahApps.Metro.Controls;
-using MahApps.Metro.Controls.Dialogs;
 using System;
 using System.Linq;
 using System.Windows;
@@ -97,7 +95,7 @@ namespace ZenraRo.Views.Panel
                 #region 5.0 产品版本和数据库是否选择
                 // Index 0 of the version list counts as no selection, the same as an empty value.
                 // A database must be selected and have a non-empty Sqldb.
-                if ((cbGraspDBList.SelectedIndex == -1) || string.IsNullOrEmpty(cbWLTVersionList.SelectedValue.ToString()) || (cbWLTVersionList.SelectedIndex == 0) || string.IsNullOrEmpty(((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).Sqldb.ToString()))
+                if ((cbGraspDBList.SelectedIndex == -1) || string.IsNullOrEmpty(cbWLTVersionList.SelectedValue.ToString()) || (cbWLTVersionList.SelectedIndex == 0) || string.IsNullOrEmpty(((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).DbName.ToString()))
                 {
                     MessageBox.Show("产品版本或数据库未选择，请选择后再进行保存", "操作提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -112,13 +110,13 @@ namespace ZenraRo.Views.Panel
                 }
                 #endregion
                 #region 7.0 获取界面中各个参数
-                string SqlDbs = ((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).Sqldb.ToString();//数据中心:数据库参数
+                string SqlDbs = ((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).DbName.ToString();//数据中心:数据库参数
                 string ShowEditionName = string.Empty;//返回页面选择的产品版本名称
                 string AccountSetNameResult = ((Any.ToString(txtAccountSetName.Text.Trim())));//账套名称
                 int EditionTypeVlues; //版本类型
-                string EditionNameResult = (((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).WLTVersion.ToString()); //软件名
-                EditionTypeVlues = ((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).WLTType;//返回页面选择的产品版本
-                ShowEditionName = (((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).WLTEdition.ToString()); //软件版本
+                string EditionNameResult = (((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).ProEdition.ToString()); //软件名
+                EditionTypeVlues = ((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).TypeNum;//返回页面选择的产品版本
+                ShowEditionName = (((PageAddAccountSetViewModel.WLTVersionDataModel)cbWLTVersionList.SelectedItem).Edition.ToString()); //软件版本
                 // Helper.SaveAccount takes no arguments. These shared values are set here, before
                 // DoWork starts, and they stay changed even if a later check rejects the save.
                 PublicClass.SqlDbs = SqlDbs;//数据库名称
@@ -132,7 +130,7 @@ namespace ZenraRo.Views.Panel
                     SelectedAccountSet = SqlDbs;
                 }
                 //查询数据库是否存在账套名称
-                else if (DAL.CheckAccountsetName(AccountSetNameResult))
+                else if (DAL.GetezistList(AccountSetNameResult))
                 {
                     MessageBox.Show("账套名称已存在，请重新输入", "操作提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -162,7 +160,7 @@ namespace ZenraRo.Views.Panel
                 {
                     DoWork("edit", WindowHelper.EditAccountSet.ToString(), AccountSetNameResult, EditionTypeVlues.ToString(), EditionNameResult, ShowEditionName, SqlDbs, PublicClass.VirtualName);
                 }
-                else if (DAL.CheckExistsSameSqlDb(WindowHelper.EditAccountSet.ToString(), AccountSetNameResult, EditionTypeVlues.ToString(), EditionNameResult, ShowEditionName, SqlDbs, PublicClass.VirtualName))
+                else if (DAL.UpdateZTinfo(WindowHelper.EditAccountSet.ToString(), AccountSetNameResult, EditionTypeVlues.ToString(), EditionNameResult, ShowEditionName, SqlDbs, PublicClass.VirtualName))
                 {
                     // A true result here means the database record was changed. Confirming returns
                     // the user to the data management page.
@@ -229,11 +227,11 @@ namespace ZenraRo.Views.Panel
                         // original name in ZTCode.
                         if (type == "add")
                         {
-                            IsSuccess = DAL.InsertAccountSet(ZTCode, ZTName, EditionTypeVlues, EditionName, ShowEditionName, dbs, VirtualName);
+                            IsSuccess = DAL.AddZTinfo(ZTCode, ZTName, EditionTypeVlues, EditionName, ShowEditionName, dbs, VirtualName);
                         }
                         else
                         {
-                            IsSuccess = DAL.CheckExistsSameSqlDb(ZTCode, ZTName, EditionTypeVlues, EditionName, ShowEditionName, dbs, VirtualName);
+                            IsSuccess = DAL.UpdateZTinfo(ZTCode, ZTName, EditionTypeVlues, EditionName, ShowEditionName, dbs, VirtualName);
                         }
                         if (IsSuccess)
                         {

@@ -58,7 +58,7 @@ namespace ZenraRo.Views.Panel
         [System.Diagnostics.DebuggerStepThrough]
         private void GetAllSiteList()
         {
-            ArrayList arr = WltIISManger.GetSiteNameList();                 //调用列出所有网站函数
+            ArrayList arr = WltIISManger.IISManger.GetSiteNameList();                 //调用列出所有网站函数
             if (arr.Count > 0)
             {
                 foreach (var item in arr)
@@ -125,7 +125,7 @@ namespace ZenraRo.Views.Panel
             Model.VirtualName = txtVDName.Text.Trim();
             Model.Path = txtPhysicalPath.Text.Trim();
             Model.Remark = txtCorporateName.Text.Trim();
-            Model.Version = string.Concat(WLTVersionClass.SerVer, "SP", WLTVersionClass.SerEdition);
+            Model.Version = string.Concat(RALMEVELVersionClass.SerVer, "SP", RALMEVELVersionClass.SerEdition);
             Model.Unit = Convert.ToString(cbWebSiteName.SelectedItem);
             try
             {
@@ -169,10 +169,10 @@ namespace ZenraRo.Views.Panel
                     {
                         Object2 = string.Empty;
                     }
-                    WltIISManger.returnValue obj = WltIISManger.CreateDefaultWeb(Object2, VirtualName);  //创建虚拟目录
+                    WltIISManger.returnValue obj = WltIISManger.IISManger.CreateDefaultWeb(Object2, VirtualName);  //创建虚拟目录
                     // If this fails the save stops here, and the old directory and its files have
                     // already been removed.
-                    if (!setIntercalate.CreateNewDefaultWebSite(VirtualName, Model.VirtualName))
+                    if (!setIntercalate.EditZTInfoInVirtualDirectory(VirtualName, Model.VirtualName))
                     {
                         MessageBoxResult resu = MessageBox.Show("修改虚拟目录发生未知错误！", "系统提示", MessageBoxButton.OK, MessageBoxImage.Information);
                         return;
@@ -181,7 +181,7 @@ namespace ZenraRo.Views.Panel
 
                 // A nonzero result means IIS already has this application, and the save stops
                 // before web.config is written.
-                if (WltIISManger.ExistsApplication(Convert.ToString(cbWebSiteName.SelectedItem).Trim(), txtVDName.Text.Trim(), Model.Path) != 0)              //五、添加虚拟目录
+                if (WltIISManger.IISManger.ExistsApplication(Convert.ToString(cbWebSiteName.SelectedItem).Trim(), txtVDName.Text.Trim(), Model.Path) != 0)              //五、添加虚拟目录
                 {
                     MessageBoxResult res = MessageBox.Show("存在同名虚拟目录，请关闭所有互联网信息服务管理器后重试！", "系统提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -244,7 +244,7 @@ namespace ZenraRo.Views.Panel
                 // The default web.config must be written first, because the next call edits that
                 // file in place.
                 VirthualDirHelp.WriteInWebConfig(Model.Path);                                             //给虚拟目录写入Web.Config，默认写的是商业版
-                if (!insData.ReplaceVersionInWebconfig(Model.Path, strConnection, WLTVersionClass.SerVer))        //去掉不同授权之间的特性。如文档管理计费模块。
+                if (!insData.SetWebConfig(Model.Path, strConnection, RALMEVELVersionClass.SerVer))        //去掉不同授权之间的特性。如文档管理计费模块。
                 {
                     MessageBoxResult res = MessageBox.Show("写配置文件Web.Config失败，请手动删除旧的虚拟目录并点击修复按钮！", "系统提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     // Returning here skips SetConnectionString.

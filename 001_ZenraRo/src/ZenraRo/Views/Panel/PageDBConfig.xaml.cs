@@ -1,4 +1,3 @@
-using MahApps.Metro.Controls;
 using System.Management;
 using System.Windows;
 using System.Windows.Controls;
@@ -8,8 +7,6 @@ using System.Data.SqlClient;
 using DBUtility;
 using ZenraRo.Core.Common;
 using System.ServiceProcess;
-using ZenraRo.Validations;
-using log4net;
 
 namespace ZenraRo.Views.Panel
 {

@@ -1,4 +1,3 @@
-using WebHelper.Help.VirtualDirectory;
 using System.Windows;
 using System.Windows.Controls;
 

@@ -2,16 +2,15 @@ using System;
 using System.Windows;
 using ZenraRo.Core.Helper;
 using MahApps.Metro.Controls;
-using ZenraRo.Views.AccountSetManagement;
+using ZenraRo.Views.Panel;
 using ZenraRo.Views.Helper;
 using System.Windows.Controls;
 using System.Windows.Threading;
 using WELRENIX;
-using MahApps.Metro.Controls.Dialogs;
 using Microsoft.Win32;
 using Newtonsoft.Json.Linq;
-using Hardcodet.Wpf.TaskbarNotification;
-using ZenraRo.Views.DBConfig;
+using H.NotifyIcon;
+using H.NotifyIcon.Core;
 
 namespace ZenraRo.Views.Window
 {
@@ -45,18 +44,19 @@ namespace ZenraRo.Views.Window
                 });
             Command.WindowHelper.ShowPageAddVirtualDirectory = new Action(() =>
             {
-                Helper.NavigationWindowHelper.NavigateTo<Page>(Frame, (new PageAddOrModifyVirtualDirectory()));
+                Helper.NavigationWindowHelper.NavigateTo<Page>(Frame, (new PageAddVirtualDirectory()));
             });
             Command.WindowHelper.ShowPageDBConfig = new Action(() =>
             {
                 Helper.NavigationWindowHelper.NavigateTo<Page>(Frame, (new PageDBConfig()));
             });
-            this.menuItems.Width = this.menu.ActualWidth - 2;
+            // 菜单宽度在布局后才有
+            this.menu.Loaded += delegate { this.menuItems.Width = this.menu.ActualWidth - 2; };
         }
 
         private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            this.myNotifyIcon.ShowBalloonTip(PublicClass.SystemName, "应用程序启动了", BalloonIcon.None);
+            this.myNotifyIcon.ShowNotification(PublicClass.SystemName, "应用程序启动了", NotificationIcon.None);
             //是否启动最小化
             if (PublicClass.RunMinimizeForm)
             {
@@ -84,7 +84,7 @@ namespace ZenraRo.Views.Window
                 this.WindowState = System.Windows.WindowState.Normal;
             }
 
-            if (CustomMessageBox.Show("您确定要关闭 " + PublicClass.heater + " ？", CustomMessageBoxButton.YesNo, CustomMessageBoxIcon.Question) == CustomMessageBoxResult.Yes)
+            if (System.Windows.MessageBox.Show("您确定要关闭 " + PublicClass.heater + " ？", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Question) == System.Windows.MessageBoxResult.Yes)
             {
                 // The embedded server is stopped only when IIS support is "true" and an instance
                 // exists. It is then nulled, so a later check skips it.
@@ -128,7 +128,7 @@ namespace ZenraRo.Views.Window
                 this.ShowInTaskbar = false;
                 if (IsWindowMinimizingInfo)
                 {
-                    this.myNotifyIcon.ShowBalloonTip(PublicClass.SystemName, "当窗口关闭后源站服务器端心跳服务将停止工作！", BalloonIcon.Warning);
+                    this.myNotifyIcon.ShowNotification(PublicClass.SystemName, "当窗口关闭后源站服务器端心跳服务将停止工作！", NotificationIcon.Warning);
                     // Cleared after the first hide, so the warning balloon appears at most once
                     // per run.
                     IsWindowMinimizingInfo = false;

@@ -35,8 +35,8 @@ namespace ZenraRo.Views.Window
         #region 窗体事件
         private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
         {
-            tbWLTVersionType.Text = $"{PublicClass.SystemName} — {WLTVersionClass.WLTEdition}";
-            tbWLTVersion.Text = string.Concat(new string[] { "服务器：", WLTVersionClass.SerVer, " — ", WLTVersionClass.SerEdition, " — " });
+            tbWLTVersionType.Text = $"{PublicClass.SystemName} — {RALMEVELVersionClass.RALMEVELEdition}";
+            tbWLTVersion.Text = string.Concat(new string[] { "服务器：", RALMEVELVersionClass.SerVer, " — ", RALMEVELVersionClass.SerEdition, " — " });
 
         }
 
@@ -80,7 +80,7 @@ namespace ZenraRo.Views.Window
                 string dbs = string.Concat(DateTime.Now.ToShortDateString().ToString(), PublicClass.SqlDbs)
                     .Replace("-", "");
                 // Single quotes in the value are doubled so it stays inside its quoted literal.
-                string sqlCondition = string.Format("WLTVersion = '{0}' and sqlDbs = '{1}' and PID = ''", WELRENIX.WLTVersionClass.WLTEdition, dbs.Replace("'", "''"));
+                string sqlCondition = string.Format("WLTVersion = '{0}' and sqlDbs = '{1}' and PID = ''", WELRENIX.RALMEVELVersionClass.RALMEVELEdition, dbs.Replace("'", "''"));
                 hUrl.Add("Condition", sqlCondition);
                 XmlNodeList xl = WebHelper.PageSign.GetXmlString(HttpHelper.Post(url, hUrl));
                 string result = string.Empty;
@@ -135,7 +135,7 @@ namespace ZenraRo.Views.Window
             // Hide always runs; closing is cancelled only when minimizing to the notification
             // area, so the window survives for reuse.
             this.Hide();
-            e.Cancel = ConfigHelper.MINIMIZE_TO_NOTIFY;
+            e.Cancel = PublicClass.WindowMinimizing;
         }
         #endregion
     }

@@ -25,7 +25,7 @@ namespace ZenraRo.Views.Window
         private void MetroWindow_Closing(object sender, System.ComponentModel.CancelEventArgs e)
         {
             this.Hide();
-            e.Cancel = ConfigHelper.MINIMIZE_TO_NOTIFY;
+            e.Cancel = PublicClass.WindowMinimizing;
         }
     }
 }

@@ -1,0 +1,51 @@
+using System;
+using System.IO;
+using Xunit;
+using ZenraRo.Core.Helper;
+
+namespace ZenraRo.Core.Tests
+{
+    /// <summary>
+    /// What the configuration program reads at its start: the settings file beside the program and the server INI file.
+    /// </summary>
+    public class StartSettingsTests : IDisposable
+    {
+        private readonly string folder = Path.Combine(Path.GetTempPath(), "zenraro-" + Guid.NewGuid().ToString("N"));
+        private readonly string runAddress = PublicClass.RunAddress;
+
+        public StartSettingsTests()
+        {
+            Directory.CreateDirectory(Path.Combine(folder, "IniFiles"));
+            PublicClass.RunAddress = folder;
+        }
+
+        public void Dispose()
+        {
+            PublicClass.RunAddress = runAddress;
+            Directory.Delete(folder, true);
+        }
+
+        [Fact]
+        public void SettingsFileGivesTheWebServerAndFirstRunFlag()
+        {
+            File.WriteAllText(Path.Combine(folder, "ServerSetting.xml"), "<Settings><WebSiteServer>WlttyServer</WebSiteServer><IsOK>true</IsOK></Settings>");
+
+            PublicClass.InitWebUpdateNewFileContent();
+            PublicClass.InitCertificadeMangeContent(PublicClass.XmlRead(PublicClass.ConfigFiles.IstrWebSiteServer));
+
+            Assert.Equal(folder, PublicClass.Path);
+            Assert.Equal(ConstValue.IStrTrue, PublicClass.XmlRead(ConstValue.IStrIsOK));
+            Assert.Equal("", PublicClass.XmlRead("VirtualPath"));
+        }
+
+        [Fact]
+        public void IniValuesComeFromTheirOwnSection()
+        {
+            File.WriteAllText(Path.Combine(folder, "IniFiles", "ServerConfig.ini"), "[Other]\nServerPort=1\n[ServerConfig]\n; port of the web server\nServerPort = 8090\nCopyAlloc=001\n");
+
+            Assert.Equal("8090", IniHelper.ReadValue("ServerPort", "ServerConfig"));
+            Assert.Equal("001", IniHelper.ReadValue("CopyAlloc", "ServerConfig"));
+            Assert.Null(IniHelper.ReadValue("SQLServer", "ServerConfig"));
+        }
+    }
+}
