@@ -119,6 +119,23 @@ namespace WELRENIX.Tests
         }
 
         [Fact]
+        public void DatabaseConfigCreatesTheLoginDatabaseAndTestsItsConnection()
+        {
+            DbHelperSQL.connectionStringtextSqlNew = server.ConnectionString("RALMEVELLogin_New");
+
+            Assert.True(install.CreateDB());
+            Assert.True(install.TestConnection());
+
+            TdsRecorder.Command create = server.Commands.First();
+            Assert.StartsWith("IF DB_ID(@name) IS NULL", create.Text);
+            Assert.Equal("RALMEVELLogin_New", create.Parameters["@name"]);
+
+            server.Dispose();
+            Assert.False(install.TestConnection());
+            Assert.False(install.CreateDB());
+        }
+
+        [Fact]
         public void UpdateUserLimitReplacesTheLastEntryOfTheSameEdition()
         {
             Func<string, string, Initial_Belrator_UserLimitNewModel> limit = (edition, max) => new Initial_Belrator_UserLimitNewModel { EditionName = edition, MaxUser = max };

@@ -52,6 +52,23 @@ namespace WELRENIX.Tests
         }
 
         [Fact]
+        public void VirtualDirectoryListAndDeleteReadTheSiteTableAndDropTheDirectorysAccountSets()
+        {
+            DbHelperSQL.connectionStringtext = server.ConnectionString("nornenexWLT");
+
+            DbHelperSQL.GetDataSet(DbHelperSQL.GetSelectSql("Tbl_WebsiteInformation", "", "(local)", "WebSiteIISDirectory"));
+            DbHelperSQL.GetDataSet(DbHelperSQL.GetSelectSql("Tbl_WebsiteInformation", "", "(local)", "FileDescription='Server' and WebSiteIISDirectory='WLT'"));
+            intercalate.DeleteZTInfoInVirtualDirectory("W'LT");
+
+            Assert.Equal(new[]
+            {
+                "select * from Tbl_WebsiteInformation order by WebSiteIISDirectory",
+                "select * from Tbl_WebsiteInformation where FileDescription='Server' and WebSiteIISDirectory='WLT'",
+                "delete from RALMEVEL2_ZTinfo where VirtualName ='W''LT'"
+            }, server.Commands.Select(c => c.Text));
+        }
+
+        [Fact]
         public void OldDataBaseReadsTheAccountSetFromTheConfigurationDatabaseByShortQuery()
         {
             var rows = new DataTable();

@@ -47,5 +47,19 @@ namespace ZenraRo.Core.Tests
             Assert.Equal("001", IniHelper.ReadValue("CopyAlloc", "ServerConfig"));
             Assert.Null(IniHelper.ReadValue("SQLServer", "ServerConfig"));
         }
+
+        [Fact]
+        public void PortChangeRewritesTheServerPortOfItsSectionOnly()
+        {
+            File.WriteAllText(Path.Combine(folder, "IniFiles", "ServerConfig.ini"), "[ServerConfig]\nServerPort=8090\nCopyAlloc=001\n[Other]\nServerPort=1\n");
+
+            IniHelper.WriteValue("ServerPort", "9090", "ServerConfig");
+            IniHelper.WriteValue("ServerPort", "2", "New");
+
+            Assert.Equal("9090", IniHelper.ReadValue("ServerPort", "ServerConfig"));
+            Assert.Equal("001", IniHelper.ReadValue("CopyAlloc", "ServerConfig"));
+            Assert.Equal("1", IniHelper.ReadValue("ServerPort", "Other"));
+            Assert.Equal("2", IniHelper.ReadValue("ServerPort", "New"));
+        }
     }
 }

@@ -35,9 +35,9 @@ namespace ZenraRo
                 string args = e.Args[0];
                 if (!string.IsNullOrEmpty(args))
                 {
-                    // Only the first argument is checked, and only an exact, case-sensitive match
-                    // turns on minimized start.
-                    if (args == "ZenraRo:minimize")
+                    // Only the first argument is checked: "ZenraRo:minimize", or "/AutoRun" from the
+                    // Run key that the settings window writes, starts minimized (exact, case-sensitive).
+                    if (args == "ZenraRo:minimize" || args == "/AutoRun")
                         PublicClass.RunMinimizeForm = true;
                 }
 

@@ -10,9 +10,13 @@ namespace DBUtility
     public class DbHelperSQLP
     {
         /// <summary>
-        /// 配置库的连接串
+        /// 配置库的连接串：即登录库的 DbHelperSQL.connectionStringtextSqlNew（配置程序在数据库配置与启动时设置它）
         /// </summary>
-        public static string Conn;
+        public static string Conn
+        {
+            get { return DbHelperSQL.connectionStringtextSqlNew; }
+            set { DbHelperSQL.connectionStringtextSqlNew = value; }
+        }
 
         /// <summary>
         /// 服务器版本（SerVer 为空时用它）

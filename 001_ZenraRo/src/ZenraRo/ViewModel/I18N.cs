@@ -1,13 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Windows;
+using ZenraRo.Core.Helper;
 
 namespace ZenraRo.ViewModel
 {
     public class I18N
     {
         private static string _currentLanguage;
-        private static List<Language> _languageIndex;
+        // 程序目录下 Languages 中的各语言字典
+        private static List<Language> _languageIndex = StringReaderHepler.GetLangList()
+            .Select(code => new Language { LanguageCode = code, Resource = new ResourceDictionary { Source = new Uri(System.IO.Path.Combine(PublicClass.RunAddress, "Languages", code + ".xaml")) } })
+            .ToList();
 
         public I18N()
         {

@@ -234,7 +234,8 @@ namespace ZenraRo.ViewModel
             // by the startup work.
             await configTask;
 
-            await Task.Factory.StartNew(() =>
+            // 提示与页面切换在界面线程上
+            await Task.Factory.StartNew(() => DispatcherHelper.Invoke(() =>
             {
                 try
                 {
@@ -321,19 +322,19 @@ namespace ZenraRo.ViewModel
                     // Failures in the prompt logic are only logged, and the window stays open.
                     LogHelper.WriteLog("读取配置失败：" + ex.Message);
                 }
-            }, CancellationToken.None, TaskCreationOptions.PreferFairness, TaskScheduler.Default);
+            }), CancellationToken.None, TaskCreationOptions.PreferFairness, TaskScheduler.Default);
         }
 
         /// <summary>
         /// Returns an empty string on success, otherwise the exception message. Server and port
-        /// appear in the status bar only for the "fully installed" state.
+        /// appear in the status bar only when IIS publishes the site ("true").
         /// </summary>
         private string IsIISsupported()
         {
             string _RetValue = "";
             try
             {
-                if (PublicClass.IsIISsupported == "fully installed")
+                if (PublicClass.IsIISsupported == "true")
                 {
                     MainWindowModel.StatusText = "服务器：" + PublicClass.SqlServer + "  端口：" + PublicClass.port.ToString();
                 }
@@ -418,9 +419,9 @@ namespace ZenraRo.ViewModel
             bool Exit = false;
             try
             {
-                // Unpacking happens only when IsIISsupported equals "fully installed". The info
+                // Unpacking happens only when IsIISsupported is "true" (IIS). The info
                 // file is written only when RUnZip7ExIisDeleteDirctory reports true.
-                if (PublicClass.IsIISsupported.Equals("fully installed"))
+                if (PublicClass.IsIISsupported.Equals("true"))
                 {
                     if (ManageMethod.ExistIis(PublicClass.RunAddress + @"\IniFiles"))
                     {
@@ -654,6 +655,10 @@ namespace ZenraRo.ViewModel
                 return new DelegateCommand((obj) =>
                 {
                     MessageBoxResult messBoxResult = System.Windows.MessageBox.Show("你确定退出系统吗?", "退出系统", MessageBoxButton.YesNo, MessageBoxImage.Question);
+                    if (messBoxResult == MessageBoxResult.Yes)
+                    {
+                        System.Windows.Application.Current.Shutdown();
+                    }
                 });
             }
         }

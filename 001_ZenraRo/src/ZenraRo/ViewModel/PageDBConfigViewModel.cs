@@ -159,7 +159,7 @@ namespace ZenraRo.ViewModel
             }
             //初始化连接字符串
             DbHelperSQLite.connectionString = string.Format(@"Data Source={0};Pooling=true;", PublicClass.RunAddress);
-            DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1},pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
+            DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
             DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", this.ServerIP, this.UserName, this.UserPwd);
 
             this.ExcuteSave();
@@ -234,7 +234,7 @@ namespace ZenraRo.ViewModel
             try
             {
                 //初始化连接字符串
-                DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1},pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
+                DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
                 DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", this.ServerIP, this.UserName, this.UserPwd);
                 var dbTest = new Install();
                 if (!dbTest.CreateDB())
@@ -253,7 +253,7 @@ namespace ZenraRo.ViewModel
                 }
                 else
                 {
-                    DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1},pwd='{2}'", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
+                    DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     return "数据链接失败";
                 }

@@ -120,8 +120,8 @@ namespace ZenraRo.ViewModel
                             MessageBoxButton.OK, MessageBoxImage.Warning);
                         return;
                     }
-                    // A new model makes the dialog open blank in add mode.
-                    WindowHelper.EditVirtualDirectory = new IISModel();
+                    // No model: the page opens blank in add mode.
+                    WindowHelper.EditVirtualDirectory = null;
                     WindowHelper.ShowPageAddVirtualDirectory();
                 });
             }

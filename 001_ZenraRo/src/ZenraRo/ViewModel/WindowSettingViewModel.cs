@@ -43,9 +43,8 @@ namespace ZenraRo.ViewModel
         private void D()
         {
            
-                // The flag is compared as the string "1"; any other value, null included, takes
-                // the else branch.
-                if (PublicClass.IsIISsupported == "1")
+                // IIS 发布时（"true"）显示端口
+                if (PublicClass.IsIISsupported == "true")
                 {
                     SpPort = System.Windows.Visibility.Visible;
                 }
@@ -206,8 +205,8 @@ namespace ZenraRo.ViewModel
 
                 /// <summary>
                 /// Writes the Run value only when it is absent; when present, nothing is written
-                /// and no message shows. The value name is the path and the data is the path plus "
-                /// /AutoRun". Exceptions from opening or reading the key are outside the try and
+                /// and no message shows. The value name is the program folder and the data is the
+                /// quoted ZenraRo.exe path plus " /AutoRun". Exceptions from opening or reading the key are outside the try and
                 /// reach OnOk's catch.
                 /// </summary>
                 private void AutoRunAfterStart()
@@ -220,7 +219,7 @@ namespace ZenraRo.ViewModel
             {
                 try
                 {
-                    key.SetValue(runPath, runPath + " /AutoRun");
+                    key.SetValue(runPath, "\"" + System.IO.Path.Combine(runPath, "ZenraRo.exe") + "\" /AutoRun");
 
                     local.Flush();
 
@@ -295,7 +294,7 @@ namespace ZenraRo.ViewModel
                     }
                 }
 
-                if (PublicClass.IsIISsupported == "1")
+                if (PublicClass.IsIISsupported == "true")
                 {
                     // A null Port throws here and lands in the catch below. The comparison uses
                     // the trimmed text.

@@ -20,6 +20,11 @@ namespace ZenraRo.Views.Panel {
         WindowHelper Helper = new WindowHelper();
         public PageAccountSetManagement() {
             InitializeComponent();
+            DataContext = new ViewModel.AccountSetViewModel();
+        }
+
+        private void CbVirtualDirectoryList_SelectionChanged(object sender, SelectionChangedEventArgs e) {
+            ((ViewModel.AccountSetViewModel)DataContext).VDSelectionChangedCommand.Execute(cbVirtualDirectoryList.SelectedItem);
         }
 
         private void Page_Loaded(object sender, RoutedEventArgs e) {
@@ -32,9 +37,8 @@ namespace ZenraRo.Views.Panel {
         /// 判断是否安装了IIS
         /// </summary>
         public void IsIISsupported() {
-            // This is an exact, case-sensitive string comparison. Any other value, including null,
-            // hides the virtual-directory options.
-            if (PublicClass.IsIISsupported == "True") {
+            // IIS 发布时（"true"）显示虚拟目录的选项
+            if (PublicClass.IsIISsupported == "true") {
                 spOptVirtualDirectory.Visibility = System.Windows.Visibility.Visible;
                 btnAddVirtualDirectory.Visibility = System.Windows.Visibility.Visible;
                 btnRegisterAccountSet.Visibility = System.Windows.Visibility.Visible;
@@ -76,11 +80,11 @@ namespace ZenraRo.Views.Panel {
                 }
 
                 string[] param = new string[] {
-                    "ConnectionType:" , PublicClass.SqlServer,
-                    ",InitialCatalog:" , selectedRow.DBType,
-                    ",IntegratedSecurity:" , PublicClass.SqlUser,
-                    ",Password:" , PublicClass.SqlPwd,
-                    ",PersistSecurityInfo:True",
+                    "Data Source=" , PublicClass.SqlServer,
+                    ";Initial Catalog=" , selectedRow.DBType,
+                    ";User ID=" , PublicClass.SqlUser,
+                    ";Password=" , PublicClass.SqlPwd,
+                    ";Persist Security Info=True",
                 };
                 // This is a shared static connection string. It is set before
                 // KTCbtnAccountSet(false) so that anything reading it during that call sees this
@@ -228,11 +232,11 @@ namespace ZenraRo.Views.Panel {
                     PublicClass.SqlDbs = item.DBType;
                     PublicClass.EditionName = item.EditionName;
                     string[] param = new string[] {
-                        "ConnectionType:" , PublicClass.SqlServer,
-                        ",InitialCatalog:" , item.DBType,
-                        ",IntegratedSecurity:" , PublicClass.SqlUser,
-                        ",Password:" , PublicClass.SqlPwd,
-                        ",PersistSecurityInfo:True",
+                        "Data Source=" , PublicClass.SqlServer,
+                        ";Initial Catalog=" , item.DBType,
+                        ";User ID=" , PublicClass.SqlUser,
+                        ";Password=" , PublicClass.SqlPwd,
+                        ";Persist Security Info=True",
                     };
 
                     DBUtility.DbHelperSQL.connectionString = string.Concat(param);

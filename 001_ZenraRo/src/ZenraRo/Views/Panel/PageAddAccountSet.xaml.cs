@@ -37,9 +37,9 @@ namespace ZenraRo.Views.Panel
         /// </summary>
         public void IsIISsupported()
         {
-            // Only "是" shows the virtual directory row. The row is shortened from 350 to 337 when
+            // Only IIS ("true") shows the virtual directory row. The row is shortened from 350 to 337 when
             // that selector is collapsed.
-            if (PublicClass.IsIISsupported == "是")
+            if (PublicClass.IsIISsupported == "true")
             {
                 RowDef.Height = new GridLength(350);
                 SPOptVirtualDirectory.Visibility = Visibility.Visible;
@@ -62,7 +62,7 @@ namespace ZenraRo.Views.Panel
             try
             {
                 #region 2.0 服务器IIS是否安装虚拟目录
-                if (PublicClass.IsIISsupported == "是")
+                if (PublicClass.IsIISsupported == "true")
                 {
                     //如果没有可选虚拟目录,那么显示添加虚拟目录界面
                     if ((cbOptVirtualDirectory.SelectedIndex == 0) || string.IsNullOrEmpty(cbOptVirtualDirectory.SelectedValue.ToString()))
@@ -141,10 +141,10 @@ namespace ZenraRo.Views.Panel
                 // applies only to new account sets.
                 if (string.IsNullOrEmpty(SelectedAccountSet))
                 {
-                    // The third argument is true unless IsIISsupported is "否". Only the first
+                    // The third argument is true unless IsIISsupported is "false". Only the first
                     // returned row is read. Its ZhanCun17 count must be below AccountControls, so
                     // with a limit of 5 a count of 5 already blocks the add.
-                    var ds = DAL.SelectSql(@"select * from guanxi where XiaoShuDD in(300,302)", PublicClass.VirtualName, PublicClass.IsIISsupported != "否");
+                    var ds = DAL.SelectSql(@"select * from guanxi where XiaoShuDD in(300,302)", PublicClass.VirtualName, PublicClass.IsIISsupported != "false");
                     if (Convert.ToInt32(Any.Cast(ds.Tables[0].Rows[0]["ZhanCun17"], string.Empty)) >= PublicClass.AccountControls)
                     {
                         MessageBox.Show(string.Format("客户端账套数【{0}】已大于授权账套，不允许保存", Any.Cast(ds.Tables[0].Rows[0]["ZhanCun17"], string.Empty)), "操作提示", MessageBoxButton.OK, MessageBoxImage.Information);
@@ -166,7 +166,7 @@ namespace ZenraRo.Views.Panel
                     // the user to the data management page.
                     if (MessageBox.Show("修改数据库记录成功,是否清空数据库，重新安装配置", "确认提示", MessageBoxButton.OKCancel, MessageBoxImage.Question)==MessageBoxResult.OK)
                     {
-                        bool IsError = NavigationService.Navigate(new Uri("Panel/PageDataManger.xaml", UriKind.Relative));
+                        bool IsError = NavigationService.Navigate(new Uri("/Views/Panel/PageAccountSetManagement.xaml", UriKind.Relative));
                     }
                 }
                 else
@@ -237,7 +237,7 @@ namespace ZenraRo.Views.Panel
                         {
                             // The page leaves only on success. The result message is shown after
                             // navigation has been requested.
-                            bool IsError = NavigationService.Navigate(new Uri("Panel/PageDataManger.xaml", UriKind.Relative));
+                            bool IsError = NavigationService.Navigate(new Uri("/Views/Panel/PageAccountSetManagement.xaml", UriKind.Relative));
                             Msg = "操作成功";
                         }
                         else
@@ -280,7 +280,7 @@ namespace ZenraRo.Views.Panel
         /// <param name="e">触发对象事件</param>
         private void BtnCancel_Click(object sender, RoutedEventArgs e)
         {
-            bool IsError = NavigationService.Navigate(new Uri("Panel/PageDataManger.xaml", UriKind.Relative));
+            bool IsError = NavigationService.Navigate(new Uri("/Views/Panel/PageAccountSetManagement.xaml", UriKind.Relative));
         }
 
         /// <summary>

@@ -20,6 +20,11 @@ namespace ZenraRo.Views.Panel
             // Builds the XAML tree; named controls such as txtUserPwd stay null until this
             // returns.
             InitializeComponent();
+            // PasswordBox 的密码不是依赖属性，不能绑定：这里与 UserPwd 互相传递
+            var model = new ViewModel.PageDBConfigViewModel();
+            DataContext = model;
+            txtUserPwd.Password = model.UserPwd;
+            txtUserPwd.PasswordChanged += delegate { model.UserPwd = txtUserPwd.Password; };
         }
     }
 }

@@ -12,6 +12,7 @@ namespace ZenraRo.Views.Panel
         {
             // Creates the grid and buttons; they are null before this call.
             InitializeComponent();
+            DataContext = new ViewModel.PageVDMViewModel();
         }
     }
 }

@@ -52,6 +52,8 @@ namespace ZenraRo.Views.Window
             });
             // 菜单宽度在布局后才有
             this.menu.Loaded += delegate { this.menuItems.Width = this.menu.ActualWidth - 2; };
+            // 启动流程（MainViewModel.AsyncAccess）在页面委托设好之后开始
+            DataContext = new ViewModel.MainViewModel();
         }
 
         private void MetroWindow_Loaded(object sender, RoutedEventArgs e)

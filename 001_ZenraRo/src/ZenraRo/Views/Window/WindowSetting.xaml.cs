@@ -17,6 +17,17 @@ namespace ZenraRo.Views.Window
             
             //默认语言
             cbOptLanguages.ItemsSource = Core.Helper.StringReaderHepler.GetLangList();
+            cbOptLanguages.SelectionChanged += delegate { ViewModel.I18N.CurrentLanguage = (string)cbOptLanguages.SelectedItem; };
+            // 保存或取消后视图模型给出对话框结果，窗口随之关闭
+            var model = new ViewModel.WindowSettingViewModel();
+            model.PropertyChanged += (sender, e) =>
+            {
+                if (e.PropertyName == "DialogResult")
+                {
+                    DialogResult = model.DialogResult;
+                }
+            };
+            DataContext = model;
         }
     }
 }
