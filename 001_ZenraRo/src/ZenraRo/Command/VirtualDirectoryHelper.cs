@@ -1,6 +1,6 @@
-using System.DirectoryServices;
 using System.IO;
 using Microsoft.Win32;
+using WltIISManger;
 using ZenraRo.Core.Helper;
 using ZenraRo.Model;
 
@@ -16,19 +16,7 @@ namespace ZenraRo.Command
         /// </summary>
         public int DeleteWBVirtualDirectory(string virtualName)
         {
-            using (DirectoryEntry root = new DirectoryEntry("IIS://localhost/W3SVC/1/Root"))
-            {
-                foreach (DirectoryEntry child in root.Children)
-                {
-                    if (string.Equals(child.Name, virtualName, System.StringComparison.OrdinalIgnoreCase))
-                    {
-                        root.Children.Remove(child);
-                        root.CommitChanges();
-                        return 1;
-                    }
-                }
-            }
-            return 0;
+            return IISManger.ExecuteDeleteIIS(virtualName, WebIISType.虚拟目录).Success ? 1 : 0;
         }
 
         /// <summary>
