@@ -29,6 +29,7 @@ namespace EVTAVIA.Tests
             string name = System.Guid.NewGuid().ToString("N") + "ROOTUSER,BS,admin,ZT001,001,pw,2,G1,1,";
             var identity = new FormsIdentity(new FormsAuthenticationTicket(2, name, System.DateTime.Now, System.DateTime.Now.AddHours(1), false, "7"));
             var controller = new SignedInController();
+            HttpContext.Current = new HttpContext(new HttpRequest("", "http://127.0.0.1/", ""), new HttpResponse(System.IO.TextWriter.Null));
 
             controller.Start(new RequestContext(new SignedInContext { User = new GenericPrincipal(identity, new string[0]) }, new RouteData()));
 
@@ -42,6 +43,7 @@ namespace EVTAVIA.Tests
             Assert.Equal("G1", controller.LimitGroupID);
             Assert.Equal("1", controller.LimitAutoSync);
             Assert.Equal(32, controller.TypeUseruuID.Length);
+            Assert.Equal("ZT001", DBUtility.DbRoute.DBName);
         }
     }
 }

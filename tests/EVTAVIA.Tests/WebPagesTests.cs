@@ -206,5 +206,73 @@ namespace EVTAVIA.Tests
             Assert.Equal("M3", sent.Parameters["@MoneyTypeId"]);
             Assert.Contains("MoneyTypeName：运费", page);
         }
+
+        [Fact]
+        public async Task ExistsPhoneNumberLooksUpTheShanghaiNumberAndAnswersTheCustomerCode()
+        {
+            string cookie = await LoginCookie("ROOT01");
+            var found = new DataTable();
+            found.Columns.Add("BtType");
+            found.Columns.Add("CusContactWayTelphone");
+            found.Rows.Add("客户甲", "021'1");
+            server.Results = sql => found;
+
+            JObject result = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/ExistsPhoneNumber", cookie,
+                Body(new { TableList = new[] { new { Prov = "上海", CustomerContactWay = "021'1", ExtraWhere = "AND CusStop = 0", CustomerCode = "C1" } } })));
+
+            Assert.Equal("SELECT DISTINCT CusName AS BtType,CusContactWayTelphone  FROM YY_Customer WHERE CusContactWayTelphone = '021''1' AND CusStop = 0", server.Commands.Single().Text);
+            Assert.Equal(1, (int)result["Code"]);
+            Assert.Equal("C1", (string)result["data"][0]["CusCode"]);
+        }
+
+        [Fact]
+        public async Task SubmitCustomerRunsTheEditionProcedureForTheLogin()
+        {
+            string cookie = await LoginCookie("ROOT01");
+            server.Results = sql => Rows("Result", "1");
+
+            JObject result = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/SubmitCustomer", cookie,
+                Body(new { TableList = new[] { new { CustomerCode = "C1", CustomerContactWay = "13800000000" } } })));
+
+            TdsRecorder.Command sent = server.Commands.Single();
+            Assert.Equal("BaseWEBEditionName_UpdateCustomerInfo", sent.Text);
+            Assert.Equal("BS", sent.Parameters["@BaseName"]);
+            Assert.Contains("\"CustomerCode\":\"C1\"", sent.Parameters["@TableList"]);
+            Assert.Equal(32, sent.Parameters["@DispatchEquipment"].Length);
+            Assert.Equal(1, (int)result["Code"]);
+        }
+
+        [Fact]
+        public async Task CollectionPageRendersAndItsRowsComeFromTheEditionProcedure()
+        {
+            string cookie = await LoginCookie("ROOT01");
+            server.Results = sql => Rows("Nub", "N1");
+
+            Assert.Contains("<h1>达量采集往来通信展示</h1>", await Send(HttpMethod.Get, "WLTManage/CollectionInformation", cookie));
+            JObject result = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/GetCollectionData", cookie));
+
+            TdsRecorder.Command sent = server.Commands.Single();
+            Assert.Equal("BaseWEBEditionName_GetCollectionData", sent.Text);
+            Assert.Equal("BS", sent.Parameters["@BaseName"]);
+            Assert.Equal(1, (int)result["Code"]);
+            Assert.Equal("N1", (string)result["data"][0]["Nub"]);
+        }
+
+        [Fact]
+        public async Task DeleteCollectionInfoDeletesByNumberAndRefusesAnEmptyOne()
+        {
+            string cookie = await LoginCookie("ROOT01");
+
+            JObject empty = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/DeleteCollectionInfo", cookie, Form("Nub", "")));
+            Assert.Empty(server.Commands);
+            JObject deleted = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/DeleteCollectionInfo", cookie, Form("Nub", "N1")));
+
+            Assert.Equal("单号不能为空！", (string)empty["Msg"]);
+            Assert.Equal(2, (int)empty["Code"]);
+            TdsRecorder.Command sent = server.Commands.Single();
+            Assert.Equal("Delete From DailyAccountInfo Where Nub = @p0", sent.Text.Trim());
+            Assert.Equal("N1", sent.Parameters["@p0"]);
+            Assert.Equal("true", (string)deleted["Msg"]);
+        }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.Data.Common;
+using System.Data.SqlClient;
 using System.Reflection;
 using Newtonsoft.Json;
 
@@ -25,10 +26,10 @@ namespace DBUtility
         }
 
         /// <summary>
-        /// connectionString 所指的库；SQL Server 上 dbInfo 为库名时换成该库
+        /// connectionString 所指的库；dbInfo 为调用方的库名或日志目录，不改变所连的库
         /// </summary>
         public DbContext(string connectionString, object dbInfo)
-            : this(connectionString == DbHelperMySQL.Connect_CMStr ? connectionString : SqlRunner.InDatabase(connectionString, dbInfo as string))
+            : this(connectionString)
         {
         }
 
@@ -123,7 +124,14 @@ namespace DBUtility
             DbCommand cmd = connection.CreateCommand();
             cmd.CommandText = commandText;
             cmd.CommandType = commandType;
-            if (args != null)
+            if (args is SqlDbParameters)
+            {
+                foreach (SqlParameter parameter in (SqlDbParameters)args)
+                {
+                    AddParameter(cmd, parameter.ParameterName, parameter.Value is DBNull ? null : parameter.Value);
+                }
+            }
+            else if (args != null)
             {
                 foreach (PropertyInfo property in args.GetType().GetProperties())
                 {

@@ -38,6 +38,20 @@ namespace DBUtility
     }
 
     /// <summary>
+    /// 依次为 @p0、@p1 … 的参数值
+    /// </summary>
+    public class SqlParams<T> : SqlDbParameters
+    {
+        public SqlParams(params T[] values)
+        {
+            for (int i = 0; i < values.Length; i++)
+            {
+                SetValue("@p" + i, values[i]);
+            }
+        }
+    }
+
+    /// <summary>
     /// 一个门店（账套数据库）上的数据访问；DbHelperMySQL.Connect_CMStr 所指的是 MySQL 库
     /// </summary>
     public sealed partial class DbContext : IDisposable

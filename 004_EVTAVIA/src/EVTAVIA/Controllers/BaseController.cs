@@ -159,6 +159,7 @@ namespace EVTAVIA.Controllers
             _systype = kv[6];
             _LimitGroupID = kv[7];
             _LimitAutoSync = kv[8];
+            DbRoute.DBName = _dBName;
         }
 
         /// <summary>

@@ -19,6 +19,7 @@ namespace EVTAVIA.Controllers
         public int ResultStr { get; set; }
         public string ResultMsg { get; set; }
         public int TotalCount { get; set; }
+        public int Count { get; set; }
         public object AppendData { get; set; }
         public bool Result { get; set; }
         public object ResultDataValue { get; set; }

@@ -16,7 +16,7 @@ namespace EVTAVIA.Controllers
     /// <summary>
     /// 往来通对账效果展示界面
     /// </summary>
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
         #region
         /// <summary>
@@ -62,7 +62,7 @@ namespace EVTAVIA.Controllers
                             }
                             sql = "SELECT DISTINCT CusName AS BtType,CusContactWayTelphone  FROM YY_Customer " + where + " " + TableList[i].ExtraWhere;
                         }
-                        dt = context.Select(sql, null, null, null, CommandType.Text);
+                        dt = context.ExecuteDataTable(sql, null, null, null, CommandType.Text);
                         if (dt.Rows.Count > 0)
                         {
                             dt.Columns.Add("CusCode", typeof(string));
@@ -180,7 +180,7 @@ namespace EVTAVIA.Controllers
                 using (DbContext context = new DbContext(DbRoute.ConnectionString, LogHelper.GetLogPath(this)))//数据源
                 {
                     SqlParams<string> parameters = new SqlParams<string>(Nub);
-                    if (context.ExecuteNonQuery(sql, parameters, null, null, null) > 0)
+                    if (context.ExecuteSql(sql, parameters, null, null, null) > 0)
                     {
                         model.Msg = "true";
                         model.Code = 1;//成功

@@ -1,0 +1,6 @@
+namespace EVTAVIA.Controllers
+{
+    public class DailyOfficeController : BaseController
+    {
+    }
+}
