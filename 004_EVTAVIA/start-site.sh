@@ -36,6 +36,22 @@ http {
 CONF
 
 export MONO_IOMAP=all
+# The licence server's stand-in (stubs/LicenceServer) on wltzcurl1 (Local.config where it names it, else Web.config),
+# where that is this machine and nothing listens there yet; stop-site.sh stops the one started here.
+setting() { sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" "$site/Local.config" 2>/dev/null | head -n 1 | grep . \
+    || sed -n "s/.*key=\"$1\" value=\"\([^\"]*\)\".*/\1/p" "$site/Web.config" | head -n 1; }
+licence_url=$(setting wltzcurl1)
+licence_host=${licence_url#*://}; licence_host=${licence_host%%/*}
+licence_port=${licence_host##*:}; licence_host=${licence_host%:*}
+[ "$licence_port" != "$licence_host" ] || licence_port=80
+licence_exe="$here/../stubs/LicenceServer/bin/Debug/net48/LicenceServer.exe"
+case "$licence_host" in
+    127.0.0.1|localhost)
+        if ! (exec 3<>"/dev/tcp/127.0.0.1/$licence_port") 2>/dev/null; then
+            nohup mono "$licence_exe" "$licence_url" > "$run/licence.log" 2>&1 &
+            echo $! > "$run/licence.pid"
+        fi ;;
+esac
 nohup fastcgi-mono-server4 /applications=/:"$site" /socket=tcp:127.0.0.1:$fastcgi_port > "$run/fastcgi.log" 2>&1 &
 echo $! > "$run/fastcgi.pid"
 nginx -c "$run/nginx.conf" -p "$run"

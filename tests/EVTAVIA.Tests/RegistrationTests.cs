@@ -18,18 +18,22 @@ namespace EVTAVIA.Tests
     /// Device registration against the refusing licence stand-in at the configured address (Web.config
     /// wltzcurl1), the area lists, and the SaaS API's login.
     /// </summary>
-    public class RegistrationTests : MobileServiceTestBase, IDisposable
+    public class RegistrationTests : MobileServiceTestBase
     {
-        private readonly RefusingLicenceServer licence = new RefusingLicenceServer("http://127.0.0.1:18090/");
+        private readonly RefusingLicenceServer licence;
+        private readonly int before;
 
         public RegistrationTests(RecordingSiteFixture site)
             : base(site)
         {
+            licence = site.Licence;
+            before = licence.Requests.Count;
         }
 
-        public void Dispose()
+        /// <summary>What this test asked the licence stand-in.</summary>
+        private List<NameValueCollection> Asked
         {
-            licence.Dispose();
+            get { return licence.Requests.Skip(before).ToList(); }
         }
 
         private async Task<string> Send(HttpMethod method, string url, string cookies, HttpContent content = null)
@@ -56,7 +60,7 @@ namespace EVTAVIA.Tests
 
             Assert.Contains("<h1>注册列表</h1>", page);
             Assert.Equal("ADM1", server.Commands.Single().Parameters["@admin"]);
-            NameValueCollection asked = licence.Requests.Single();
+            NameValueCollection asked = Asked.Single();
             Assert.Equal(new[] { "GetregistgerData", "TOKEN-9" }, new[] { asked["method"], asked["token"] });
         }
 
@@ -75,8 +79,8 @@ namespace EVTAVIA.Tests
             Assert.Equal(RefusingLicenceServer.Refusal, (string)single["message"]);
             TdsRecorder.Command marked = server.Commands.Single(c => c.Text.StartsWith("UserService_"));
             Assert.Equal(new[] { "UserService_SaveUnboundDevice", "IMEI-1", "7" }, new[] { marked.Text, marked.Parameters["@deviceId"], marked.Parameters["@userId"] });
-            Assert.Equal(new[] { "devicestate", "1010" }, licence.Requests.Select(r => r["method"]));
-            Assert.Equal("IMEI-1", licence.Requests[0]["IMEI"]);
+            Assert.Equal(new[] { "devicestate", "1010" }, Asked.Select(r => r["method"]));
+            Assert.Equal("IMEI-1", Asked[0]["IMEI"]);
             Assert.Equal(RefusingLicenceServer.Refusal, (string)all["ResultDataValue"]);
             Assert.Equal(0, (int)all["ResultDataValue1"]);
         }

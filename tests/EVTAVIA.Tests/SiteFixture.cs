@@ -2,11 +2,13 @@ using System;
 using System.Diagnostics;
 using System.IO;
 using System.Net.Http;
+using LicenceServer;
 
 namespace EVTAVIA.Tests
 {
     /// <summary>
-    /// Starts the web app with the README's start command on its own ports and stops it afterwards.
+    /// Starts the web app with the README's start command on its own ports and stops it afterwards. The licence
+    /// stand-in on Web.config's wltzcurl1 is started first, so the start command starts none and the tests read its requests.
     /// </summary>
     public class SiteFixture : IDisposable
     {
@@ -37,11 +39,14 @@ namespace EVTAVIA.Tests
             {
                 File.WriteAllText(localConfig, "<appSettings><add key=\"ConnName\" value=\"" + connName + "\" /></appSettings>");
             }
+            Licence = new RefusingLicenceServer("http://127.0.0.1:18090/");
             Run("start-site.sh");
             Client = new HttpClient(new HttpClientHandler { UseCookies = false }) { BaseAddress = new Uri("http://127.0.0.1:" + HttpPort + "/"), Timeout = TimeSpan.FromSeconds(60) };
         }
 
         public HttpClient Client { get; private set; }
+
+        public RefusingLicenceServer Licence { get; private set; }
 
         private void Run(string script)
         {
@@ -60,6 +65,7 @@ namespace EVTAVIA.Tests
         {
             Client.Dispose();
             Run("stop-site.sh");
+            Licence.Dispose();
             File.Delete(localConfig);
         }
     }
