@@ -74,6 +74,13 @@ namespace WELRENIX
             }
             return dataTable;
         }
+        /// <summary>
+        /// 账套列表：配置库表 edition 的各账套（编号、名称、数据库、密钥、路径）；IsItSort 时按编号排序
+        /// </summary>
+        public DataTable GetAccountSetList(string Type, string VirtualName, bool IsItSort, string IsIIs)
+        {
+            return DbHelperSQLP.Query("select edit_id,edit_name,edit_dbsname,edit_secret,edit_deskey,edit_path,edit_apppath from edition" + (IsItSort ? " order by edit_id" : "")).Tables[0];
+        }
         public bool UpdateBelrator_Servers(string SqlDbs)
         {
             StringBuilder stringBuilder = new StringBuilder();

@@ -52,6 +52,26 @@ namespace WELRENIX.Tests
         }
 
         [Fact]
+        public void AccountSetListAndItsDeleteWorkOnTheEditionRows()
+        {
+            var rows = new DataTable();
+            rows.Columns.Add("edit_id");
+            rows.Columns.Add("edit_name");
+            rows.Rows.Add("3", "BS");
+            server.Results = sql => sql.StartsWith("select") ? rows : null;
+
+            Assert.Equal("BS", intercalate.GetAccountSetList("", "WLT", true, "true").Rows[0]["edit_name"]);
+            Assert.True(intercalate.AccountSetModelDel("3", "WLT"));
+
+            Assert.Equal(new[]
+            {
+                "select edit_id,edit_name,edit_dbsname,edit_secret,edit_deskey,edit_path,edit_apppath from edition order by edit_id",
+                "delete from edition where edit_id=@id"
+            }, server.Commands.Select(c => c.Text));
+            Assert.Equal("3", server.Commands[1].Parameters["@id"]);
+        }
+
+        [Fact]
         public void VirtualDirectoryListAndDeleteReadTheSiteTableAndDropTheDirectorysAccountSets()
         {
             DbHelperSQL.connectionStringtext = server.ConnectionString("nornenexWLT");

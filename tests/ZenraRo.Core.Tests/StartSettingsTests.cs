@@ -39,6 +39,38 @@ namespace ZenraRo.Core.Tests
         }
 
         [Fact]
+        public void FirstStartWritesTheDefaultsAfterRecordingTheStartAndALaterStartKeepsThem()
+        {
+            // App.OnStartup's order: the start is recorded (which creates the file), then the defaults.
+            PublicClass.AppDomainSaveCurrentInfo();
+            PublicClass.InitWebUpdateNewFileContent();
+
+            Assert.Equal(ConstValue.IStrTrue, PublicClass.XmlRead(ConstValue.IStrIsOK));
+            Assert.Equal("IIS", PublicClass.XmlRead(PublicClass.ConfigFiles.IstrWebSiteServer));
+
+            PublicClass.XmlWrite(ConstValue.IStrIsOK, ConstValue.IStrFalse);
+            PublicClass.AppDomainSaveCurrentInfo();
+            PublicClass.InitWebUpdateNewFileContent();
+
+            Assert.Equal(ConstValue.IStrFalse, PublicClass.XmlRead(ConstValue.IStrIsOK));
+        }
+
+        [Fact]
+        public void SavedDatabaseSettingsAreWhatTheNextStartReadsAndDecrypts()
+        {
+            IniHelper.WriteValue("ServerPort", "8090", "ServerConfig");
+
+            IniHelper.SaveServerConfig("10.0.0.5", "sa", "p'w");
+
+            // MainViewModel.GetServerConfig: the ServerConfig section, DES with the key "Soft".
+            var des = new DBUtility.DESEncrypt();
+            Assert.Equal("10.0.0.5", des.Decrypt(IniHelper.ReadValue("SQLServer", "ServerConfig"), "Soft"));
+            Assert.Equal("sa", des.Decrypt(IniHelper.ReadValue("SQLUser", "ServerConfig"), "Soft"));
+            Assert.Equal("p'w", des.Decrypt(IniHelper.ReadValue("SQLPassword", "ServerConfig"), "Soft"));
+            Assert.Equal("8090", IniHelper.ReadValue("ServerPort", "ServerConfig"));
+        }
+
+        [Fact]
         public void IniValuesComeFromTheirOwnSection()
         {
             File.WriteAllText(Path.Combine(folder, "IniFiles", "ServerConfig.ini"), "[Other]\nServerPort=1\n[ServerConfig]\n; port of the web server\nServerPort = 8090\nCopyAlloc=001\n");

@@ -129,5 +129,13 @@ namespace WELRENIX
                 new SqlParameter("@dbsname", (object)edit_DbsName ?? System.DBNull.Value), new SqlParameter("@apppath", (object)edit_AppPath ?? System.DBNull.Value),
                 new SqlParameter("@id", (object)edit_Id ?? System.DBNull.Value)) > 0;
         }
+
+        /// <summary>
+        /// 删除账套（表 edition 中编号为 edit_Id 的行）
+        /// </summary>
+        public bool AccountSetModelDel(string edit_Id, string VirtualName)
+        {
+            return new DbHelperSQL(DbHelperSQLP.Conn).ExecuteNonQuery("delete from edition where edit_id=@id", new SqlParameter("@id", (object)edit_Id ?? System.DBNull.Value)) > 0;
+        }
     }
 }

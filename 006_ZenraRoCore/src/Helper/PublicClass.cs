@@ -200,11 +200,11 @@ namespace ZenraRo.Core.Helper
         }
 
         /// <summary>
-        /// 第一次运行时建立设置文件：首次运行标记 IsOK 与 Web 服务器
+        /// 第一次运行时（设置文件中还没有 Web 服务器）写入默认值：首次运行标记 IsOK 与 Web 服务器
         /// </summary>
         public static void InitWebUpdateNewFileContent()
         {
-            if (!File.Exists(SettingFile))
+            if (XmlRead(ConfigFiles.IstrWebSiteServer) == "")
             {
                 XmlWrite(ConstValue.IStrIsOK, ConstValue.IStrTrue);
                 XmlWrite(ConfigFiles.IstrWebSiteServer, "IIS");
@@ -222,9 +222,13 @@ namespace ZenraRo.Core.Helper
             }
         }
 
+        /// <summary>
+        /// Windows 10 及以后：没有 supportedOS 清单时 Environment.OSVersion 报 6.2，故读系统在注册表中报的主版本号
+        /// </summary>
         public static bool IsWindows10()
         {
-            return Environment.OSVersion.Platform == PlatformID.Win32NT && Environment.OSVersion.Version.Major >= 10;
+            object major = Microsoft.Win32.Registry.GetValue(@"HKEY_LOCAL_MACHINE\SOFTWARE\Microsoft\Windows NT\CurrentVersion", "CurrentMajorVersionNumber", null);
+            return Environment.OSVersion.Platform == PlatformID.Win32NT && major is int && (int)major >= 10;
         }
 
         public static bool IsStart(ServiceController service)

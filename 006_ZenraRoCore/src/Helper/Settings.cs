@@ -87,6 +87,17 @@ namespace ZenraRo.Core.Helper
             Directory.CreateDirectory(Path.GetDirectoryName(IniFile));
             File.WriteAllLines(IniFile, lines, Encoding.UTF8);
         }
+
+        /// <summary>
+        /// 数据库配置写到启动时读取之处：节 ServerConfig 的 SQLServer、SQLUser、SQLPassword，以键 Soft 的 DES 加密
+        /// </summary>
+        public static void SaveServerConfig(string server, string user, string password)
+        {
+            DBUtility.DESEncrypt des = new DBUtility.DESEncrypt();
+            WriteValue("SQLServer", des.Encrypt(server, "Soft"), "ServerConfig");
+            WriteValue("SQLUser", des.Encrypt(user, "Soft"), "ServerConfig");
+            WriteValue("SQLPassword", des.Encrypt(password, "Soft"), "ServerConfig");
+        }
     }
 
     /// <summary>

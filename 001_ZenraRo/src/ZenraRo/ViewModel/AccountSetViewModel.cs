@@ -178,7 +178,7 @@ namespace ZenraRo.ViewModel
             {
                 AccountSetModels = new ObservableCollection<AccountSetModel>();
                 SetIntercalate script = new SetIntercalate();
-                DataTable dt = script.GetAccountSetData("", PublicClass.VirtualName, true, PublicClass.IsIISsupported);
+                DataTable dt = script.GetAccountSetList("", PublicClass.VirtualName, true, PublicClass.IsIISsupported);
                 if (dt.Rows.Count > 0)
                 {
                     ThreadPool.QueueUserWorkItem(state =>
@@ -200,7 +200,8 @@ namespace ZenraRo.ViewModel
                                     edit_Secret = row["edit_secret"].ToString(),
                                     edit_DESKey = row["edit_deskey"].ToString(),
                                     edit_Path = row["edit_path"].ToString(),
-                                    edit_AppPath = row["edit_apppath"].ToString()
+                                    edit_AppPath = row["edit_apppath"].ToString(),
+                                    EditionName = row["edit_name"].ToString()
                                 });
                                 index++;
                             }
@@ -424,9 +425,9 @@ namespace ZenraRo.ViewModel
                         System.Windows.MessageBoxResult res = System.Windows.MessageBox.Show("确定要删除该账套吗？", PublicClass.SystemName, System.Windows.MessageBoxButton.YesNo, System.Windows.MessageBoxImage.Warning);
                         if (res == System.Windows.MessageBoxResult.Yes) //是
                         {
-                            // The delete is scoped to the current virtual directory. On success,
-                            // the "no account" notice can appear before the success message.
-                            if (new SetIntercalate().DELZTinfo(resul.edit_Id, PublicClass.VirtualName))
+                            // The delete removes the listed set's edition row. On success, the
+                            // "no account" notice can appear before the success message.
+                            if (new SetIntercalate().AccountSetModelDel(resul.edit_Id, PublicClass.VirtualName))
                             {
                                 if (GetAccountSetListData() == 0)
                                 {
@@ -525,9 +526,10 @@ namespace ZenraRo.ViewModel
                 // The host service starts even if the user declines to change the port.
                 Helper.StartIISservice();
                 PublicClass.Path = PublicClass.RunAddress;
+                IsCheckUpdate = true;
             }
-            // This is true only in IIS mode with at least one directory, so the self-hosted path
-            // never loads the account list here.
+            // In IIS mode this is true only with at least one directory; the self-hosted path
+            // always loads the account list.
             if (IsCheckUpdate)
             {
                 int num = GetAccountSetListData();

@@ -504,7 +504,7 @@ namespace ZenraRo.ViewModel
             {
                 DBUtility.DbHelperSQL.connectionStringtext = string.Format("Server={0};Database=nornenexWLT;Uid={1};Pwd={2};Pooling=true;Min Pool Size=0;Max Pool Size=100;Connection Lifetime=0;",
                     PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
-                DBUtility.DbHelperSQL.connectionStringtextSqlNew = string.Format("Server={0};Database=sqlnew;Uid={1};Pwd={2};Pooling=true;Min Pool Size=0;Max Pool Size=100;Connection Lifetime=0;",
+                DBUtility.DbHelperSQL.connectionStringtextSqlNew = string.Format("Server={0};Database=RALMEVELLogin_New;Uid={1};Pwd={2};Pooling=true;Min Pool Size=0;Max Pool Size=100;Connection Lifetime=0;",
                     PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                 // The catalogue is the fixed prefix followed by SqlDbs. For example, SqlDbs "001"
                 // gives Initial Catalog=TALRIFEN001. The other two strings use fixed database names

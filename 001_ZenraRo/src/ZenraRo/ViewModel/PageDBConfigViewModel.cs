@@ -159,7 +159,7 @@ namespace ZenraRo.ViewModel
             }
             //初始化连接字符串
             DbHelperSQLite.connectionString = string.Format(@"Data Source={0};Pooling=true;", PublicClass.RunAddress);
-            DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
+            DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}';database=nornenexWLT", this.ServerIP, this.UserName, this.UserPwd);
             DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", this.ServerIP, this.UserName, this.UserPwd);
 
             this.ExcuteSave();
@@ -234,7 +234,7 @@ namespace ZenraRo.ViewModel
             try
             {
                 //初始化连接字符串
-                DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", this.ServerIP, this.UserName, this.UserPwd);
+                DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}';database=nornenexWLT", this.ServerIP, this.UserName, this.UserPwd);
                 DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", this.ServerIP, this.UserName, this.UserPwd);
                 var dbTest = new Install();
                 if (!dbTest.CreateDB())
@@ -249,11 +249,12 @@ namespace ZenraRo.ViewModel
                     var x1 = WindowHelper.SetSetAppSettingValue("SqlServer", DESEncrypt.Encrypt(PublicClass.SqlServer, "WZFWLTTu1e7LSUTy"));
                     var x2 = WindowHelper.SetSetAppSettingValue("SqlUser", DESEncrypt.Encrypt(PublicClass.SqlUser, "WZFWLTTu1e7LSUTy"));
                     var x3 = WindowHelper.SetSetAppSettingValue("SqlPwd", DESEncrypt.Encrypt(PublicClass.SqlPwd, "WZFWLTTu1e7LSUTy"));
+                    IniHelper.SaveServerConfig(PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     Common.ExcuteWeb(Common.GetApp() + @"RalmevelUpdateConfig\RalmevelUpdateConfig.exe", string.Format(@"Server={0}&&Port={1}", PublicClass.SqlServer, PublicClass.port.ToString()));
                 }
                 else
                 {
-                    DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}'", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
+                    DbHelperSQL.connectionStringtext = string.Format(@"server={0};uid={1};pwd='{2}';database=nornenexWLT", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     DbHelperSQL.connectionStringtextSqlNew = string.Format(@"server={0};UID={1};PWD={2};DATABASE=RALMEVELLogin_New;pooling=true;Connect Timeout=600", PublicClass.SqlServer, PublicClass.SqlUser, PublicClass.SqlPwd);
                     return "数据链接失败";
                 }

@@ -148,6 +148,10 @@ namespace ZenraRo.ViewModel
                                 MessageBoxButton.OK, MessageBoxImage.Warning);
                             return;
                         }
+                        // 编辑页读的是 VirtualName、Path、WebSiteName
+                        model.VirtualName = model.WebSiteIISDirectory;
+                        model.Path = model.WebSiteIISPhysicalPath;
+                        model.WebSiteName = model.WebSiteIISName;
                         WindowHelper.EditVirtualDirectory = model;
                         WindowHelper.ShowPageAddVirtualDirectory();
                     }

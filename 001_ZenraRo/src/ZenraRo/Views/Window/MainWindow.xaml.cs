@@ -58,6 +58,8 @@ namespace ZenraRo.Views.Window
 
         private void MetroWindow_Loaded(object sender, RoutedEventArgs e)
         {
+            // H.NotifyIcon creates its icon in its own Loaded, after the window's
+            this.myNotifyIcon.ForceCreate(false);
             this.myNotifyIcon.ShowNotification(PublicClass.SystemName, "应用程序启动了", NotificationIcon.None);
             //是否启动最小化
             if (PublicClass.RunMinimizeForm)
