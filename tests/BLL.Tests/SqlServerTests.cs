@@ -1,5 +1,8 @@
 using System;
+using System.Configuration;
 using System.Data;
+using System.Data.SqlClient;
+using System.IO;
 using System.Linq;
 using BLL.Interface;
 using RALMEVEL.HashObject;
@@ -23,6 +26,33 @@ namespace BLL.Tests
         }
 
         [Fact]
+        public void ConnNameAsTheConfigurationProgramWritesItOpensTheLoginDatabaseAndAPlainOneIsUsedAsItIs()
+        {
+            // PageAddVirtualDirectory.WriteInWebConfig's form, in a site whose web.config holds it.
+            string connName = new DBUtility.DESEncrypt().Encrypt("Connection" + "10.0.0.5" + "Database" + "sa" + "UID" + "p;w", "Connection");
+            string config = Path.GetTempFileName();
+            File.WriteAllText(config, "<configuration><appSettings><add key=\"ConnName\" value=\"" + connName + "\" /></appSettings></configuration>");
+            AppDomain site = AppDomain.CreateDomain("site", null, new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = config });
+            try
+            {
+                site.DoCallBack(ReadConnectionString);
+                var read = new SqlConnectionStringBuilder((string)site.GetData("ConnectionString"));
+                Assert.Equal(new[] { "10.0.0.5", "sa", "p;w", "RALMEVELLogin_New" }, new[] { read.DataSource, read.UserID, read.Password, read.InitialCatalog });
+            }
+            finally
+            {
+                AppDomain.Unload(site);
+                File.Delete(config);
+            }
+            Assert.Equal(ConfigurationManager.AppSettings["ConnName"], DBUtility.PubConstant.ConnectionString);
+        }
+
+        private static void ReadConnectionString()
+        {
+            AppDomain.CurrentDomain.SetData("ConnectionString", DBUtility.PubConstant.ConnectionString);
+        }
+
+        [Fact]
         public void GetBusinessTripDataAsksForItsPageAndFormatsTheTimes()
         {
             var rows = new DataTable();
@@ -31,10 +61,11 @@ namespace BLL.Tests
             rows.Rows.Add("2024-03-05 08:07:09", "");
             server.Results = sql => rows;
 
-            HashObjectList result = new GetBtypeSignDataBLL().GetBusinessTripData(new GetBusinessTripDataObject { pageNum = "3", DbName = "ZT001" });
+            HashObjectList result = new GetBtypeSignDataBLL().GetBusinessTripData(new GetBusinessTripDataObject { pageNum = "3", DbName = "ZT001", EditionName = "BS" });
 
             TdsRecorder.Command sent = server.Commands.Single();
             Assert.Equal("GetDataQueryActual_GetBusinessTripDataObject", sent.Text);
+            Assert.Equal("ZT001", sent.Database);
             Assert.Equal("50", sent.Parameters["@PageSize"]);
             Assert.Equal("100", sent.Parameters["@StartIndex"]);
             Assert.Equal("[{\"DutyTime\":\"2024-03-05 08:07\",\"ArriveDateTime\":\"\"}]", result.Single()["table"]);

@@ -82,7 +82,7 @@ namespace EVTAVIA.Tests
         /// <summary>
         /// The forms cookie ("name=ticket") of that login.
         /// </summary>
-        protected async Task<string> LoginCookie(string user)
+        protected async Task<string> LoginCookie(string user, string dbName = "ZT001")
         {
             var users = new DataTable();
             users.Columns.Add("Id");
@@ -91,7 +91,7 @@ namespace EVTAVIA.Tests
             server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
             HttpResponseMessage response = await client.PostAsync("Login/getLogin", new FormUrlEncodedContent(new Dictionary<string, string>
             {
-                { "username", user }, { "password", "pw" }, { "DBName", "ZT001" }, { "EditionName", "BS" }
+                { "username", user }, { "password", "pw" }, { "DBName", dbName }, { "EditionName", "BS" }
             }));
             // The forms cookie (.ASPXAUTH on .NET, .MONOAUTH on Mono) holds the encrypted ticket.
             string cookie = response.Headers.GetValues("Set-Cookie").Single(c => c.StartsWith("."));

@@ -78,6 +78,41 @@ namespace EVTAVIA.Tests
             Assert.Equal("\"操作失败\"", await Send(HttpMethod.Post, "WLTManage/delBindingPnoneMode", cookie, Form("userid", "")));
         }
 
+        private async Task<string> SaasLoginCode(string dbName)
+        {
+            string reqData = JsonConvert.SerializeObject(new { Data = new[] { new { username = "ROOT01", password = "pw", DBName = dbName, EditionName = "BS" } } });
+            HttpResponseMessage saas = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface",
+                new StringContent(JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData }), Encoding.UTF8, "application/json"));
+            return (string)JObject.Parse(await saas.Content.ReadAsStringAsync())["errcode"];
+        }
+
+        [Fact]
+        public async Task OneUserIsBoundInEachAccountSetAndTheSaasLoginAsksForItsOwn()
+        {
+            string user = "U" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            string first = await LoginCookie("ROOT01", "ZT001");
+            string second = await LoginCookie("ROOT01", "ZT002");
+            await Send(HttpMethod.Post, "WLTManage/updateBindingPnoneMode", first, Form("userid", user, "guid", "PHONE-A"));
+            await Send(HttpMethod.Post, "WLTManage/updateBindingPnoneMode", second, Form("userid", user, "guid", "PHONE-B"));
+
+            foreach (var bound in new[] { new { Cookie = first, Phone = "PHONE-A" }, new { Cookie = second, Phone = "PHONE-B" } })
+            {
+                JObject listed = JObject.Parse(JToken.Parse(await Send(HttpMethod.Post, "WLTManage/GetBindingPnoneMode?startTime=(0)&endTime=(2000000000)", bound.Cookie,
+                    Form("pagesize", "100", "page", "0", "typeid", ""))).ToString());
+                Assert.Equal(bound.Phone, (string)listed["rows"].Single(row => (string)row["userid"] == user)["guid"]);
+            }
+
+            // The SaaS login of that user asks for a binding in the login's own account set.
+            var users = new DataTable();
+            users.Columns.Add("Id");
+            users.Columns.Add("State");
+            users.Rows.Add(user, "1");
+            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
+            Assert.Equal("0", await SaasLoginCode("ZT002"));
+            Assert.Equal("errorcode_7", await SaasLoginCode("ZT003"));
+            await Send(HttpMethod.Post, "WLTManage/delBindingPnoneMode", first, Form("userid", user));
+        }
+
         [Fact]
         public async Task UserRightsArePagedInTheUsersAccountSet()
         {
@@ -103,6 +138,7 @@ namespace EVTAVIA.Tests
             List<TdsRecorder.Command> sent = server.Commands;
             Assert.Equal(new[] { "UserKeyHelper_GetSystemKey", "BasePageHelper_GetDataTable", "PromoRebate_GetPromoEtypeListByBTid" }, sent.Select(c => c.Text));
             Assert.Equal("P9", sent[2].Parameters["@billNid"]);
+            Assert.All(sent, c => Assert.Equal("ZT001", c.Database));
             Assert.True((bool)result["hasMore"]);
         }
 
@@ -117,6 +153,7 @@ namespace EVTAVIA.Tests
             List<TdsRecorder.Command> sent = server.Commands;
             Assert.Equal("0", answer);
             Assert.Equal(new[] { "BaseService_Belrator_SaveCustomeresType", "GetWLTCCustomerClassLog" }, sent.Select(c => c.Text));
+            Assert.All(sent, c => Assert.Equal("ZT001", c.Database));
             Assert.Equal("C1,C2", sent[0].Parameters["@CustomerIDS"]);
             Assert.Contains("客户的客户分类调整为：','2'  select '7'  union all select 'C1'", sent[1].Parameters["@Desc"]);
         }
@@ -148,6 +185,7 @@ namespace EVTAVIA.Tests
 
             Assert.Equal(new[] { "ManageBLL_UpdateRegister", "BTypeLevelLogic_IsOrWu_CustomerLevAndBType", "ShiroExtension_GetPrincipal" }, server.Commands.Select(c => c.Text));
             Assert.Equal("CH1", server.Commands[0].Parameters["@chjh"]);
+            Assert.Equal(new[] { "ZT001", "ZT001" }, server.Commands.Take(2).Select(c => c.Database));
             Assert.Equal("ROOT01", server.Commands[2].Parameters["@loginName"]);
             Assert.Equal("1", (string)role["recode"]);
         }
@@ -176,6 +214,7 @@ namespace EVTAVIA.Tests
             TdsRecorder.Command sent = server.Commands.Single();
             Assert.Equal("SELECT Top 1000 ID, Zwmc, Ywmc, Sname, Spid, RowUUID FROM Select_Sysdata WHERE (Type = @Type)", sent.Text);
             Assert.Equal("Unit", sent.Parameters["@Type"]);
+            Assert.Equal("ZT001", sent.Database);
             Assert.Equal("\"1.0.0\"", version);
         }
 
@@ -204,6 +243,7 @@ namespace EVTAVIA.Tests
             TdsRecorder.Command sent = server.Commands.Single();
             Assert.Equal("ShopWeiXinBLL_GetMoneyType", sent.Text);
             Assert.Equal("M3", sent.Parameters["@MoneyTypeId"]);
+            Assert.Equal("ZT001", sent.Database);
             Assert.Contains("MoneyTypeName：运费", page);
         }
 
@@ -272,6 +312,7 @@ namespace EVTAVIA.Tests
             TdsRecorder.Command sent = server.Commands.Single();
             Assert.Equal("Delete From DailyAccountInfo Where Nub = @p0", sent.Text.Trim());
             Assert.Equal("N1", sent.Parameters["@p0"]);
+            Assert.Equal("ZT001", sent.Database);
             Assert.Equal("true", (string)deleted["Msg"]);
         }
     }

@@ -11,7 +11,7 @@ namespace Tests.Support
 {
     /// <summary>
     /// A loopback endpoint that speaks just enough TDS for SqlClient to log in, then records every
-    /// batch and RPC (statement text and parameters) and answers each with an empty result or with
+    /// batch and RPC (statement text, parameters and the database that the login opened) and answers each with an empty result or with
     /// the rows that <see cref="Results"/> gives for it. It runs no SQL.
     /// </summary>
     public sealed class TdsRecorder : IDisposable
@@ -19,6 +19,7 @@ namespace Tests.Support
         public sealed class Command
         {
             public string Text;
+            public string Database;
             public Dictionary<string, string> Parameters = new Dictionary<string, string>();
         }
 
@@ -84,14 +85,15 @@ namespace Tests.Support
                 {
                     byte type;
                     byte[] message;
+                    string database = null;
                     while (ReadMessage(stream, out type, out message))
                     {
                         switch (type)
                         {
                             case 0x12: Send(stream, PreLoginResponse()); break;
-                            case 0x10: Send(stream, LoginResponse()); break;
-                            case 0x01: Answer(stream, Batch(message), 0xFD); break;
-                            case 0x03: Answer(stream, Rpc(message), 0xFE); break;
+                            case 0x10: database = LoginDatabase(message); Send(stream, LoginResponse()); break;
+                            case 0x01: Answer(stream, Batch(message), database, 0xFD); break;
+                            case 0x03: Answer(stream, Rpc(message), database, 0xFE); break;
                             case 0x06: Send(stream, Done(0xFD, 0x20, 0)); break;
                             case 0x0E: Send(stream, Transaction(message)); break;
                         }
@@ -102,8 +104,9 @@ namespace Tests.Support
             }
         }
 
-        private void Answer(Stream stream, Command command, byte doneToken)
+        private void Answer(Stream stream, Command command, string database, byte doneToken)
         {
+            command.Database = database;
             lock (commands) { commands.Add(command); }
             DataTable rows = Results == null ? null : Results(command.Text);
             var body = new MemoryStream();
@@ -298,6 +301,12 @@ namespace Tests.Support
                     body.Write(text, 0, text.Length);
                 }
             }
+        }
+
+        /// <summary>LOGIN7: the database's offset and length (in characters) stand at bytes 68 and 70.</summary>
+        private static string LoginDatabase(byte[] login)
+        {
+            return Encoding.Unicode.GetString(login, BitConverter.ToUInt16(login, 68), BitConverter.ToUInt16(login, 70) * 2);
         }
 
         private static Command Batch(byte[] message)

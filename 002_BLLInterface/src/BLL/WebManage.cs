@@ -5,11 +5,11 @@ using DBUtility.PhoneInterface;
 
 namespace BLL
 {
-    // 网页管理端（WLTManage）的业务：SQL Server 上执行站点库或账套库（dbName）的过程“类名_方法名”；
+    // 网页管理端（WLTManage）的业务：SQL Server 上执行登录用户的账套库（DbRoute）或账套库（dbName）的过程“类名_方法名”；
     // 手机号绑定在 MySQL 库（DbHelperMySQL.Connect_CMStr）的表 user_binding_mobile。
 
     /// <summary>
-    /// 设备绑定手机号（MySQL 表 user_binding_mobile：userid、guid、typeid、dbname、bindtime）
+    /// 设备绑定手机号（MySQL 表 user_binding_mobile：userid、guid、typeid、dbname、bindtime；每个账套中一个用户一条）
     /// </summary>
     public class BLLUserBindingMobile
     {
@@ -57,24 +57,24 @@ namespace BLL
     }
 
     /// <summary>
-    /// 用户的系统设置（站点库）
+    /// 用户的系统设置（登录用户的账套库）
     /// </summary>
     public class UserKeyHelper
     {
         public static string GetSystemKey(string user, string key)
         {
-            return PhoneProcedure.Text(PhoneProcedure.Run(null, "UserKeyHelper_GetSystemKey", "user", user, "key", key));
+            return PhoneProcedure.Text(PhoneProcedure.Run(DbRoute.DBName, "UserKeyHelper_GetSystemKey", "user", user, "key", key));
         }
     }
 
     /// <summary>
-    /// 用户的分页基础数据（站点库）
+    /// 用户的分页基础数据（登录用户的账套库）
     /// </summary>
     public class BasePageHelper
     {
         public static DataTable GetDataTable(string user)
         {
-            return PhoneProcedure.Table(PhoneProcedure.Run(null, "BasePageHelper_GetDataTable", "user", user));
+            return PhoneProcedure.Table(PhoneProcedure.Run(DbRoute.DBName, "BasePageHelper_GetDataTable", "user", user));
         }
     }
 
@@ -99,7 +99,7 @@ namespace BLL
         /// </summary>
         public static DataTable GetPromoEtypeListByBTid(DataTable basePage, string btypeid, string billNid, int pagesize, int page, out int recordCount, string user, string billType, string promoType)
         {
-            DataSet ds = PhoneProcedure.Run(null, "PromoRebate_GetPromoEtypeListByBTid", "basePage", basePage, "btypeid", btypeid, "billNid", billNid, "pagesize", pagesize,
+            DataSet ds = PhoneProcedure.Run(DbRoute.DBName, "PromoRebate_GetPromoEtypeListByBTid", "basePage", basePage, "btypeid", btypeid, "billNid", billNid, "pagesize", pagesize,
                 "page", page, "user", user, "billType", billType, "promoType", promoType);
             recordCount = int.TryParse(PhoneProcedure.Second(ds, "0"), out recordCount) ? recordCount : 0;
             return PhoneProcedure.Table(ds);
@@ -116,7 +116,7 @@ namespace BLL
         /// </summary>
         public bool IsOrWu_CustomerLevAndBType(string memberId, string typeID)
         {
-            return PhoneProcedure.Ok(PhoneProcedure.Run(null, "BTypeLevelLogic_IsOrWu_CustomerLevAndBType", "memberId", memberId, "typeID", typeID));
+            return PhoneProcedure.Ok(PhoneProcedure.Run(DbRoute.DBName, "BTypeLevelLogic_IsOrWu_CustomerLevAndBType", "memberId", memberId, "typeID", typeID));
         }
     }
 
@@ -130,7 +130,7 @@ namespace BLL
         /// </summary>
         public int UpdateRegister(string chjh, string blh, string zzdate, string yzdate, string jdrq, string tjyydate, string jjdate, string jjfl, string cccp, string tmzl, string zzlcode, string DepartmentId)
         {
-            return PhoneProcedure.Number(PhoneProcedure.Run(null, "ManageBLL_UpdateRegister", "chjh", chjh, "blh", blh, "zzdate", zzdate, "yzdate", yzdate, "jdrq", jdrq,
+            return PhoneProcedure.Number(PhoneProcedure.Run(DbRoute.DBName, "ManageBLL_UpdateRegister", "chjh", chjh, "blh", blh, "zzdate", zzdate, "yzdate", yzdate, "jdrq", jdrq,
                 "tjyydate", tjyydate, "jjdate", jjdate, "jjfl", jjfl, "cccp", cccp, "tmzl", tmzl, "zzlcode", zzlcode, "DepartmentId", DepartmentId));
         }
     }
@@ -150,7 +150,7 @@ namespace BLL
         /// </summary>
         public int IsAllowDownloadWebProductBaseData(string userId, string depart, GraspBaseDataEnum type, string PTypeID)
         {
-            return PhoneProcedure.Number(PhoneProcedure.Run(null, "GraspBaseData_IsAllowDownloadWebProductBaseData", "userId", userId, "depart", depart,
+            return PhoneProcedure.Number(PhoneProcedure.Run(DbRoute.DBName, "GraspBaseData_IsAllowDownloadWebProductBaseData", "userId", userId, "depart", depart,
                 "type", type.ToString(), "PTypeID", PTypeID));
         }
     }
@@ -158,11 +158,11 @@ namespace BLL
     public class SqlConnHelper
     {
         /// <summary>
-        /// 站点库的连接串（ConnName）
+        /// 登录用户的账套库的连接串
         /// </summary>
         public static string GetConnectionStr()
         {
-            return PubConstant.ConnectionString;
+            return DbRoute.ConnectionString;
         }
     }
 

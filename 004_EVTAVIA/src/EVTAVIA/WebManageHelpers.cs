@@ -51,7 +51,7 @@ namespace EVTAVIA
     public class ShopWeiXinBLL
     {
         /// <summary>
-        /// 费用类型 MoneyTypeId 的资料（站点库的过程 ShopWeiXinBLL_GetMoneyType，参数为查询串的各项）
+        /// 费用类型 MoneyTypeId 的资料（登录用户账套库的过程 ShopWeiXinBLL_GetMoneyType，参数为查询串的各项）
         /// </summary>
         public static DataTable GetMoneyType(NameValueCollection query, string MoneyTypeId)
         {
@@ -63,7 +63,7 @@ namespace EVTAVIA
                 args[i * 2 + 2] = query.GetKey(i) ?? "";
                 args[i * 2 + 3] = query[i];
             }
-            return PhoneProcedure.Table(PhoneProcedure.Run(null, "ShopWeiXinBLL_GetMoneyType", args));
+            return PhoneProcedure.Table(PhoneProcedure.Run(DBUtility.DbRoute.DBName, "ShopWeiXinBLL_GetMoneyType", args));
         }
     }
 }

@@ -18,10 +18,10 @@ namespace DBUtility
     public sealed partial class DbContext
     {
         /// <summary>
-        /// 站点库（ConnName）
+        /// 登录用户的账套库（DbRoute）
         /// </summary>
         public DbContext()
-            : this(PubConstant.ConnectionString)
+            : this(DbRoute.ConnectionString)
         {
         }
 

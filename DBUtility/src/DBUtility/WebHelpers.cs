@@ -51,13 +51,13 @@ namespace DBUtility
     }
 
     /// <summary>
-    /// 客户分类、客户级别的保存（站点库的过程 BaseService_方法名）；返回 "0" 为成功，其余为原因
+    /// 客户分类、客户级别的保存（登录用户账套库的过程 BaseService_方法名）；返回 "0" 为成功，其余为原因
     /// </summary>
     public class BaseService
     {
         private static string Save(string method, string OperatorId, string UserType, string CustomerIDS, string OrgID, ref string err)
         {
-            DataSet ds = PhoneProcedure.Run(null, "BaseService_" + method, "OperatorId", OperatorId, "UserType", UserType, "CustomerIDS", CustomerIDS, "OrgID", OrgID);
+            DataSet ds = PhoneProcedure.Run(DbRoute.DBName, "BaseService_" + method, "OperatorId", OperatorId, "UserType", UserType, "CustomerIDS", CustomerIDS, "OrgID", OrgID);
             err = PhoneProcedure.Second(ds, "");
             return PhoneProcedure.Text(ds);
         }

@@ -112,11 +112,11 @@ namespace BLL.Interface
         }
 
         /// <summary>
-        /// 分页查询：在账套数据库执行“GetDataQueryActual_模型类名”，第一个结果集为本页，第二个给出总行数
+        /// 分页查询：在请求的账套数据库（DbName）执行“GetDataQueryActual_模型类名”，第一个结果集为本页，第二个给出总行数
         /// </summary>
         public DataTable GetDataQueryActual(BasePhoneInterface phone, PubInterModel model, ref int rowTotal, int pageSize, int start)
         {
-            DataSet ds = PhoneProcedure.RunModel(phone.DbName, "GetDataQueryActual_" + model.GetType().Name, model, "PageSize", pageSize, "StartIndex", start);
+            DataSet ds = PhoneProcedure.RunModel(model.DbName, "GetDataQueryActual_" + model.GetType().Name, model, "PageSize", pageSize, "StartIndex", start);
             DataTable page = PhoneProcedure.Table(ds);
             rowTotal = Convert.ToInt32(PhoneProcedure.Second(ds, page.Rows.Count.ToString()));
             return page;

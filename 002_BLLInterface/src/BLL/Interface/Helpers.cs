@@ -92,9 +92,12 @@ namespace BLL.Interface
 
     public class SQLHelperFactory
     {
+        /// <summary>
+        /// 该版本的数据访问对象；所在的账套库由请求给出
+        /// </summary>
         public static BasePhoneInterface UsingSQLEdition(string EditionName)
         {
-            return MyFactory.GetBLL_PI(EditionName);
+            return new BasePhoneInterface { EditionName = EditionName };
         }
     }
 

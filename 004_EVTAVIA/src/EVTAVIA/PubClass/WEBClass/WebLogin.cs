@@ -119,7 +119,7 @@ namespace EVTAVIA.PubClass.WEBClass
         }
 
         /// <summary>
-        /// SaaS 登录校验：账套的用户能登录（ValidateLogin），且已绑定手机号（MySQL 表 user_binding_mobile 中有该用户）。
+        /// SaaS 登录校验：账套的用户能登录（ValidateLogin），且在该账套中已绑定手机号（MySQL 表 user_binding_mobile 中有该用户与账套）。
         /// 成功时 cookie 为 WEBSAASTOKEN，值为登录票据；失败时 ErrorInfo 为原因。
         /// </summary>
         public bool WebLoginCheckIsRegistered(GetLoginModel model, ref string ErrorInfo, out HttpCookie cookie)
@@ -133,7 +133,7 @@ namespace EVTAVIA.PubClass.WEBClass
             string userId = FormsAuthentication.Decrypt(loginCookie.Value).UserData;
             using (DBUtility.DbContext db = new DBUtility.DbContext(DBUtility.DbHelperMySQL.Connect_CMStr, model.DBName))
             {
-                if (db.ExecuteDataTable("SELECT userid FROM user_binding_mobile WHERE userid = @userid", new { userid = userId }, null, null, CommandType.Text).Rows.Count == 0)
+                if (db.ExecuteDataTable("SELECT userid FROM user_binding_mobile WHERE userid = @userid AND dbname = @dbname", new { userid = userId, dbname = model.DBName }, null, null, CommandType.Text).Rows.Count == 0)
                 {
                     ErrorInfo = "";
                     return false;
