@@ -84,11 +84,7 @@ namespace EVTAVIA.Tests
         /// </summary>
         protected async Task<string> LoginCookie(string user, string dbName = "ZT001")
         {
-            var users = new DataTable();
-            users.Columns.Add("Id");
-            users.Columns.Add("State");
-            users.Rows.Add("7", "1");
-            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
+            AnswerLoginAs("7");
             HttpResponseMessage response = await client.PostAsync("Login/getLogin", new FormUrlEncodedContent(new Dictionary<string, string>
             {
                 { "username", user }, { "password", "pw" }, { "DBName", dbName }, { "EditionName", "BS" }
@@ -98,6 +94,34 @@ namespace EVTAVIA.Tests
             server.Clear();
             server.Results = null;
             return cookie.Split(';')[0];
+        }
+
+        /// <summary>
+        /// The recorder answers the web login's query with an active user of that id.
+        /// </summary>
+        protected void AnswerLoginAs(string id)
+        {
+            var users = new DataTable();
+            users.Columns.Add("Id");
+            users.Columns.Add("State");
+            users.Rows.Add(id, "1");
+            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
+        }
+
+        /// <summary>
+        /// The SaaS API's weblogin (first body line {"Method":"weblogin",…,"ReqData":…}) and its JSON answer.
+        /// </summary>
+        protected async Task<JObject> SaasLogin(string reqData)
+        {
+            string firstLine = JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData });
+            HttpResponseMessage response = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface", new StringContent(firstLine, Encoding.UTF8, "application/json"));
+            return JObject.Parse(await response.Content.ReadAsStringAsync());
+        }
+
+        /// <summary>The weblogin's ReqData for user ROOT01 in account set dbName.</summary>
+        protected static string SaasLoginData(string dbName)
+        {
+            return JsonConvert.SerializeObject(new { Data = new[] { new { username = "ROOT01", password = "pw", DBName = dbName, EditionName = "BS" } } });
         }
 
         protected static DataTable Rows(string column, params object[] values)

@@ -98,24 +98,13 @@ namespace EVTAVIA.Tests
             Assert.Equal("杭州", (string)cities.Single()["Text"]);
         }
 
-        private async Task<JObject> SaasCall(string firstLine)
-        {
-            HttpResponseMessage response = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface", new StringContent(firstLine, Encoding.UTF8, "application/json"));
-            return JObject.Parse(await response.Content.ReadAsStringAsync());
-        }
-
         [Fact]
         public async Task SaasLoginOfAnAccountWithoutABoundPhoneAnswersErrorcode7AndABadBodyItsOwnError()
         {
-            var users = new DataTable();
-            users.Columns.Add("Id");
-            users.Columns.Add("State");
-            users.Rows.Add("7", "1");
-            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
-            string reqData = JsonConvert.SerializeObject(new { Data = new[] { new { username = "ROOT01", password = "pw", DBName = "ZT001", EditionName = "BS" } } });
+            AnswerLoginAs("7");
 
-            JObject login = await SaasCall(JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData }));
-            JObject bad = await SaasCall(JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = "not json" }));
+            JObject login = await SaasLogin(SaasLoginData("ZT001"));
+            JObject bad = await SaasLogin("not json");
 
             Assert.Equal("errorcode_7", (string)login["errcode"]);
             Assert.StartsWith("该账号未绑定手机号码重新登录", (string)login["errmsg"]);

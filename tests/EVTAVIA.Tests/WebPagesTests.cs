@@ -78,14 +78,6 @@ namespace EVTAVIA.Tests
             Assert.Equal("\"操作失败\"", await Send(HttpMethod.Post, "WLTManage/delBindingPnoneMode", cookie, Form("userid", "")));
         }
 
-        private async Task<string> SaasLoginCode(string dbName)
-        {
-            string reqData = JsonConvert.SerializeObject(new { Data = new[] { new { username = "ROOT01", password = "pw", DBName = dbName, EditionName = "BS" } } });
-            HttpResponseMessage saas = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface",
-                new StringContent(JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData }), Encoding.UTF8, "application/json"));
-            return (string)JObject.Parse(await saas.Content.ReadAsStringAsync())["errcode"];
-        }
-
         [Fact]
         public async Task OneUserIsBoundInEachAccountSetAndTheSaasLoginAsksForItsOwn()
         {
@@ -103,13 +95,9 @@ namespace EVTAVIA.Tests
             }
 
             // The SaaS login of that user asks for a binding in the login's own account set.
-            var users = new DataTable();
-            users.Columns.Add("Id");
-            users.Columns.Add("State");
-            users.Rows.Add(user, "1");
-            server.Results = sql => sql.StartsWith("select Id,State from Users") ? users : null;
-            Assert.Equal("0", await SaasLoginCode("ZT002"));
-            Assert.Equal("errorcode_7", await SaasLoginCode("ZT003"));
+            AnswerLoginAs(user);
+            Assert.Equal("0", (string)(await SaasLogin(SaasLoginData("ZT002")))["errcode"]);
+            Assert.Equal("errorcode_7", (string)(await SaasLogin(SaasLoginData("ZT003")))["errcode"]);
             await Send(HttpMethod.Post, "WLTManage/delBindingPnoneMode", first, Form("userid", user));
         }
 
