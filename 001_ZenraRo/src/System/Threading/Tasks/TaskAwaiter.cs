@@ -38,7 +38,20 @@ namespace System.Threading.Tasks
         {
             var action = new Action<Task>(task =>
             {
-                continuation();
+                try
+                {
+                    continuation();
+                }
+                catch (Exception ex)
+                {
+                    // Rethrown outside the continuation task so it surfaces as an unhandled exception.
+                    var info = ExceptionDispatchInfo.Capture(ex);
+                    var context = SynchronizationContext.Current;
+                    if (context != null)
+                        context.Post(state => ((ExceptionDispatchInfo)state).Throw(), info);
+                    else
+                        ThreadPool.QueueUserWorkItem(state => ((ExceptionDispatchInfo)state).Throw(), info);
+                }
             });
             // Runs whether the task succeeded, faulted or was cancelled; GetResult then reports
             // the outcome.
@@ -71,11 +84,8 @@ namespace System.Threading.Tasks
         public bool IsCompleted { get { return task.IsCompleted; } }
         public void OnCompleted(Action continuation)
         {
-            var action = new Action<Task<T>>(task =>
-            {
-                continuation();
-            });
-            task.ContinueWith(action, TaskAwaiter.TaskScheduler);
+            // The same continuation as for a plain task, so an exception from it is rethrown the same way.
+            new TaskAwaiter(task).OnCompleted(continuation);
         }
 
         public T GetResult()
