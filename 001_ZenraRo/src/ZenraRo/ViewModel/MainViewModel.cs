@@ -383,10 +383,10 @@ namespace ZenraRo.ViewModel
                     process.StartInfo.WindowStyle = ProcessWindowStyle.Hidden;
                     process.StartInfo.FileName = PublicClass.RunAddress + @"\WinRAR.exe";
                     ProcessStartInfo startinfo = process.StartInfo;
-                    // With RunAddress C:\App this gives "x -y C:\App\Quadavia.rar
-                    // C:\App\Quadavia". WinRAR's x extracts with paths and -y answers yes to every
+                    // With RunAddress C:\App this gives x -y "C:\App\Quadavia.rar"
+                    // "C:\App\Quadavia". WinRAR's x extracts with paths and -y answers yes to every
                     // prompt.
-                    string[] Cmd = { @"x -y ", PublicClass.RunAddress, @"\Quadavia.rar ", PublicClass.RunAddress, @"\Quadavia" };
+                    string[] Cmd = { @"x -y """, PublicClass.RunAddress, @"\Quadavia.rar"" """, PublicClass.RunAddress, @"\Quadavia""" };
                     startinfo.Arguments = string.Concat(Cmd);
                     // Start does not wait for WinRAR to finish. The shortcut is written while
                     // extraction may still be running, so its target can appear only later.
