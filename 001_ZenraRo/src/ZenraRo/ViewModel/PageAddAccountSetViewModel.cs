@@ -264,10 +264,10 @@ namespace ZenraRo.ViewModel
             {
                 for (int i = 0; i < dt.Rows.Count; i++)
                 {
-                    // Id is the row index in the DataTable.
+                    // Id is the row index in the DataTable plus one, leaving 0 to the placeholder.
                     GraspDbList.Add(new GraspDbModel()
                     {
-                        Id = i,
+                        Id = i + 1,
                         DbName = dt.Rows[i]["name"].ToString()
                     });
                 }
@@ -1080,7 +1080,7 @@ namespace ZenraRo.ViewModel
             if (this.AccountSetModel != null && !string.IsNullOrEmpty(this.AccountSetModel.DbName))
             {
                 // Selects the saved database by its GraspDbList Id.
-                this.SelectedGraspDb = GraspDbList.FirstOrDefault(IsAccountSetDb).Id;
+                this.SelectedGraspDb = GraspDbList.FirstOrDefault(IsAccountSetDb)?.Id ?? 0;
             }
         }
 
