@@ -169,13 +169,14 @@ namespace ZenraRo.ViewModel
             {
                 return new DelegateCommand(obj =>
                 {
-                    // The box offers only OK and the handler returns either way, so with an empty
-                    // list the page never changes.
+                    // With an empty list the box asks for confirmation, and the page changes only
+                    // when OK is chosen.
                     if (IISModels.Count == 0)
                     {
                         MessageBoxResult result = MessageBox.Show("还没有创建IIS虚拟目录，确认返回？", "友情提示",
-                            MessageBoxButton.OK, MessageBoxImage.Warning);
-                        return;
+                            MessageBoxButton.OKCancel, MessageBoxImage.Warning);
+                        if (result != MessageBoxResult.OK)
+                            return;
                     }
                     WindowHelper.ShowPageAccountSetManagement();
                 });
@@ -242,7 +243,8 @@ namespace ZenraRo.ViewModel
                                             }
                                         }
                                     }
-                                    File.Delete(dataTable.Rows[0]["IISCertificate"].ToString());
+                                    if (File.Exists(dataTable.Rows[0]["IISCertificate"].ToString()))
+                                        File.Delete(dataTable.Rows[0]["IISCertificate"].ToString());
                                 }
                                 // The steps run in this order: files, then the web server mapping,
                                 // then the database record. An exception in an earlier step skips
