@@ -47,10 +47,11 @@ namespace ZenraRo.ViewModel
                 if (PublicClass.IsIISsupported == "true")
                 {
                     SpPort = System.Windows.Visibility.Visible;
+                    Port = PublicClass.port.ToString();
                 }
                 else
                 {
-                    // Port is filled from PublicClass.port only in this branch.
+                    // Port is filled from PublicClass.port in both branches.
                     Port = PublicClass.port.ToString();
                 }
 
@@ -344,6 +345,8 @@ namespace ZenraRo.ViewModel
 
                             var b = System.Windows.MessageBox.Show("端口更改成功，将重启生效", PublicClass.SystemName + "提示", MessageBoxButton.OK, MessageBoxImage.Information);
 
+                            PublicClass.helper.RestartAplication("/On Restart," + PublicClass.SqlServer + "," + PublicClass.port);
+                            this.DialogResult = true;
                             return;
                         }
                         else
@@ -389,7 +392,8 @@ namespace ZenraRo.ViewModel
                 PublicClass.helper.RestartAplication("/On Restart," + PublicClass.SqlServer + "," + PublicClass.port);
             }
 
-            // Every return above leaves the dialog open; only this path closes it with true.
+            // Only the port change above and this path close the dialog with true; every other
+            // return above leaves it open.
             this.DialogResult = true;
         }
         #endregion
