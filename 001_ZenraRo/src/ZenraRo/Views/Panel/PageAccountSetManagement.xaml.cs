@@ -138,9 +138,8 @@ namespace ZenraRo.Views.Panel {
                     strMessage = "账套版本和服务端版本不一致，是否执行一键更新？";
                 }
 
-                // Only an OK button is offered, so the result is OK and the upgrade starts in both
-                // branches.
-                if (MessageBox.Show(strMessage, "提示", MessageBoxButton.OK, MessageBoxImage.Information) == MessageBoxResult.OK) {
+                // OK and Cancel are offered, so the upgrade starts only when the user confirms.
+                if (MessageBox.Show(strMessage, "提示", MessageBoxButton.OKCancel, MessageBoxImage.Information) == MessageBoxResult.OK) {
                     this.DoWork();
                 }
             }
@@ -174,6 +173,11 @@ namespace ZenraRo.Views.Panel {
                 {
                     _busyIndicator.IsBusy = false;
                 }), System.Windows.Threading.DispatcherPriority.Send);
+                if (es.Error != null) {
+                    LogHelper.Error("一键更新错误:" + es.Error.Message);
+                    MessageBox.Show("一键更新失败", "提示", MessageBoxButton.OK, MessageBoxImage.Warning);
+                    return;
+                }
                 string MessageInfo = string.Empty;
                 // Known result strings map to friendly text. Any other string is shown as
                 // returned.
