@@ -58,14 +58,14 @@ namespace ZenraRo.Views.Panel
         /// <param name="e">触发对象事件</param>
         private void BtnSave_Click(object sender, RoutedEventArgs e)
         {
-            // Any exception from the checks ends the click without a message.
+            // Any exception from the checks ends the click with an error message.
             try
             {
                 #region 2.0 服务器IIS是否安装虚拟目录
                 if (PublicClass.IsIISsupported == "true")
                 {
                     //如果没有可选虚拟目录,那么显示添加虚拟目录界面
-                    if ((cbOptVirtualDirectory.SelectedIndex == 0) || string.IsNullOrEmpty(cbOptVirtualDirectory.SelectedValue.ToString()))
+                    if ((cbOptVirtualDirectory.SelectedIndex == 0) || string.IsNullOrEmpty(Convert.ToString(cbOptVirtualDirectory.SelectedValue)))
                     {
                         // Opening the virtual directory page does not stop this click; the checks
                         // below still run.
@@ -95,7 +95,7 @@ namespace ZenraRo.Views.Panel
                 #region 5.0 产品版本和数据库是否选择
                 // Index 0 of the version list counts as no selection, the same as an empty value.
                 // A database must be selected and have a non-empty Sqldb.
-                if ((cbGraspDBList.SelectedIndex == -1) || string.IsNullOrEmpty(cbWLTVersionList.SelectedValue.ToString()) || (cbWLTVersionList.SelectedIndex == 0) || string.IsNullOrEmpty(((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).DbName.ToString()))
+                if ((cbGraspDBList.SelectedIndex == -1) || string.IsNullOrEmpty(Convert.ToString(cbWLTVersionList.SelectedValue)) || (cbWLTVersionList.SelectedIndex == 0) || string.IsNullOrEmpty(((PageAddAccountSetViewModel.GraspDbModel)cbGraspDBList.SelectedItem).DbName.ToString()))
                 {
                     MessageBox.Show("产品版本或数据库未选择，请选择后再进行保存", "操作提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -134,6 +134,11 @@ namespace ZenraRo.Views.Panel
                 {
                     MessageBox.Show("账套名称已存在，请重新输入", "操作提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
+                }
+                else if (WindowHelper.EditAccountSet != null)
+                {
+                    AccountSetName = AccountSetNameResult;
+                    SelectedAccountSet = SqlDbs;
                 }
                 #endregion
                 #region 9.0 账套编号或账套名称是否重复以及账套数是否超过限制
@@ -177,7 +182,7 @@ namespace ZenraRo.Views.Panel
             }
             catch (Exception ex)
             {
-
+                MessageBox.Show(ex.Message, "操作提示", MessageBoxButton.OK, MessageBoxImage.Error);
             }
         }
 
