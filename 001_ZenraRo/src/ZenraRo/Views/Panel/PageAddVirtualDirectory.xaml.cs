@@ -130,9 +130,9 @@ namespace ZenraRo.Views.Panel
             try
             {
                 VirtualDirectoryHelper helper = new VirtualDirectoryHelper();
-                // The folder path is built from the name, so an existing folder is treated as a
-                // duplicate virtual directory name and nothing is changed.
-                if (Directory.Exists(Model.Path))        //物理路径已存在则作如下处理
+                // The folder path is built from the name, so an existing folder other than the one
+                // being edited is treated as a duplicate virtual directory name and nothing is changed.
+                if (Directory.Exists(Model.Path) && !(WindowHelper.EditVirtualDirectory != null && string.Equals(Model.Path, Path, StringComparison.OrdinalIgnoreCase)))        //物理路径已存在则作如下处理
                 {
                     MessageBoxResult res = MessageBox.Show("系统已存在在相同名称的虚拟目录，请输入其他名称！", "系统提示", MessageBoxButton.OK, MessageBoxImage.Information);
                     return;
@@ -254,9 +254,10 @@ namespace ZenraRo.Views.Panel
             }
             catch (Exception ex)
             {
-                // Exceptions are only written to the console and never reach BtnSave_Click, which
-                // then goes on to create the registry entry.
+                // Exceptions are written to the console and then passed on to BtnSave_Click, which
+                // reports them and does not create the registry entry.
                 Console.WriteLine("写入Web.Config出现异常！" + ex.Message);
+                throw;
             }
         }
     }
