@@ -87,7 +87,7 @@ namespace ZenraRo.Views.Window
                 // Only the last node's text is kept; no nodes leave the result empty.
                 foreach (XmlNode value in xl)
                 {
-                    result = value.InnerText.Replace("{", "").Replace("}", "");
+                    result = value.InnerText;
                 }
                 dic = JsonConvert.DeserializeObject<Dictionary<string, string>>(result);
                 // Without an upgrade key updateCatalog stays empty, which is reported as already
