@@ -185,7 +185,7 @@ namespace BLL.Interface
                 parameter.SetValue("@date_from", model.date_from);
                 parameter.SetValue("@date_to", model.date_to);
                 parameter.SetValue("@order_number", "");
-                parameter.SetValue("@branch_no", 11011);
+                parameter.SetValue("@branch_no", model.branch_no);
                 parameter.SetValue("@op_code", "");
                 parameter.SetValue("@oprs_code", "");
                 var listTable = new DataTable();

@@ -91,7 +91,7 @@ namespace BLL.Tests
             Assert.Equal("com_rep_pro_worker_percentage", sent.Text);
             Assert.Equal("E01", sent.Parameters["@emp_code"]);
             Assert.Equal("2024-01-31", sent.Parameters["@date_to"]);
-            Assert.Equal("11011", sent.Parameters["@branch_no"]);
+            Assert.Equal("ZT001", sent.Parameters["@branch_no"]);
             Assert.Equal("1", result["State"]);
             WorkerPercentageReport row = ((GetWorkerPercentageReportOutputDto)result["Data"]).details.Single();
             Assert.Equal(new[] { "E01", "张三", "20", "2" }, new[] { row.id, row.worker_name, row.xfl_money_total, row.xfl_percentage });
