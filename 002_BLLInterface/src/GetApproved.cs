@@ -51,7 +51,7 @@ namespace BLL.Interface
 		}
 
 		/// <summary>
-		/// Returns one fixed slice of the memo rows, and an empty list when there are too few rows
+		/// Returns all of the memo rows, and an empty list when there are no rows
 		/// or on any error.
 		/// </summary>
 		public List<Andits> IsAndits(string DbName, string STypeID_, string editionname, string OperatorId, string BillNumberId, string BillIndexType)
@@ -70,28 +70,27 @@ namespace BLL.Interface
 				}
 				dT_Result = DataHelper.CheckTable(bLL_PI.GetSBillMemo(DbName, STypeID_, OperatorId, BillNumberId, Billtype));
 				int AppNum = dT_Result.Rows.Count;
-				// rows is fixed at 6, so the else branch never runs and the slice is always rows
-				// 60 to 69: num = 60, row = 70.
+				// rows is fixed at 6, so the else branch never runs and the slice always covers
+				// every memo row: num = 0, row = AppNum.
 				int rows = 6;
 				int num;
 				int row;
 				if (rows != 5)
 				{
-					num = rows * 10;
-					row = rows * 10 + 10;
+					num = 0;
+					row = AppNum;
 				}
 				else
 				{
 					num = 0;
 					row = 5;
 				}
-				// With 60 memo rows, num equals AppNum, so this check passes, the loop below runs
-				// zero times and the list comes back empty.
+				// Returns the empty list when the start of the slice lies past the last row.
 				if (num > AppNum)
 				{
 					return List_Andits;
 				}
-				// Clamps the end of the slice; with 65 memo rows only rows 60 to 64 are read.
+				// Clamps the end of the slice to the number of memo rows.
 				if (row > AppNum)
 				{
 					row = AppNum;
