@@ -50,6 +50,10 @@ namespace BLL.Interface
             try
             {
                 string fileType = filename.Substring(filename.LastIndexOf('.'));
+                if (IsBlockedFileType(fileType))
+                {
+                    return "";
+                }
                 //生成文件的名称
                 string filenewname = Guid.NewGuid().ToString("N");
                 string filepath = "GraspFiles/";// 生成文件的路径
@@ -77,6 +81,30 @@ namespace BLL.Interface
             {
                 return "";
             }
+        }
+
+        /// <summary>
+        /// 服务器可执行的文件类型
+        /// </summary>
+        private static readonly string[] BlockedFileTypes = new string[]
+        {
+            ".aspx", ".asp", ".ashx", ".asmx", ".ascx", ".asax", ".axd", ".svc", ".xamlx",
+            ".cshtml", ".vbhtml", ".config", ".master", ".cer", ".asa", ".cdx", ".htr", ".idc",
+            ".shtml", ".shtm", ".stm", ".soap", ".rem", ".php", ".jsp",
+            ".exe", ".dll", ".bat", ".cmd", ".ps1", ".vbs"
+        };
+
+        /// <summary>
+        /// 判断文件类型是否不允许保存
+        /// </summary>
+        private static bool IsBlockedFileType(string fileType)
+        {
+            string ext = fileType.TrimEnd('.', ' ');
+            if (ext.IndexOfAny(Path.GetInvalidFileNameChars()) >= 0)
+            {
+                return true;
+            }
+            return Array.Exists(BlockedFileTypes, e => string.Equals(e, ext, StringComparison.OrdinalIgnoreCase));
         }
         /// <summary>
         /// 读取文件类型
