@@ -158,6 +158,11 @@ namespace EVTAVIA
                 catch (Exception wx)
                 {
                     LoggerHelper.Error(wx.Message);
+
+                    ReturnValue returnval = new ReturnValue();
+                    returnval.value = tranSuccess;
+                    returnvalues.Add(returnval);
+                    return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
                 }
                 try
                 {
@@ -169,6 +174,7 @@ namespace EVTAVIA
                     //添加账单列表
                     foreach (Model.JsonClass.UploadImageBillindexList uploadbillindex in results.billindexList)
                     {
+                        existingCode = "";
                         ssdt = uploadImodel.Existing(results.cloudid, results.coopid, uploadbillindex.tpTypeCode);
                         if (ssdt.Rows.Count == Melroria.CallBackResultValue.Instance().GetIntValue(32944))
                         {
