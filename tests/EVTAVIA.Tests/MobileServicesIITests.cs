@@ -38,6 +38,10 @@ namespace EVTAVIA.Tests
 
             Assert.StartsWith("select ZTCode,ZTname,Type,SetName,ShowSetName,SqlDbs,VirtualName from RALMEVEL2_ZTinfo ", server.Commands.Single().Text);
             Assert.Equal("ZT001", (string)JArray.Parse(answer)[0]["SqlDbs"]);
+
+            // One marker: the account set is looked up by the code after it.
+            await Post("GetZTData", new { CodeWord = "x" }, "?CarKey=a%23%40%23001&IosZTCode=k%23%40%23001");
+            Assert.Equal("001", server.Commands.Last().Parameters["@ZTCode"]);
         }
 
         [Fact]

@@ -34,8 +34,8 @@ namespace EVTAVIA
                 string NCarKey = HttpContext.Current.Request["IosZTCode"].Trim(new char[] { ' ' });
                 int jj = CarKey.IndexOf("#@#");
                 int kk = NCarKey.IndexOf("#@#");
-                string andOldsign = CarKey.Substring(jj + 1);
-                string androidMd5Codeword = NCarKey.Substring(kk + 1);
+                string andOldsign = CarKey.Substring(jj < 0 ? 0 : jj + 3);
+                string androidMd5Codeword = NCarKey.Substring(kk < 0 ? 0 : kk + 3);
                 if (andOldsign.Contains("#@#"))   //包含标识则返回账套数据
                 {
                     return JavaScriptSerializerClass.JSs.Serialize(biz.GetZTDataBLL());
@@ -73,8 +73,8 @@ namespace EVTAVIA
             //截取部分
             int j = i.IndexOf("#@#");
             int n = key.IndexOf("#@#");
-            string andMd = i.Substring(j + 1);
-            string Md = key.Substring(n + 1);
+            string andMd = i.Substring(j < 0 ? 0 : j + 3);
+            string Md = key.Substring(n < 0 ? 0 : n + 3);
             if (!string.IsNullOrEmpty(ConnectionKey))
             {
                 AndroidPassword.LogFunction(ConnectionKey);
