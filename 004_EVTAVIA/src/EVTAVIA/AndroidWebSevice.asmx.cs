@@ -167,7 +167,14 @@ namespace EVTAVIA
                 DateTime dtTime2 = DateTime.Now;
                 sc.Key = null;
                 sc.Token = null;
-                WriteLogByGetPTypeStockQty(dtTime1, dtTime2, JsonConvert.SerializeObject(sc));
+                try
+                {
+                    WriteLogByGetPTypeStockQty(dtTime1, dtTime2, JsonConvert.SerializeObject(sc));
+                }
+                catch (IOException logEx)
+                {
+                    System.Diagnostics.Debug.WriteLine(logEx.ToString());
+                }
             }
             catch (Exception ex)
             {
