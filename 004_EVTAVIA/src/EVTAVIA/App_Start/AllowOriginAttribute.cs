@@ -12,10 +12,19 @@ namespace EVTAVIA.App_Start
         public static void onExcute(ControllerContext context, string[] AllowSites)
         {
             string originHeader = context.HttpContext.Request.Headers[originHeaderdefault];
+            string allowOrigin = "*";
+            if (AllowSites != null && AllowSites.Length > 0)
+            {
+                if (string.IsNullOrEmpty(originHeader) || Array.IndexOf(AllowSites, originHeader) < 0)
+                {
+                    return;
+                }
+                allowOrigin = originHeader;
+            }
             Action ApplyCorsHeaders = delegate()
             {
                 //设置跨域访问
-                context.HttpContext.Response.AddHeader(AllowOriginAttribute.AccessControlAllowOrigin, "*");
+                context.HttpContext.Response.AddHeader(AllowOriginAttribute.AccessControlAllowOrigin, allowOrigin);
                 context.HttpContext.Response.AddHeader(AccessControlAllowHeaders, "Origin,Accept,X-Requested-With,Content-Type");
                 context.HttpContext.Response.AddHeader(AllowOriginAttribute.AccessControlAllowMethods, "*");
             };
