@@ -97,7 +97,7 @@ namespace EVTAVIA.Controllers
             string APP_Val = Val;
             APP_Val = APP_Val.Replace("'", "");
             APP_Val = APP_Val.Replace("‘", "");
-            APP_Val = APP_Val.Replace("’", "'");
+            APP_Val = APP_Val.Replace("’", "");
             APP_Val = APP_Val.Replace("”", "\"");
             APP_Val = APP_Val.Replace("“", "\"");
             APP_Val = APP_Val.Replace("&", "&amp;");
@@ -129,7 +129,7 @@ namespace EVTAVIA.Controllers
             kv[7] = "§";
             kv[8] = ztcode;
             kv[9] = "§";
-            kv[10] = pwd;
+            kv[10] = "";
             kv[11] = "§";
             kv[12] = systype;
             kv[13] = "§";
