@@ -109,12 +109,12 @@ namespace EVTAVIA.Tests
         }
 
         /// <summary>
-        /// The SaaS API's weblogin (first body line {"Method":"weblogin",…,"ReqData":…}) and its JSON answer.
+        /// The SaaS API's weblogin (a pretty-printed body {"Method":"weblogin",…,"ReqData":…}) and its JSON answer.
         /// </summary>
         protected async Task<JObject> SaasLogin(string reqData)
         {
-            string firstLine = JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData });
-            HttpResponseMessage response = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface", new StringContent(firstLine, Encoding.UTF8, "application/json"));
+            string body = JsonConvert.SerializeObject(new { Method = "weblogin", Date = "2024-03-05", ReqData = reqData }, Formatting.Indented);
+            HttpResponseMessage response = await client.PostAsync("RalmevelSaasApi/WebSaasApiInterface", new StringContent(body, Encoding.UTF8, "application/json"));
             return JObject.Parse(await response.Content.ReadAsStringAsync());
         }
 

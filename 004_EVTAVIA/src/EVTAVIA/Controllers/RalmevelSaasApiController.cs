@@ -50,7 +50,7 @@ namespace EVTAVIA.Controllers
                 StreamReader sr = new System.IO.StreamReader(stream, System.Text.Encoding.UTF8);
                 try
                 {
-                    Pub = JsonConvert.DeserializeObject<PublicParm>(sr.ReadLine().Trim());
+                    Pub = JsonConvert.DeserializeObject<PublicParm>(sr.ReadToEnd().Trim());
                     stream.Position = 0;
                     Meth = Pub.Method.ToString().Trim();
                     pmeth = Pub.Date.ToString().Trim();
@@ -78,7 +78,10 @@ namespace EVTAVIA.Controllers
                         if (cok.Name == "WEBSAASTOKEN")
                         {
                             int cookieKey = cok.GetHashCode();
-                            cookieDictionary[cookieKey.ToString()] = cok;
+                            lock (cookieDictionary)
+                            {
+                                cookieDictionary[cookieKey.ToString()] = cok;
+                            }
                         }
                     }
                     else
