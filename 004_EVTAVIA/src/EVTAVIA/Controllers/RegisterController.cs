@@ -328,7 +328,7 @@ namespace EVTAVIA.Controllers
                
 
                 result = DbContext.GetTablesContentByName(DbContext.CreateConnection(), sql, null, CommandType.Text);
-                if (result.Count() > 0)
+                if (result.Count() > 0 && result[0].Rows.Count > 0)
                 {
                     connstring1 = BaseHash.HelperAES.AESDecrypt(result[0].Rows[0]["code"].ToString(), "YOUR_AES_KEY");
                     resulterr.ResultDataValue = string.Format("{0}&&{1}&&{2}&&{3}", connstring1, result[0].Rows[0]["AmDev"].ToString(), result[0].Rows[0]["seal_count"].ToString(), result[0].Rows[0]["InDevs"].ToString());
@@ -345,6 +345,8 @@ namespace EVTAVIA.Controllers
             }
             catch (Exception e)
             {
+                resulterr.Result = false;
+                resulterr.Message = string.Format("查询异常:{0}", DebugHelper.GetAllErrorInfo(e));
                 return JsonHelper.ToJsonString(resulterr);
             }
         }
