@@ -207,6 +207,18 @@ namespace EVTAVIA.Tests
         }
 
         [Fact]
+        public async Task ProductImagesAreListedAndDeletedForTheRequestedType()
+        {
+            string cookie = await LoginCookie("ROOT01");
+            server.Results = sql => sql == "GraspBaseData_IsAllowDownloadWebProductBaseData" ? Rows("Result", "1") : null;
+
+            await Send(HttpMethod.Post, "WLTManage/GetPTypeImageList", cookie, Form("PTypeID", "P7"));
+            await Send(HttpMethod.Post, "WLTManage/DeletePTypeImage", cookie, Form("PTypeID", "P7", "Nub", "2"));
+
+            Assert.Equal(new[] { "P7", "P7" }, server.Commands.Where(c => c.Text.Contains("Select_PTypeImages")).Select(c => c.Parameters["@TypeID"]));
+        }
+
+        [Fact]
         public async Task WorkbenchHideCopiesTheDefaultSettingAndOrderIsInserted()
         {
             string cookie = await LoginCookie("ROOT01");

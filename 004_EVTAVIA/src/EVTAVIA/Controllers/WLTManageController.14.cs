@@ -123,10 +123,9 @@ namespace EVTAVIA.Controllers
 
                 using (DBUtility.DbContext db = ContextFactory.GetStaticDbContext(BLL.SqlConnHelper.GetConnectionStr(), this.GetUserID()))
                 {
-                    // TypeID is bound to the int returned by IsAllowDownloadWebProductBaseData,
-                    // not to the PTypeID string, so the images listed are those whose TypeID
-                    // matches that returned value.
-                    result.Data = db.ExecuteDataTable(sql, new { TypeID = count }, null, null, CommandType.Text);
+                    // TypeID is bound to the PTypeID string, so the images listed are those of
+                    // the requested product type.
+                    result.Data = db.ExecuteDataTable(sql, new { TypeID = PTypeID }, null, null, CommandType.Text);
                     result.ResultStr = 1;
                 }
                 return JsonHelper.ObjectToJSON(result);
@@ -157,10 +156,9 @@ namespace EVTAVIA.Controllers
 
                 using (DBUtility.DbContext db = ContextFactory.GetStaticDbContext(BLL.SqlConnHelper.GetConnectionStr(), this.GetUserID()))
                 {
-                    // The row to delete is matched on the same returned int from
-                    // IsAllowDownloadWebProductBaseData together with Nub; no error is raised when
-                    // no row matches, and ResultStr is still set to 1.
-                    db.ExecuteNoQuery(sql, new { TypeID = count, FileNub = Nub }, null);
+                    // The row to delete is matched on PTypeID together with Nub; no error is
+                    // raised when no row matches, and ResultStr is still set to 1.
+                    db.ExecuteNoQuery(sql, new { TypeID = PTypeID, FileNub = Nub }, null);
                 }
                 result.ResultStr = 1;
                 return JsonHelper.ObjectToJSON(result);
