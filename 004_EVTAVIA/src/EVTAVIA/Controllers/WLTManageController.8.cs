@@ -87,6 +87,7 @@ namespace EVTAVIA.Controllers
                     {
                         for (int i = commonKey.keyZero; i < TableList.Count; i++)
                         {
+                            result = String.Empty;
                             if (this.CusKey.Substring(commonKey.keyZero, commonKey.keyTwo).Equals(commonStr.SessionCusMe.CusTypeOne))
                             {
                                 if (TableList[i].pwd_type.EqualTo(commonStr.BaseValue.BaseZero))
