@@ -71,20 +71,20 @@ namespace EVTAVIA.Controllers
         {
             DBUtility.DbHelperSQL dbHelperSQL = new DBUtility.DbHelperSQL(this.BeginDBConnectionString);
             DataTable res = dbHelperSQL.GetWorkbenchShowList(LogDBName);
-            string json = "Num:'Num',Sort:";
+            string json = "{\"Num\":\"Num\",\"Sort\":[";
             int count = 0;
             foreach (DataRow dr in res.Rows)
             {
                 count++;
                 string ishid = ((Int32)dr["IsHide"] == 0) ? "true" : "false";
-                string[] strs = {json,",{BillNumber:'",dr["BillNumber"].ToString(),
-                                 "',IsHide:",ishid,
-                                 ",Bill:'",dr["BillNumber"].ToString(),
-                                 "',BillName:'",dr["BillName"].ToString(),
-                                 "'}"};
+                string[] strs = {json,(count > 1) ? "," : "","{\"BillNumber\":",JsonConvert.ToString(dr["BillNumber"].ToString()),
+                                 ",\"IsHide\":",ishid,
+                                 ",\"Bill\":",JsonConvert.ToString(dr["BillNumber"].ToString()),
+                                 ",\"BillName\":",JsonConvert.ToString(dr["BillName"].ToString()),
+                                 "}"};
                 json = string.Concat(strs);
             }
-            json = json + "}";
+            json = json + "]}";
             return this.Json(json);
         }
         /// <summary>
