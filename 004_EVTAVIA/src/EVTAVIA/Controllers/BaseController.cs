@@ -133,7 +133,7 @@ namespace EVTAVIA.Controllers
 
         /// <summary>
         /// 从登录票据（WebLogin.FormsAuthen 写入）取当前用户：票据名为 32 位 GUID 加
-        /// "用户名,版本,连接键,数据库,账套,密码,系统类型,权限组,权限同步,"，UserData 为用户ID。
+        /// "用户名,版本,连接键,数据库,账套,密码（留空）,系统类型,权限组,权限同步,"，UserData 为用户ID。
         /// </summary>
         protected override void Initialize(System.Web.Routing.RequestContext requestContext)
         {

@@ -60,7 +60,7 @@ namespace EVTAVIA.PubClass.WEBClass
             kv[8] = ",";
             kv[9] = ztcode;
             kv[10] = ",";
-            kv[11] = pwd;
+            kv[11] = "";
             kv[12] = ",";
             kv[13] = systype;
             kv[14] = ",";
