@@ -18,7 +18,12 @@ namespace EVTAVIA.PubClass
 
         public static HttpResponseMessage WebApiHelper(string wmsCalss,string className, object jsonData)
         {
-            if (apiDictionary.Keys.Contains(wmsCalss)==false)
+            bool missing;
+            lock (objs)
+            {
+                missing = apiDictionary.Keys.Contains(wmsCalss) == false;
+            }
+            if (missing)
             {
                 Assembly result = Assembly.GetExecutingAssembly();
                 object temp = result.CreateInstance(string.Format("{0}.{1}", "WMS.API", wmsCalss));
@@ -36,7 +41,10 @@ namespace EVTAVIA.PubClass
             else
             {
                 object temp = null;
-                apiDictionary.TryGetValue(wmsCalss, out temp);
+                lock (objs)
+                {
+                    apiDictionary.TryGetValue(wmsCalss, out temp);
+                }
                 return GetWmsMethod(temp, className, jsonData);
             }
         }
@@ -57,7 +65,12 @@ namespace EVTAVIA.PubClass
 
         public static JsonResult WebJsonApiHelper(string wmsCalss, string className, object jsonData, ref HttpCookie cookie)
         {
-            if (apiDictionary.Keys.Contains(wmsCalss) == false)
+            bool missing;
+            lock (objs)
+            {
+                missing = apiDictionary.Keys.Contains(wmsCalss) == false;
+            }
+            if (missing)
             {
                 Assembly result = Assembly.GetExecutingAssembly();
                 object temp = result.CreateInstance(string.Format("{0}.{1}", typeof(WEBClass.WebSaasClass).Namespace, MethodWebDictionary.WebSaasClassStr));
@@ -75,7 +88,10 @@ namespace EVTAVIA.PubClass
             else
             {
                 object temp = null;
-                apiDictionary.TryGetValue(wmsCalss, out temp);
+                lock (objs)
+                {
+                    apiDictionary.TryGetValue(wmsCalss, out temp);
+                }
                 return GetJsonMethod(temp, className, jsonData, ref cookie);
             }
         }
@@ -102,7 +118,12 @@ namespace EVTAVIA.PubClass
 
         public static JsonResult WebJsonApiHelper(string wmsCalss, string className, object jsonData)
         {
-            if (apiJsonDictionary.Keys.Contains(wmsCalss) == false)
+            bool missing;
+            lock (objs)
+            {
+                missing = apiJsonDictionary.Keys.Contains(wmsCalss) == false;
+            }
+            if (missing)
             {
                 Assembly result = Assembly.GetExecutingAssembly();
                 object temp = result.CreateInstance(string.Format("{0}.{1}", typeof(WEBClass.WebSaasClass).Namespace, MethodWebDictionary.WebSaasClassStr));
@@ -120,7 +141,10 @@ namespace EVTAVIA.PubClass
             else
             {
                 object temp = null;
-                apiJsonDictionary.TryGetValue(wmsCalss, out temp);
+                lock (objs)
+                {
+                    apiJsonDictionary.TryGetValue(wmsCalss, out temp);
+                }
                 return GetJsonMethod(temp, className, jsonData);
             }
         }
