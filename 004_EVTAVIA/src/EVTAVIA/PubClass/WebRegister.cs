@@ -123,7 +123,7 @@ namespace EVTAVIA.PubClass
                         // With a null resolver the reader does not fetch external DTDs or entities
                         // named in the response.
                         xmlReader.XmlResolver = null;
-                        XmlNodeType nType = xmlReader.NodeType;
+                        XmlNodeType nType = xmlReader.MoveToContent();
                         // ReadString returns the text content of the current element, so only that
                         // text is kept, not the whole response.
                         webContent = xmlReader.ReadString();
