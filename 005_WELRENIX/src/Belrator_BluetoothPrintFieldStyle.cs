@@ -74,7 +74,7 @@ namespace WELRENIX
             // The lookup filters on the same FormatName and BillTitle that the insert writes, so a
             // second run finds the row and skips the insert. Changing one without the other would
             // add a new row on every run.
-            strSql.Append("if((select count(*) from Belrator_BluetoothPrintPaper where FormatName='49.53mm×全聚合可变长='3.5点'×列='12'行='3' and BillTitle='可移动颜色标记（3.5点）')=0)INSERT INTO [Belrator_BluetoothPrintPaper] ( [FormatName],[PaperContent],[BillTitle],[BillNumber],[BillContent]) VALUES ( '49.53mm×全聚合可变长', '250*250/3.5点/12/3','可移动颜色标记（3.5点）','2','吨');");
+            strSql.Append("if((select count(*) from Belrator_BluetoothPrintPaper where FormatName='49.53mm×全聚合可变长' and BillTitle='可移动颜色标记（3.5点）')=0)INSERT INTO [Belrator_BluetoothPrintPaper] ( [FormatName],[PaperContent],[BillTitle],[BillNumber],[BillContent]) VALUES ( '49.53mm×全聚合可变长', '250*250/3.5点/12/3','可移动颜色标记（3.5点）','2','吨');");
             int num = DbHelperSQL.ExecuteSql(strSql.ToString(), editionName);
             this.DataBaseScript = string.Join("{\"description\":\"\"}", new string[2]);
             AddOperationLog.DynamicAddOperationLog(DataBaseScript + strSql.ToString());
@@ -144,7 +144,7 @@ namespace WELRENIX
         public void Initial_Belrator_BluetoothPrintTeam(string editionName, string SerVer)
         {
             StringBuilder strSql = new StringBuilder();
-            strSql.Append("if((select count(*) from Belrator_BluetoothPrintTeam where ParentCode='9999' and Code='9999012')=0)INSERT INTO Belrator_BluetoothPrintTeam([ParentCode],[Code] ,[Name] ,[PortName] ,[SerialPortType] ,[SerialPortModel] ,[PortBaudRate] ,[PortDigit] ,[PortTermination] ,[PortParity] ,[PortByte] ,[PortTimeOut] ,[PrefixCode1] ,[ReleaseCode1] ,[PrefixCode2] ,[ReleaseCode2],[PrefixCode3] ,[ReleaseCode3],[PrefixCode4] ,[ReleaseCode4],[PrefixCode5],[ReleaseCode5],[memo]) VALUES('9999' ,'9999012' ,'磅单号' ,'COM1' ,'' ,'' ,9600 ,8 ,0 ,0 ,100 ,100,'' ,'' ,'' ,'' ,'' ,'',	'',		'', '','','','');");
+            strSql.Append("if((select count(*) from Belrator_BluetoothPrintTeam where ParentCode='9999' and Code='9999012')=0)INSERT INTO Belrator_BluetoothPrintTeam([ParentCode],[Code] ,[Name] ,[PortName] ,[SerialPortType] ,[SerialPortModel] ,[PortBaudRate] ,[PortDigit] ,[PortTermination] ,[PortParity] ,[PortByte] ,[PortTimeOut] ,[PrefixCode1] ,[ReleaseCode1] ,[PrefixCode2] ,[ReleaseCode2],[PrefixCode3] ,[ReleaseCode3],[PrefixCode4] ,[ReleaseCode4],[PrefixCode5],[ReleaseCode5],[memo]) VALUES('9999' ,'9999012' ,'磅单号' ,'COM1' ,'' ,'' ,9600 ,8 ,0 ,0 ,100 ,100,'' ,'' ,'' ,'' ,'' ,'',	'',		'', '','','');");
             int num = DbHelperSQL.ExecuteSql(strSql.ToString(), editionName);
             DataAccess.ServerValue(strSql.ToString(), SerVer);
         }
