@@ -182,10 +182,11 @@ namespace WELRENIX
             catch (Exception ex)
             {
                 InstanceHolder011.Error(StringResources.GetText(1430461) + SingletonHolder127.Describe(ex));
+                return false;
             }
 
-            // The result is fixed by a constant, not by whether the steps above worked; a caught
-            // failure is only logged, so callers cannot learn of it from this value.
+            // When the steps above complete, the result is fixed by a constant; a caught failure
+            // is logged and returns false.
             return IntConstants.GetInt(5128) != 0;
         }
         /// <summary>
@@ -253,6 +254,7 @@ namespace WELRENIX
             catch (Exception ex)
             {
                 InstanceHolder011.Error(StringResources.GetText(1461853) + SingletonHolder127.Describe(ex));
+                return false;
             }
             return IntConstants.GetInt(5160) != 0;
         }
@@ -279,10 +281,11 @@ namespace WELRENIX
             catch (Exception ex)
             {
                 InstanceHolder011.Error(StringResources.GetText(1498848) + SingletonHolder127.Describe(ex));
+                return false;
             }
 
-            // As with the other steps, the result is a constant and does not show whether the save
-            // or run failed.
+            // As with the other steps, the result on success is a constant; a failed save or run
+            // returns false.
             return IntConstants.GetInt(5184) != 0;
         }
 
