@@ -163,10 +163,10 @@ where FormName ='sh_bofangpeiliao')b"",""_U829"":""d1148163eba7c3e09f6feed619fac
             catch (Exception ex)
             {
                 ErrorLog.ErrorOperation(ErrorLog.HisVesTableStruct, FormatExceptionMsg.GetStackMsg(ex));
+                return false;
             }
-            // Returns true whenever anything was appended, even if a later step threw and the
-            // script was never written or run; it returns false only when nothing was appended at
-            // all.
+            // Returns true when the script was built and written; any step that throws returns
+            // false from the catch above.
             return sbSqlStu.ToString().Length > 0;
         }
 
@@ -292,6 +292,7 @@ where FormName ='sh_bofangpeiliao')b"",""_U829"":""d1148163eba7c3e09f6feed619fac
             catch (Exception ex)
             {
                 ErrorLog.ErrorOperation(ErrorLog.HisVesTableData, FormatExceptionMsg.GetStackMsg(ex));
+                return false;
             }
 
             return sbSqlSdu.ToString().Length > 0;
@@ -334,6 +335,7 @@ where FormName ='sh_bofangpeiliao')b"",""_U829"":""d1148163eba7c3e09f6feed619fac
             catch (Exception ex)
             {
                 ErrorLog.ErrorOperation(ErrorLog.ConstrHisVesTable, FormatExceptionMsg.GetStackMsg(ex));
+                return false;
             }
             return sqlStr.Length > 0;
         }
