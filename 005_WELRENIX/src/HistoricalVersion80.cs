@@ -56,7 +56,7 @@ namespace WELRENIX
             try
             {
 
-                StringBuilder strSql = new StringBuilder("SELECT MAX(DataVersion) AS DataVersion,EditionName FROM PGA_CheckUpgradeTablePad WHERE TableName in({0}) AND EditionName={1} ");
+                StringBuilder strSql = new StringBuilder("SELECT MAX(DataVersion) AS DataVersion,MAX(EditionName) AS EditionName FROM PGA_CheckUpgradeTablePad WHERE TableName in({0}) AND EditionName={1} ");
                 // The branch sets the system-edition flag, the extra audit filter and the auditor
                 // column pair copied into AuditorName and AuditorTime. The system edition keeps
                 // only audited rows (auditStatus 3), the default branch only rows with Status 0.
@@ -105,7 +105,7 @@ namespace WELRENIX
                 //库存查询+自建品
 
                 sbInsert.Append(@"INSERT INTO [" + Data.CurrencyClearPriceTableName + @"] ([ChanPin_ID],[ChanPinMingCheng],[ChanPinFenZu],[ChanPinGuiGe],[LimitDateCopyNumber],[DownLimitCopyNumber],[ChanPinGuiGeMingXi],[JiaoGeRiQi],[ChangCiKind],[ChangCiName],[jiesuanDate],[ChanPinLeiXing],[JieSuanJia],[JieSuanJiaBiZhong],[JuliLeixing],[ls_id],[copyNumber],[ls_product_name],[createTime],[productSF],[ProductSFCreateTime],[IsSubProduct],[is_ImportProductSF],[EditionName],[CreationTime],[LastModificationTime],[FlagDeleted],[IsActive],[TenantId],[DataVersion],[AuditorName],[AuditorTime])");
-                strSql = new StringBuilder(string.Format("SELECT COUNT(1)Cou FROM [{0}] WHERE Is_systemEdition={2} AND EditionName={3} AND FlagDeleted = 0 AND IsActive = 1 {4} AND ({5}) > 0 ", Data.tbUpgradeTablePad, Data.CurrencyClearPriceTableName, is_systemEdition, SqlConn.Sqlstr(editionName), auditStatus, Common.PGABuildSql.SqlAuditStatusDataVersion()));
+                strSql = new StringBuilder(string.Format("SELECT COUNT(1)Cou FROM [{0}] WHERE {2}EditionName={3} AND FlagDeleted = 0 AND IsActive = 1 {4} AND ({5}) > 0 ", Data.tbUpgradeTablePad, Data.CurrencyClearPriceTableName, string.IsNullOrEmpty(is_systemEdition) ? "" : "Is_systemEdition=" + is_systemEdition + " AND ", SqlConn.Sqlstr(editionName), auditStatus, Common.PGABuildSql.SqlAuditStatusDataVersion()));
                 DataSet dsUpgradeTablePad = SqlHelper.GetDataSet(strSql.ToString());
                 dataversion = 0;
                 // A count of zero means no active, undeleted pad row for this edition passes the
@@ -114,7 +114,7 @@ namespace WELRENIX
                 {
                     // The update clears DataVersion and sets the flag for this table on every row
                     // whose version is above Version30101, compared as decimal(18,4).
-                    StringBuilder strSqlCount = new StringBuilder("DataVersion = '' ,");
+                    StringBuilder strSqlCount = new StringBuilder("UPDATE [" + Data.tbUpgradeTablePad + "] SET DataVersion = '' ,");
                     #region 更新 YuanGongDengJi标志
                     strSqlCount.Append(FileDict.GetFileUpdateFlag(Data.CurrencyClearPriceTableName, dataversion));
 
@@ -127,7 +127,7 @@ namespace WELRENIX
 
                     // With qualifying rows present, the highest existing version is passed through
                     // DecimalAdd to get the version for the copied rows.
-                    strSql = new StringBuilder(string.Format("SELECT MAX(DataVersion)DataVersion FROM {0} WHERE EditionName={1} AND  Is_systemEdition={2} AND FlagDeleted = 0 AND IsActive = 1 {3} ", Data.tbUpgradeTablePad, SqlConn.Sqlstr(editionName), is_systemEdition, auditStatus));
+                    strSql = new StringBuilder(string.Format("SELECT MAX(DataVersion)DataVersion FROM {0} WHERE EditionName={1} {2}AND FlagDeleted = 0 AND IsActive = 1 {3} ", Data.tbUpgradeTablePad, SqlConn.Sqlstr(editionName), string.IsNullOrEmpty(is_systemEdition) ? "" : "AND Is_systemEdition=" + is_systemEdition + " ", auditStatus));
                     DataTable dataTable = SqlHelper.ExecuteTable(strSql.ToString());
                     dataversion = PGAPublic.DecimalAdd(Convert.ToDecimal(dataTable.Rows[0]["DataVersion"]));
                 }
