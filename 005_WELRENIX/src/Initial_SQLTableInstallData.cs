@@ -654,8 +654,8 @@ namespace WELRENIX
 
             // From here on, the values are the display names of document types. Other code may
             // match these strings exactly, so renaming one can change that matching.
-            _BuyOrder = "销售订单";
-            _SaleOrder = "采购订单";
+            _BuyOrder = "采购订单";
+            _SaleOrder = "销售订单";
             _RequestBill = "要货单";
             _CombinationSaleOrder = "组合销售订单";
             _QuotePriceBill = "报价单";
