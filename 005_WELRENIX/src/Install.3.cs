@@ -89,7 +89,7 @@ namespace WELRENIX
                 }
                 else
                 {
-                    int IsTeaVersionBy = Method.RALMEVELExecSql(Method.GetFixSqlStr(SqlDbs, RALMEVELProjectList.INSTALL_SELSARO_学生版.ToString()), EditionName);
+                    int IsTeaVersionBy = Method.RALMEVELExecSql(Method.GetFixSqlStr(SqlDbs, EditionName), EditionName);
                 }
                 //执行服务器的SQL
                 int ToIsO = Method.RALMEVELExecSql(Method.GetFixSqlStr(SqlDbs, Convert.ToInt32(RALMEVELProjectList.INSTALL_SELSARO_优科).ToString()), EditionName);
