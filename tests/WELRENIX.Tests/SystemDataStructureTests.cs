@@ -42,12 +42,11 @@ namespace WELRENIX.Tests
             Assert.True(new Install().CreateWltSystemDataStructure("WLT"));
 
             List<string> tables = Query("select table_name from information_schema.tables where table_schema='public'");
-            foreach (string table in new[] { "tsystemui", "wltprintcfg", "cfdefault", "fw_dasql", "limituser", "limitrole", "frconfig", "fw_iconrefresh" })
+            foreach (string table in new[] { "tsystemui", "tsystemuiseg", "wltprintcfg", "cfdefault", "fw_dasql", "limituser", "limitrole", "frconfig", "fw_iconrefresh" })
             {
                 Assert.Contains(table, tables);
             }
-            // The text after #UI_DESC# is dropped, so TSYSTEMUISEG is never created.
-            Assert.DoesNotContain("tsystemuiseg", tables);
+            Assert.Contains("limitrole_fk_1", Query("select conname from pg_constraint where contype='f'"));
             Assert.Contains("limituser_indexname5", Query("select indexname from pg_indexes where schemaname='public'"));
             Assert.Equal(new[] { "WLT|/DATA/WLT/WLT" }, Query("select jndiname || '|' || dasqlurl from fw_dasql"));
         }
