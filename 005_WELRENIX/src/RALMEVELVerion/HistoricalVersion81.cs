@@ -50,11 +50,12 @@ namespace WELRENIX.RALMEVELVerion {
                 DbHelperSQL.ExecuteProce(Sql.GetSql(strPlatform), versionScript);
             }
             catch (Exception ex) {
-                // Failures are logged with the step name and then swallowed, so the caller does
-                // not see the exception.
+                // Failures are logged with the step name and reported as false, so the caller
+                // does not see the exception.
                 MLogo.Log.Error("修改表结构" + ex);
+                return false;
             }
-            // The result comes from a fixed constant, not from whether the statements above ran.
+            // When the statements above ran without error, the result comes from a fixed constant.
             return IntConstants.GetInt(138792) != 0;
         }
 
@@ -128,10 +129,11 @@ namespace WELRENIX.RALMEVELVerion {
             }
             catch (Exception ex) {
                 MLogo.Log.Error("插入表数据" + ex);
+                return false;
             }
 
-            // As in TableStructure, the return value is a fixed constant and does not depend on
-            // the outcome of the work above.
+            // As in TableStructure, after the work above succeeds the return value is a fixed
+            // constant.
             return IntConstants.GetInt(138884) != 0;
         }
     }
