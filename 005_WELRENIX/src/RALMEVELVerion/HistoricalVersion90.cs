@@ -73,10 +73,11 @@ namespace WELRENIX.RALMEVELVerion
             catch(Exception e)
             {
                 InstanceHolder011.WriteLog(string.Concat(StringResources.GetText(3268757), e.Message));
+                return false;
             }
 
-            // The result comes from a stored constant, not from whether the statements above
-            // succeeded; a failed batch is only logged and the caller still receives this value.
+            // When the statements above succeed the result comes from a stored constant; a failed
+            // batch is logged and reported to the caller as false.
             return IntConstants.GetInt(138888) != 0;
         }
 
