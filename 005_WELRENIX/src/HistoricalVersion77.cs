@@ -67,16 +67,16 @@ CREATE TABLE [dbo].[solradex_bd_FavorablePriceSet](
 ) ON [PRIMARY]
  END";
 
-                // The row count is ignored here; a SQL error goes to the catch and is only logged.
+                // The row count is ignored here; a SQL error goes to the catch, is logged and returns false.
                 ins.ExecuteSql(sql);
             }
             catch (Exception dex)
             {
                 LogFile.WriteLine("  " + dex.ToString());
+                return false;
             }
-            // The version script runs even when the upgrade batch above threw; the method's result
-            // reflects only whether this final statement affected rows, not whether the upgrade
-            // succeeded.
+            // The version script runs only when the upgrade batch above succeeded; the method's
+            // result then reflects whether this final statement affected rows.
             return ins.ExecuteSql(versionScript) > 0;
         }
        
@@ -204,6 +204,7 @@ INSERT INTO Solradex_drug_information(BarCode,Dosage,ApprovalNumber,DrugName,Gen
             catch (Exception dex)
             {
                 LogFile.WriteLine("  " + dex.ToString());
+                return false;
             }
             return ins.ExecuteSql(versionScript) > 0;
 
@@ -225,6 +226,7 @@ INSERT INTO Solradex_drug_information(BarCode,Dosage,ApprovalNumber,DrugName,Gen
             catch (Exception dex)
             {
                 LogFile.WriteLine("  " + dex.ToString());
+                return false;
             }
             return ins.ExecuteSql(versionScript) > 0;
         }
