@@ -1,4 +1,4 @@
-// Out of the build: GetDefaultBTypeAndSupplierData, moved here unchanged from WLTManageController.14.cs. Its statement
+// Out of the build: GetDefaultBTypeAndSupplierData, moved here unchanged from WLTManageController.BaseData.cs. Its statement
 // is built from InterfaceValue's company, department and employee codes, values that the first commit does not
 // show (see README).
 using System;
