@@ -3,7 +3,7 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
 using WLTNT.Helper;
-using WLTNT.Json;
+using Newtonsoft.Json;
 
 namespace EVTAVIA
 {
@@ -16,7 +16,7 @@ namespace EVTAVIA
             // Table1 sections surface to the caller as service exceptions.
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.PBSGetObject>(BelratorValue);
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetDepartmentList(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetDepartmentList(modelObj));
         }
 
         [System.Web.Services.WebMethod(Description = "获取单据类型信息")]
@@ -26,7 +26,7 @@ namespace EVTAVIA
             var bll = new BLL.Interface.WeChatBaseBll();
             // Table1 must be present in the JSON; a missing section throws a
             // NullReferenceException before the business layer is reached.
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetBillTypeList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table1.OtherID));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetBillTypeList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table1.OtherID));
         }
 
         [System.Web.Services.WebMethod(Description = "获取分支机构信息")]
@@ -34,7 +34,7 @@ namespace EVTAVIA
         {
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.PBSGetObject>(BelratorValue);
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetSTypeList(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetSTypeList(modelObj));
         }
 
 
@@ -44,7 +44,7 @@ namespace EVTAVIA
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.Belrator_UserObject>(BelratorValue);
 
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetUserInfoList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table1.OtherID));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetUserInfoList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table1.OtherID));
         }
 
 
@@ -59,7 +59,7 @@ namespace EVTAVIA
                 var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.ReportDaySumObject>(BelratorValue);
 
                 var bll = new BLL.Interface.WeChatBaseBll();
-                return WLTNT.Json.JsonConvert.SerializeObject(bll.GetReportDaySumMary(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table2.BillDate, modelObj.Table2.VSTypeIDs));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetReportDaySumMary(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.Table2.BillDate, modelObj.Table2.VSTypeIDs));
             }
             catch (Exception ex)
             {
@@ -76,7 +76,7 @@ namespace EVTAVIA
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.GetPTypeByBarCodeObject>(BelratorValue);
 
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetPTypeByBarCode(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetPTypeByBarCode(modelObj));
         }
 
         [WebMethod(Description = "【小程序】获取价格跟踪报表数据（排序：商品、往来单位、计量单位）（8.2+）")]
@@ -85,7 +85,7 @@ namespace EVTAVIA
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.GetPriceTrackReportObject>(BelratorValue);
 
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetPriceTrackReport(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetPriceTrackReport(modelObj));
         }
 
 
@@ -111,7 +111,7 @@ namespace EVTAVIA
                 }
             }
             var bll = new BLL.Interface.GetPtypeInfoBLL();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetPTypeInfoList(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetPTypeInfoList(modelObj));
         }
 
         [WebMethod(Description = "商品单位信息查询"), System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
@@ -131,7 +131,7 @@ namespace EVTAVIA
             var bll = new BLL.Interface.GetPtypeInfoBLL();
             // Table1 must be present; otherwise this throws after the CompanyNo check has already
             // passed.
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetPTypeUnitList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.PTypeID));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetPTypeUnitList(modelObj.Table1.CompanyNo, modelObj.Table1.UserID, modelObj.Table1.Sign, modelObj.PTypeID));
         }
 
         [WebMethod(Description = "微信推送报表"), System.Web.Script.Services.ScriptMethod(ResponseFormat = System.Web.Script.Services.ResponseFormat.Json)]
@@ -149,7 +149,7 @@ namespace EVTAVIA
             var bll = new BLL.Interface.GetPtypeInfoBLL();
             // Unlike the other methods, the identity fields are read from the top level of the
             // request rather than from Table1.
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetReportFormPush(modelObj.CompanyNo, modelObj.Sign, modelObj.EmpNo));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetReportFormPush(modelObj.CompanyNo, modelObj.Sign, modelObj.EmpNo));
         }
 
 
@@ -163,7 +163,7 @@ namespace EVTAVIA
             var modelObj = JsonConvert.DeserializeObject<global::Model.JsonClass.GetBTypeDetailInfoObject>(BelratorValue);
 
             var bll = new BLL.Interface.WeChatBaseBll();
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetBTypeDetailInfo(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetBTypeDetailInfo(modelObj));
         }
 
 
@@ -171,11 +171,11 @@ namespace EVTAVIA
         public string GetPTypeDetailInfo(string BelratorValue)
         {
            
-            var modelObj = WLTNT.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetPTypeDetailInfoObject>(BelratorValue);
+            var modelObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetPTypeDetailInfoObject>(BelratorValue);
 
             var bll = new BLL.Interface.WeChatBaseBll();
 
-            return WLTNT.Json.JsonConvert.SerializeObject(bll.GetPTypeDetailInfo(modelObj));
+            return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetPTypeDetailInfo(modelObj));
         }
 
 
@@ -197,7 +197,7 @@ namespace EVTAVIA
             // client cannot tell a stored profile from a failed one.
             try
             {
-                var modelObj = WLTNT.Json.JsonConvert.DeserializeObject<Model.JsonClass.UploadUserPortrayalObject>(BelratorValue);
+                var modelObj = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.UploadUserPortrayalObject>(BelratorValue);
 
                 BLL.Interface.UploadUserPortrayalBLL.GetUploadUserPortrayalBLL(modelObj);
             }
@@ -240,7 +240,7 @@ namespace EVTAVIA
                 // The collection report uses its own business class instead of WeChatBaseBll or
                 // GetPtypeInfoBLL.
                 var bll = new BLL.Interface.GetEmpSaleCollectionReport();
-                return WLTNT.Json.JsonConvert.SerializeObject(bll.GetEmpSaleCollectionReport(modelObj));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetEmpSaleCollectionReport(modelObj));
             }
             catch (Exception ex)
             {
@@ -269,7 +269,7 @@ namespace EVTAVIA
                     submitBillDal.ClearMbDtlById(jsonToObject.CompanyNo, jsonToObject.UserID, jsonToObject.Sign, jsonToObject.MbNumberNo);
                 }
                 var moneyBillBll = new BLL.Interface.MoneyBill();
-                return WLTNT.Json.JsonConvert.SerializeObject(moneyBillBll.SubmitMoneyBill(jsonToObject));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(moneyBillBll.SubmitMoneyBill(jsonToObject));
             }
             catch (Exception ex)
             {
@@ -292,7 +292,7 @@ namespace EVTAVIA
             {
                 var jsonToObject = JsonConvert.DeserializeObject<global::Model.JsonClass.GetMoneyBillListModel>(BelratorValue);
                 var moneyBillBll = new BLL.Interface.MoneyBill();
-                return WLTNT.Json.JsonConvert.SerializeObject(moneyBillBll.GetMoneyBillList(jsonToObject));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(moneyBillBll.GetMoneyBillList(jsonToObject));
             }
             catch (Exception ex)
             {
@@ -316,7 +316,7 @@ namespace EVTAVIA
                 // going by its type name.
                 var jsonToObject = JsonConvert.DeserializeObject<global::Model.JsonClass.GetMbImage_GetMbAuditDetail_SubmitRepealMb>(BelratorValue);
                 var bll = new BLL.Interface.MoneyBill();
-                return WLTNT.Json.JsonConvert.SerializeObject(bll.GetMoneyBillImage(jsonToObject));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(bll.GetMoneyBillImage(jsonToObject));
             }
             catch (Exception ex)
             {

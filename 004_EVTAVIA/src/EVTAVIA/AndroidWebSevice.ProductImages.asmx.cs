@@ -16,20 +16,20 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//返回JSON格式返回值
         public string UpdateWltDatabase(string BelratorValue)
         {
-            Model.JsonClass.UpdateWltDatabaseRootObject results = (Model.JsonClass.UpdateWltDatabaseRootObject)SOLTEVIK.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.UpdateWltDatabaseRootObject));
+            Model.JsonClass.UpdateWltDatabaseRootObject results = (Model.JsonClass.UpdateWltDatabaseRootObject)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.UpdateWltDatabaseRootObject));
             List<Model.JsonClass.Successs> ss = new List<Model.JsonClass.Successs>();
 
             if (results.branch.ToString() == Melroria.CallBackResultValue.Instance().GetValueValues(82964))
             {
                 BelratorValue = Melroria.CallBackResultValue.Instance().GetValueValues(83858);
                 ss.Add(new Model.JsonClass.Successs { success = BelratorValue });
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(ss);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(ss);
             }
             else if (results.cooperation.ToString() == Melroria.CallBackResultValue.Instance().GetValueValues(86659))
             {
                 BelratorValue = Melroria.CallBackResultValue.Instance().GetValueValues(83858);
                 ss.Add(new Model.JsonClass.Successs { success = BelratorValue });
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(ss);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(ss);
 
             }
             else
@@ -38,7 +38,7 @@ namespace EVTAVIA
                 BelratorValue = Melroria.CallBackResultValue.Instance().GetValueValues(83858);
                 BelratorValue = wb.Service(results.tPTypeTimestamp, results.cloudid, results.tJSGifTimestamp);
                 ss.Add(new Model.JsonClass.Successs { success = BelratorValue });
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(ss);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(ss);
             }
         }
         /// <summary>
@@ -50,7 +50,7 @@ namespace EVTAVIA
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]//返回JSON格式返回值
         public string GetPTypeImageList(string BelratorValue)
         {
-            Model.JsonClass.GetPTypeImageRootListObject results = (Model.JsonClass.GetPTypeImageRootListObject)SOLTEVIK.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.GetPTypeImageRootListObject));
+            Model.JsonClass.GetPTypeImageRootListObject results = (Model.JsonClass.GetPTypeImageRootListObject)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.GetPTypeImageRootListObject));
 
             try
             {   
@@ -61,7 +61,7 @@ namespace EVTAVIA
                     return "";
                 }
                 BLL.Interface.GetPtypeInfoBLL wbll = BLL.Interface.GetPtypeInfoBLL.Instance();
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(wbll.GetPTypeImageList(results));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(wbll.GetPTypeImageList(results));
             }
             catch (Exception ex)
             {
@@ -80,7 +80,7 @@ namespace EVTAVIA
         {
             try
             {
-                Model.JsonClass.GetPTypeImageRootListObject results = SOLTEVIK.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetPTypeImageRootListObject>(BelratorValue);
+                Model.JsonClass.GetPTypeImageRootListObject results = Newtonsoft.Json.JsonConvert.DeserializeObject<Model.JsonClass.GetPTypeImageRootListObject>(BelratorValue);
 
                 //验证是否合作ID相同( 平台授权码 )
                 if (results.cooperation.ToString() != Melroria.CallBackResultValue.Instance().GetValueValues(86659)
@@ -89,7 +89,7 @@ namespace EVTAVIA
                     return "";
                 }
                 BLL.Interface.GetPtypeInfoBLL wbll = BLL.Interface.GetPtypeInfoBLL.Instance();
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(wbll.GetPTypeOnlineColligateData(results));
+                return Newtonsoft.Json.JsonConvert.SerializeObject(wbll.GetPTypeOnlineColligateData(results));
             }
             catch (Exception ex) 
             {
@@ -113,7 +113,7 @@ namespace EVTAVIA
                
                 BLL.Interface.UploadImageData uploadImodel = BLL.Interface.UploadImageData.Instance();
                 Model.UploadImage_list xc = null;
-                Model.JsonClass.UploadImageRootObject results = (Model.JsonClass.UploadImageRootObject)SOLTEVIK.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.UploadImageRootObject));
+                Model.JsonClass.UploadImageRootObject results = (Model.JsonClass.UploadImageRootObject)Newtonsoft.Json.JsonConvert.DeserializeObject(BelratorValue, typeof(Model.JsonClass.UploadImageRootObject));
                 if ((string.IsNullOrEmpty(results.billHead.loginId) ? 1 : 0) == Melroria.CallBackResultValue.Instance().GetIntValue(32928))
                 {
                     BLL.Interface.SubmitBill billbl = BLL.Interface.SubmitBill.Instance();
@@ -131,7 +131,7 @@ namespace EVTAVIA
                             ReturnValue returnval = new ReturnValue();
                             returnval.value = tranSuccess;
                             returnvalues.Add(returnval);
-                            return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                            return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
                         }
                     }
                     if (uploadImodel.JudgePhotoCount(results.cloudid, results.coopid, billno))
@@ -141,7 +141,7 @@ namespace EVTAVIA
                             ReturnValue returnval = new ReturnValue();
                             returnval.value = tranSuccess;
                             returnvalues.Add(returnval);
-                            return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                            return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
                         }
                     }
                     um.billHead_billNumber = billno;//账单号主表
@@ -162,7 +162,7 @@ namespace EVTAVIA
                     ReturnValue returnval = new ReturnValue();
                     returnval.value = tranSuccess;
                     returnvalues.Add(returnval);
-                    return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                    return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
                 }
                 try
                 {
@@ -200,7 +200,7 @@ namespace EVTAVIA
                     ReturnValue returnval = new ReturnValue();
                     returnval.value = tranSuccess;
                     returnvalues.Add(returnval);
-                    return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                    return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
                 }
                 if (imgMax == 0 ? Melroria.CallBackResultValue.Instance().GetIntValue(32964) != 0 : imgSum > Melroria.CallBackResultValue.Instance().GetIntValue(32960))
                 {
@@ -213,14 +213,14 @@ namespace EVTAVIA
                 ReturnValue returnvals = new ReturnValue();
                 returnvals.value = tranSuccess;
                 returnvalues.Add(returnvals);
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
             }
             catch (Exception)
             {
                 ReturnValue returnvalsx = new ReturnValue();
                 returnvalsx.value = tranSuccess;
                 returnvalues.Add(returnvalsx);
-                return SOLTEVIK.Json.JsonConvert.SerializeObject(returnvalues);
+                return Newtonsoft.Json.JsonConvert.SerializeObject(returnvalues);
             }
 
         }
