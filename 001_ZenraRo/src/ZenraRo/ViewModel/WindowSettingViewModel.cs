@@ -43,16 +43,11 @@ namespace ZenraRo.ViewModel
         private void D()
         {
            
+                Port = PublicClass.port.ToString();
                 // IIS 发布时（"true"）显示端口
                 if (PublicClass.IsIISsupported == "true")
                 {
                     SpPort = System.Windows.Visibility.Visible;
-                    Port = PublicClass.port.ToString();
-                }
-                else
-                {
-                    // Port is filled from PublicClass.port in both branches.
-                    Port = PublicClass.port.ToString();
                 }
 
                 PowerBoot = AutoRunJudge();
