@@ -173,6 +173,8 @@ namespace EVTAVIA.Tests
         {
             Assert.Equal("", await Call("GetStockLinearReport", new { Key = "k" }));
             Assert.Equal("", await Call("GetStockReport", new { PrincipalId = "P01", LoginCode = "unknown" }));
+            Assert.Equal("", await Call("GetStockDetailReport", new { Func = "GetStockLinearInfo" }));
+            Assert.Equal("", await Call("GetStockAreaReport", new { Func = "GetStockLinearInfo" }));
             Assert.Empty(server.Commands);
 
             server.Results = sql => Rows("PTypeID", "P01");

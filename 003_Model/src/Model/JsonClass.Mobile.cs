@@ -76,7 +76,7 @@ namespace Model
         }
 
         /// <summary>
-        /// 库存状况线性详细报表；Func 为 GetStockLinearInfo 时不验证 Key、Token
+        /// 库存状况线性详细报表
         /// </summary>
         public class GetStockDetailReportRootObject : ReportKeyObject
         {

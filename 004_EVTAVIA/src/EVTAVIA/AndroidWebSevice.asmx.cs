@@ -63,12 +63,9 @@ namespace EVTAVIA
             try
             {
                 Model.JsonClass.GetStockDetailReportRootObject sc = JsonConvert.DeserializeObject<Model.JsonClass.GetStockDetailReportRootObject>(BelratorValue);
-                if (sc.Func != "GetStockLinearInfo")
+                if (string.IsNullOrEmpty(sc.Key) || string.IsNullOrEmpty(sc.Token))
                 {
-                    if (string.IsNullOrEmpty(sc.Key) || string.IsNullOrEmpty(sc.Token))
-                    {
-                        return "";
-                    }
+                    return "";
                 }
                 DataTable listData = BLL.TaskReportBLL.serBll.GetStockDetailReport(sc);
                 return JsonConvert.SerializeObject(listData);
@@ -120,12 +117,9 @@ namespace EVTAVIA
             try
             {
                 Model.JsonClass.GetStockAreaReportRootObject sc = JsonConvert.DeserializeObject<Model.JsonClass.GetStockAreaReportRootObject>(BelratorValue);
-                if (sc.Func != "GetStockLinearInfo")
+                if (string.IsNullOrEmpty(sc.Key) || string.IsNullOrEmpty(sc.Token))
                 {
-                    if (string.IsNullOrEmpty(sc.Key) || string.IsNullOrEmpty(sc.Token))
-                    {
-                        return "";
-                    }
+                    return "";
                 }
                 DataSet listData = BLL.TaskReportBLL.serBll.GetStockAreaReport(sc.Row_Page, sc.Num_Pagesize, sc.Sel_SCompany, sc.Sel_IsZero, sc.Sel_Area, sc.Sel_Style, sc.Sel_ListPage, sc.Sel_Warehouse, sc.Sel_Commodity, sc.Sel_UnitFlag, sc.Sel_ByContractFlag, sc.WarehouseName);
                 return JsonConvert.SerializeObject(listData);
