@@ -51,6 +51,12 @@ namespace ZenraRo.Core.Tests
 
             Assert.Equal("<configuration />", File.ReadAllText(Path.Combine(target, "web.config")));
             Assert.Equal("dll", File.ReadAllText(Path.Combine(target, "bin", "x64", "a.dll")));
+
+            // A subfolder that cannot be made two levels down fails the whole copy.
+            string blocked = Path.Combine(folder, "blocked");
+            Directory.CreateDirectory(Path.Combine(blocked, "bin"));
+            File.WriteAllText(Path.Combine(blocked, "bin", "x64"), "a file where the folder goes");
+            Assert.False(InstallData.CopyDirectory(new DirectoryInfo(source), new DirectoryInfo(blocked), true));
         }
 
         [Fact]

@@ -77,14 +77,18 @@ namespace ZenraRo.Core.Helper
                         string path = Path.Combine(destination.ToString(), info2.Name);
                         Directory.CreateDirectory(path);
                         bool flag = CopyDirectory(info2, new DirectoryInfo(path), copySubDirs);
+                        if (!flag)
+                        {
+                            return false;
+                        }
                     }
                 }
                 return true;
             }
             catch
             {
-                // Any exception ends the copy and yields false. Files copied before the failure
-                // stay in place.
+                // Any exception ends the copy and yields false, as does a failed subfolder. Files
+                // copied before the failure stay in place.
                 return false;
             }
         }
