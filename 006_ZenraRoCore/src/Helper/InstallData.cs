@@ -123,7 +123,7 @@ namespace ZenraRo.Core.Helper
             bool flag = false;
             try
             {
-                if (!psc.Status.Equals(ServiceControllerStatus.Running))
+                if (psc.Status.Equals(ServiceControllerStatus.Running))
                 {
                     flag = true;
                 }
