@@ -118,6 +118,14 @@ namespace ZenraRo.Core.Tests
                 Assert.Equal("backup database @DbName to disk=@File with init", sent[1].Text);
                 Assert.Equal("ZT001", sent[1].Parameters["@DbName"]);
                 Assert.Matches(@"DATA.备份文件.ZT001_\d{14}\.bak$", sent[1].Parameters["@File"]);
+
+                // A setup script that cannot reach its server fails the call.
+                var closed = new TcpListener(IPAddress.Loopback, 0);
+                closed.Start();
+                int port = ((IPEndPoint)closed.LocalEndpoint).Port;
+                closed.Stop();
+                DbHelperSQL.connectionString = "server=127.0.0.1," + port + ";database=master;uid=sa;pwd=x;Connect Timeout=2";
+                Assert.ThrowsAny<Exception>(() => InstallData.CreateSqlDBAndData("WLT"));
             }
         }
     }

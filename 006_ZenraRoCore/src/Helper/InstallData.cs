@@ -185,8 +185,8 @@ namespace ZenraRo.Core.Helper
                     string Str_Ver = StringHelper.StrAdd(STR_1) + Str_Conn;
                     try
                     {
-                        // Any failure of the script is swallowed, and then the connection string
-                        // below is not set either.
+                        // A failure of the script goes on to the caller, and then the connection
+                        // string below is not set.
                         DbHelperSQL.ExecuteSql(Str_Ver);
 
                         string[] StrArr = new string[7];
@@ -206,6 +206,7 @@ namespace ZenraRo.Core.Helper
                     }
                     catch
                     {
+                        throw;
                     }
 
 
@@ -230,7 +231,7 @@ namespace ZenraRo.Core.Helper
             }
             catch
             {
-
+                throw;
             }
 
 
@@ -290,6 +291,7 @@ namespace ZenraRo.Core.Helper
                     }
                     catch
                     {
+                        throw;
                     }
                     return;
                 }
@@ -309,11 +311,11 @@ namespace ZenraRo.Core.Helper
             }
             catch
             {
-
+                throw;
             }
 
-            // This runs even if everything above failed, because all earlier exceptions are
-            // swallowed.
+            // This runs only when Conn.txt exists and the connection string above was set; a
+            // failure above goes on to the caller.
             WELRENIX.Install install = new WELRENIX.Install();
 
             install.Switchover();
