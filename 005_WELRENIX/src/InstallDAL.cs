@@ -129,6 +129,7 @@ namespace WELRENIX
             catch (Exception ex)
             {
                 MDHelper.MDMessage.Error("创建数据库版本表时错误：" + ex.Message);
+                return false;
             }
 
             return true;

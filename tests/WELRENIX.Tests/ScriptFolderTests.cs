@@ -67,6 +67,24 @@ namespace WELRENIX.Tests
         }
 
         [Fact]
+        public void UpgradeTableStructureReportsFailureWhenAnUpgradeScriptCannotBeRead()
+        {
+            // A script that is listed but cannot be read: a link to a file that is gone.
+            string scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql", "1.8");
+            Directory.CreateDirectory(scripts);
+            System.Diagnostics.Process.Start("ln", "-s " + Path.Combine(folder, "gone.sql") + " " + Path.Combine(scripts, "1.sql")).WaitForExit();
+            try
+            {
+                Install.VersionValidation = "";
+                Assert.False(install.UpgradeTableStructure("BS"));
+            }
+            finally
+            {
+                Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql"), true);
+            }
+        }
+
+        [Fact]
         public void DeleteDirRemovesTheTreeWithReadOnlyFilesAndFailsOnAMissingFolder()
         {
             string tree = Path.Combine(folder, "UpdateEditionName");
