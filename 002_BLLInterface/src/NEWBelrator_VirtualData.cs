@@ -101,9 +101,9 @@ namespace BLL.Interface
                 // built.
                 ErrorLogger.Call(ErrorMessageBuilder.Call(PromptMessage.PDACLE, ExceptionFormatter.Invoke(e)));
 
-                // A failure still carries the QueryS status. Callers must read the message fields
-                // to tell it failed. The payload here is an empty string, not an object.
-                return JosnMessage.JSONmessage(PromptMessage.QueryS, Holder055.Invoke(e), PromptMessage.PDAIE, "");
+                // A failure carries the error status. The payload here is an empty string, not an
+                // object.
+                return JosnMessage.JSONmessage(LogicState.错误, Holder055.Invoke(e), PromptMessage.PDAIE, "");
             }
         }
     }

@@ -53,6 +53,17 @@ namespace BLL.Tests
         }
 
         [Fact]
+        public void PDACheckedAnswersTheErrorStateWhenTheAccountSetCannotBeReached()
+        {
+            server.Dispose();
+
+            HashObject reply = new NEWBelrator_VirtualData().PDAChecked(new PDACheckedModel { DbName = "ZT001", EditionName = "BS" }, "WLT");
+
+            Assert.Equal(LogicState.错误, reply["State"]);
+            Assert.Equal(PromptMessage.PDAIE, reply["Code"]);
+        }
+
+        [Fact]
         public void GetBusinessTripDataAsksForItsPageAndFormatsTheTimes()
         {
             var rows = new DataTable();
