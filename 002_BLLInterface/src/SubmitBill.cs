@@ -145,10 +145,10 @@ namespace BLL.Interface
 
         public void GetBillGatheringWay(List<BillGathering> Model, ref string BillGatheringWay, ref decimal BillGatheringWayTotal)
         {
-            if (Model.Count> 1)
+            if (Model.Count> 0)
             {
 
-                for (int i = 1; i < Model.Count; i=i+2)
+                for (int i = 0; i < Model.Count; i++)
                 {
                     BillGatheringWayTotal= BillGatheringWayTotal + Convert.ToDecimal(Model[i].GatheringTotal);
                 }

@@ -48,7 +48,7 @@ namespace BLL.Tests
         }
 
         [Fact]
-        public void GetBillGatheringWaySumsEverySecondRowIncludingArticleNumberRowsAndNamesTheWay()
+        public void GetBillGatheringWaySumsEveryRowIncludingArticleNumberRowsAndNamesTheWay()
         {
             var rows = new List<BillGathering>
             {
@@ -62,8 +62,12 @@ namespace BLL.Tests
 
             new SubmitBill().GetBillGatheringWay(rows, ref way, ref total);
 
-            Assert.Equal(10.5m, total);
+            Assert.Equal(15.5m, total);
             Assert.Equal("部分结算", way);
+
+            decimal single = 0;
+            new SubmitBill().GetBillGatheringWay(rows.GetRange(0, 1), ref way, ref single);
+            Assert.Equal(1m, single);
         }
 
         [Fact]
