@@ -258,9 +258,12 @@ namespace EVTAVIA.Tests
             server.Results = sql => found;
 
             JObject result = JObject.Parse(await Send(HttpMethod.Post, "WLTManage/ExistsPhoneNumber", cookie,
-                Body(new { TableList = new[] { new { Prov = "上海", CustomerContactWay = "021'1", ExtraWhere = "AND CusStop = 0", CustomerCode = "C1" } } })));
+                Body(new { TableList = new[] {
+                    new { Prov = "上海", CustomerContactWay = "021'1", ExtraWhere = "AND CusStop = 0", CustomerCode = "C1" },
+                    new { Prov = "北京", CustomerContactWay = "010", ExtraWhere = "", CustomerCode = "C2" } } })));
 
-            Assert.Equal("SELECT DISTINCT CusName AS BtType,CusContactWayTelphone  FROM YY_Customer WHERE CusContactWayTelphone = '021''1' AND CusStop = 0", server.Commands.Single().Text);
+            Assert.Equal("SELECT DISTINCT CusName AS BtType,CusContactWayTelphone  FROM YY_Customer WHERE CusContactWayTelphone = '021''1' AND CusStop = 0", server.Commands[0].Text);
+            Assert.DoesNotContain("021", server.Commands[1].Text);
             Assert.Equal(1, (int)result["Code"]);
             Assert.Equal("C1", (string)result["data"][0]["CusCode"]);
         }

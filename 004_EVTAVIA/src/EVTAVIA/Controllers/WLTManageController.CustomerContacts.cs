@@ -38,6 +38,7 @@ namespace EVTAVIA.Controllers
                     for (int i = 0; i < TableList.Count; i++)
                     {
                         DataTable dt = new DataTable();
+                        where = "";
                         if (Web_Query_Business.GetBaseName(this).Substring(0, 1).Equals("1"))
                         {
                             if (TableList[i].Prov == "上海")
