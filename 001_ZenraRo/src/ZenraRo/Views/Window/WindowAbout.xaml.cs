@@ -125,6 +125,8 @@ namespace ZenraRo.Views.Window
             }
             else
             {
+                // A window hidden by its Closing handler is still loaded; it is shown again.
+                WinUpdate.Show();
                 WinUpdate.Focus();
                 WinUpdate.WindowState = WindowState.Normal;
             }
