@@ -53,20 +53,18 @@ namespace ZenraRo.Command
                 {
                     return false;
                 }
-                // The archive name is put on the command line unquoted, so a path containing
-                // spaces splits into separate 7z arguments. The product name is passed as an extra
-                // argument and the archive path as the -o output folder.
-                string zipcmd = string.Format(@"{0}\7z.exe  x {1}  {2} -aoa - r0  -mmt=on -o{1}",PublicClass.RunAddress,filePath, System.Windows.Forms.Application.ProductName);
+                // cmd.exe runs 7z with /C; the archive is quoted and unpacked into the run folder.
+                string zipcmd = string.Format(@"/C {0}\7z.exe x ""{1}"" -aoa -r0 -mmt=on -o""{0}""", PublicClass.RunAddress, filePath);
                 // Compares only the first character of each path, which is the drive letter for
                 // rooted paths. An empty RunAddress or filePath throws here; the catch logs it and
                 // the method returns false.
                 if (PublicClass.RunAddress.Substring(0, 1) != filePath.Substring(0, 1))//如果不是在同一个盘符中哪先切换到该盘符 否则命令会出错
                 {
                     string[] zipcmds = new string[4];
-                    zipcmds[0] = "/C";
-                    zipcmds[1] = PublicClass.RunAddress;
-                    zipcmds[2] = "&&";
-                    zipcmds[3] = filePath;
+                    zipcmds[0] = "/C ";
+                    zipcmds[1] = filePath.Substring(0, 2);
+                    zipcmds[2] = " && ";
+                    zipcmds[3] = zipcmd.Substring(3);
 
                     zipcmd = string.Concat(zipcmds);
                 }
@@ -75,11 +73,11 @@ namespace ZenraRo.Command
                 cmd.StartInfo.RedirectStandardInput = true;//接受来自调用程序的输入信息
                 cmd.StartInfo.RedirectStandardOutput = true;
                 cmd.Start();
-                // Waits at most 8 seconds. A true result means the command was launched and the
-                // wait returned; neither isExited nor the exit code changes it.
+                // Waits at most 8 seconds. Only a command that ended within them with exit code 0
+                // counts as success.
                 bool isExited = cmd.WaitForExit(8000);
+                isSuccess = isExited && cmd.ExitCode == 0;
                 cmd.Close();
-                isSuccess = true;
             }
             catch (Exception ex)
             {
