@@ -56,9 +56,10 @@ namespace WELRENIX
       
             bool flag = false;
             StringBuilder sqldefTmp = new StringBuilder();
-            // The price type table is emptied at once, before any check, so an early return below
-            // leaves it empty.
-            StringBuilder SJOurEditionDefine = eTimeTrackerDAL.Initial_TableStructAndData("delete from a0_A8SFC_Price_Type");
+            // The price type table is emptied in the same batch as its reseed at the end, so an
+            // early return below leaves it as it was.
+            StringBuilder SJOurEditionDefine = new StringBuilder();
+            sqldefTmp.AppendLine("delete from a0_A8SFC_Price_Type");
             // This result is taken before any configuration rows are deleted; it is checked again
             // below to decide whether to stop before the reseed.
             int CK_CR = eTimeTrackerDAL.CheckTableExist("WWW.RALMEVEL99.COM_ERP");
@@ -100,7 +101,7 @@ namespace WELRENIX
 
             SJOurEditionDefine.AppendLine();
             // When the first check found nothing, the method reports success after the deletes,
-            // without inserting any price types or configuration rows.
+            // without inserting any configuration rows; the price types stay as they were.
             if (CK_CR <= 0)
             {
                 flag = true;
@@ -138,8 +139,8 @@ namespace WELRENIX
             sqldefTmp.AppendLine();
 
             if (eTimeTrackerDAL.CheckTableExist("WWW.RALMEVEL99.COM_ERP") <= 0) return flag;
-            // The price type and configuration INSERTs built above run here as a single batch, and
-            // only if the edition check still passes.
+            // The price type delete and the price type and configuration INSERTs built above run
+            // here as a single batch, and only if the edition check still passes.
             eTimeTrackerDAL.Initial_TableStructAndData(sqldefTmp.ToString());
 
 
