@@ -85,17 +85,17 @@ name not in(
 'Sign'))b"",""_U805"":""cfcda06f117eb191139ac4effab1b1f7"",""_V806"":""select count(*) from (select name from syscolumns where id=object_id('BaseInfoItem_V7') and 
 name not in(
 'PhyLogicTable',
-'PhysicalTable'))b"",""_U807"":""9be9e76c384e95a580ba2613d8b54b14"",""_V808"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_weiguisprd')b"",""_U809"":""2b01b1b28747506b3bfb84b7ff1d0b2b"",""_V810"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_weiguisprd' and MenuBarIndex=1)b"",""_U811"":""4e8de55fb1fb55ef8d873e40d6243b5e"",""_V812"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_caigouguanli')b"",""_U813"":""9579c05bc3ba05056ee98475390b4bc2"",""_V814"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_caigouguanli' and MenuBarIndex=9)b"",""_U815"":""b840e16aa321bd2898849f47bfe9f335"",""_V816"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='frmInventoryOrder')b"",""_U817"":""7f2fb970971738c981daab9d8de72c5a"",""_V818"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='frmInventoryOrder' and checkvals=1)b"",""_U819"":""83a4700ddc2153211e79a91f6e3d5f94"",""_V820"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_chankuguanli')b"",""_U821"":""6f14a116f72b24e65abd69654b84fc29"",""_V822"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_chankuguanli' and MenuBarIndex=10)b"",""_U823"":""b949139ba1e2c8784bdb606b39eecaa1"",""_V824"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_zhengchanku')b"",""_U825"":""5510540dad335256ade1746d72893ae1"",""_V826"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
-where FormName ='sh_zhengchanku' and checkvals=1)b"",""_U827"":""6bb7cb26b4f449043e3379e15b79f0e8"",""_V828"":""select count(*) from (select name from syscolumns where id=object_id('Form_V7') 
+'PhysicalTable'))b"",""_U807"":""9be9e76c384e95a580ba2613d8b54b14"",""_V808"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_weiguisprd')b"",""_U809"":""2b01b1b28747506b3bfb84b7ff1d0b2b"",""_V810"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_weiguisprd' and MenuBarIndex=1)b"",""_U811"":""4e8de55fb1fb55ef8d873e40d6243b5e"",""_V812"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_caigouguanli')b"",""_U813"":""9579c05bc3ba05056ee98475390b4bc2"",""_V814"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_caigouguanli' and MenuBarIndex=9)b"",""_U815"":""b840e16aa321bd2898849f47bfe9f335"",""_V816"":""select count(*) from (select FormName from Form_V7 
+where FormName ='frmInventoryOrder')b"",""_U817"":""7f2fb970971738c981daab9d8de72c5a"",""_V818"":""select count(*) from (select FormName from Form_V7 
+where FormName ='frmInventoryOrder' and checkvals=1)b"",""_U819"":""83a4700ddc2153211e79a91f6e3d5f94"",""_V820"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_chankuguanli')b"",""_U821"":""6f14a116f72b24e65abd69654b84fc29"",""_V822"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_chankuguanli' and MenuBarIndex=10)b"",""_U823"":""b949139ba1e2c8784bdb606b39eecaa1"",""_V824"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_zhengchanku')b"",""_U825"":""5510540dad335256ade1746d72893ae1"",""_V826"":""select count(*) from (select FormName from Form_V7 
+where FormName ='sh_zhengchanku' and checkvals=1)b"",""_U827"":""6bb7cb26b4f449043e3379e15b79f0e8"",""_V828"":""select count(*) from (select FormName from Form_V7 
 where FormName ='sh_bofangpeiliao')b"",""_U829"":""d1148163eba7c3e09f6feed619facf introdu5""}";
 
         public bool TableStructure(string editionName)
