@@ -1345,7 +1345,7 @@ namespace Model
             /// <summary>
             /// 条码
             /// </summary>
-            public double barcode { get; set; }
+            public string barcode { get; set; }
             /// <summary>
             /// 批发价1
             /// </summary>
