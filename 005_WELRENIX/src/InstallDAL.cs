@@ -88,41 +88,42 @@ namespace WELRENIX
 
                 // The steps are separate ifs, not else-ifs, so an older database runs every later
                 // step in order. For example, a stored 1.3 runs Upgrade_1_4 through Upgrade_1_8.
+                // A step that fails ends the upgrade with false.
                 if (dVersion <= 1.1)
                 {
-                    bool f2 = Upgrade_1_2(editionName);
+                    if (!Upgrade_1_2(editionName)) return false;
                 }
 
                 // Each later step relies on the schema left by the earlier ones, so keep new steps
                 // in ascending order.
                 if (dVersion <= 1.2)//由此开始
                 {
-                    bool f3 = Upgrade_1_3(editionName);
+                    if (!Upgrade_1_3(editionName)) return false;
                 }
 
                 if (dVersion <= 1.3)
                 {
-                    bool f4 = Upgrade_1_4(editionName);
+                    if (!Upgrade_1_4(editionName)) return false;
                 }
 
                 if (dVersion <= 1.4)
                 {
-                    bool f5 = Upgrade_1_5(editionName);
+                    if (!Upgrade_1_5(editionName)) return false;
                 }
 
                 if (dVersion <= 1.5)
                 {
-                    bool f6 = Upgrade_1_6(editionName);
+                    if (!Upgrade_1_6(editionName)) return false;
                 }
 
                 if (dVersion <= 1.6)
                 {
-                    bool f7 = Upgrade_1_7(editionName);
+                    if (!Upgrade_1_7(editionName)) return false;
                 }
 
                 if (dVersion <= 1.7)
                 {
-                    bool f8 = Upgrade_1_8(editionName);
+                    if (!Upgrade_1_8(editionName)) return false;
                 }
 
             }

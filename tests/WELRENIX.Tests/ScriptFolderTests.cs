@@ -67,7 +67,7 @@ namespace WELRENIX.Tests
         }
 
         [Fact]
-        public void UpgradeTableStructureReportsFailureWhenAnUpgradeScriptCannotBeRead()
+        public void UpgradeTableStructureReportsFailureWhenAnUpgradeScriptCannotBeReadOrRun()
         {
             // A script that is listed but cannot be read: a link to a file that is gone.
             string scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql", "1.8");
@@ -76,6 +76,12 @@ namespace WELRENIX.Tests
             try
             {
                 Install.VersionValidation = "";
+                Assert.False(install.UpgradeTableStructure("BS"));
+
+                // A readable script whose server cannot be reached.
+                File.Delete(Path.Combine(scripts, "1.sql"));
+                File.WriteAllText(Path.Combine(scripts, "1.sql"), "select 1");
+                DbHelperSQL.connectionString = "server=127.0.0.1,1;database=ZT001;uid=sa;pwd=x;Connect Timeout=1;Pooling=false";
                 Assert.False(install.UpgradeTableStructure("BS"));
             }
             finally
