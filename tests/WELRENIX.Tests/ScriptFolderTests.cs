@@ -70,7 +70,8 @@ namespace WELRENIX.Tests
         public void UpgradeTableStructureReportsFailureWhenAnUpgradeScriptCannotBeReadOrRun()
         {
             // A script that is listed but cannot be read: a link to a file that is gone.
-            string scripts = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql", "1.8");
+            string upgradeSql = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql");
+            string scripts = Path.Combine(upgradeSql, "1.8");
             Directory.CreateDirectory(scripts);
             System.Diagnostics.Process.Start("ln", "-s " + Path.Combine(folder, "gone.sql") + " " + Path.Combine(scripts, "1.sql")).WaitForExit();
             try
@@ -86,7 +87,7 @@ namespace WELRENIX.Tests
             }
             finally
             {
-                Directory.Delete(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "UpgradeSql"), true);
+                Directory.Delete(upgradeSql, true);
             }
         }
 

@@ -120,11 +120,7 @@ namespace ZenraRo.Core.Tests
                 Assert.Matches(@"DATA.备份文件.ZT001_\d{14}\.bak$", sent[1].Parameters["@File"]);
 
                 // A setup script that cannot reach its server fails the call.
-                var closed = new TcpListener(IPAddress.Loopback, 0);
-                closed.Start();
-                int port = ((IPEndPoint)closed.LocalEndpoint).Port;
-                closed.Stop();
-                DbHelperSQL.connectionString = "server=127.0.0.1," + port + ";database=master;uid=sa;pwd=x;Connect Timeout=2";
+                DbHelperSQL.connectionString = "server=127.0.0.1,1;database=master;uid=sa;pwd=x;Connect Timeout=1;Pooling=false";
                 Assert.ThrowsAny<Exception>(() => InstallData.CreateSqlDBAndData("WLT"));
             }
         }
