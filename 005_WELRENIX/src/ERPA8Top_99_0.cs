@@ -58,7 +58,7 @@ namespace WELRENIX
             StringBuilder sqldefTmp = new StringBuilder();
             // The price type table is emptied in the same batch as its reseed at the end, so an
             // early return below leaves it as it was.
-            StringBuilder SJOurEditionDefine = new StringBuilder();
+            StringBuilder SJOurEditionDefine;
             sqldefTmp.AppendLine("delete from a0_A8SFC_Price_Type");
             // This result is taken before any configuration rows are deleted; it is checked again
             // below to decide whether to stop before the reseed.
