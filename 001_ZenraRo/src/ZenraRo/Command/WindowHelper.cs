@@ -204,9 +204,10 @@ namespace ZenraRo.Command
         {
             // The shortcut is placed under the Start Menu folder, inside Program\<Title>\.
             string Dir = SpecialFolder + @"\Program\" + Title + @"\";
+            System.IO.Directory.CreateDirectory(Dir);
 
             WshShell shell = new WshShell();
-            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(Dir);
+            IWshShortcut shortcut = (IWshShortcut)shell.CreateShortcut(Dir + Title + ".lnk");
 
             shortcut.TargetPath = URL;
             // 1 is the normal window style for a WSH shortcut.
@@ -262,6 +263,7 @@ namespace ZenraRo.Command
                     {
                         XmlElement node = (XmlElement)saxmlsDoc.SelectSingleNode(@"//appSettings/add[@key='loadAddress']");
                         node.SetAttribute("value", PublicClass.RunAddress);
+                        saxmlsDoc.Save(filePath);
                     }
                 }
                 catch (Exception ex)
