@@ -27,7 +27,7 @@ using Model.Web_Query;
 
 namespace EVTAVIA.Controllers
 {
-    public class WLTManageController : BaseController
+    public partial class WLTManageController : BaseController
     {
 
         /// <summary>
